@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace NestBridge
+{
+	[ClassInterface(ClassInterfaceType.AutoDual), ComVisible(true)]
+	public class ImpLineArcItemEx : IDisposable
+	{
+		private unsafe boost.lp* m_ppImpLineArcItem;
+
+		public unsafe ImpLineArcItemEx(boost.lp* ppImpLineArcItem)
+		{
+			boost.lp* intPtr = (boost.lp*)Module1.@new(8u);
+			boost.lp* ptr;
+			if (intPtr != null)
+			{
+				*(int*)intPtr = 0;
+				*(int*)((byte*)intPtr + 4) = 0;
+				ptr = intPtr;
+			}
+			else
+			{
+				ptr = null;
+			}
+			this.m_ppImpLineArcItem = ptr;
+			Module1.boj(ptr, ppImpLineArcItem);
+		}
+
+		private void Destroy()
+		{
+			this.Release();
+		}
+
+		private unsafe void Release()
+		{
+			boost.lp* ptr = this.m_ppImpLineArcItem;
+			if (ptr != null)
+			{
+				boost.lp* ptr2 = ptr;
+				// The second handle word goes to bab only when it is non-zero. The 8-byte block is
+				// deleted either way.
+				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
+				if (num != 0u)
+				{
+					Module1.bab(num);
+				}
+				Module1.delete((void*)ptr2, 8u);
+			}
+		}
+
+		/// <summary>
+		/// FromOle reads the low three bytes as red, green and blue. For example, 0x000000FF gives
+		/// R=255, G=0, B=0.
+		/// </summary>
+		public unsafe Color GetColor()
+		{
+			return ColorTranslator.FromOle(Module1.dgv(*(int*)this.m_ppImpLineArcItem));
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Destroy();
+				return;
+			}
+			this.Release();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

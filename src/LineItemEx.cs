@@ -1,0 +1,117 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+using System.Security;
+
+namespace NestBridge
+{
+    /// <summary>
+    /// COM-visible line item described by a length and a base angle. GlViewPortEx.DrawGeomItem
+    /// casts to this class only when GetType returns GEOMITEM_EX_LINE.
+    /// </summary>
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    public class LineItemEx : GeomItemEx, IDisposable
+    {
+        unsafe public LineItemEx(boost.kf* ppLineItem) 
+        {
+            // Both holder words are zeroed first, so destruct skips Module1.bab when bro never set
+            // the second word.
+            m_ppLineItem = (boost.kf*)Module1.@new(8);
+            if (m_ppLineItem != null)
+            {
+                *((int*)m_ppLineItem) = 0;
+                *((int*)(&((int*)m_ppLineItem)[1])) = 0;
+            }
+            else
+            {
+                m_ppLineItem = null;
+            }
+            Module1.bro(m_ppLineItem, ppLineItem);
+        }
+
+        ~LineItemEx()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// OnDispose only forwards to destruct, so both branches free the same memory.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions()]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+                OnDispose();
+            else
+                destruct();
+        }
+
+        private void OnDispose()
+        {
+            destruct();
+            return;
+        }
+
+        private unsafe void destruct()
+        {
+            boost.kf* pShared;
+            boost.kf* pHolder = m_ppLineItem;
+            if (pHolder == null)
+                return;
+            pShared = pHolder;
+            uint counter = (uint)*((int*)pShared + 1);
+            if ((int)counter != 0)
+                Module1.bab(counter);
+            Module1.delete((void*)pShared, 8);
+        }
+
+		/// <summary>
+		/// This overrides the GeomItemEx type query, and its value selects the cast in
+		/// DrawGeomItem, so it must stay GEOMITEM_EX_LINE.
+		/// </summary>
+		public override NestBridge.GEOMITEM_TYPE_EX GetType() 
+        {
+            return NestBridge.GEOMITEM_TYPE_EX.GEOMITEM_EX_LINE;
+        }
+
+        unsafe public double GetLength() 
+        {
+            return Module1.ddu(*((int*)m_ppLineItem));
+        }
+
+        unsafe public void SetLength(double dLength) 
+        {
+            Module1.des(*((int*)m_ppLineItem), dLength);
+        }
+
+        unsafe public double GetBaseAngle() 
+        {
+            return Module1.ddv(*((int*)m_ppLineItem));
+        }
+
+        unsafe public void SetBaseAngle(double dAngle) 
+        {
+            Module1.det(*((int*)m_ppLineItem), dAngle);
+        }
+
+        unsafe private boost.kf* m_ppLineItem;
+
+
+        #region IDispose
+
+        /// <summary>
+        /// SuppressFinalize stops the finalizer from running destruct again after explicit
+        /// disposal.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion
+
+    }
+}

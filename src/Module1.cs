@@ -1,0 +1,1070 @@
+using System.Runtime.InteropServices;
+using NestProfessor;
+
+internal partial class Module1
+{
+    internal unsafe static boost.detail.sp_any_pointer* cfp(boost.detail.sp_any_pointer* a, boost.qn* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* cfq(boost.detail.sp_any_pointer* a, PartPmt* A_0) => a;
+
+    internal unsafe static void* cfr(boost.detail.uz* a) => default;
+
+    internal unsafe static void* cfs(boost.detail.uz* a, type_info* A_0) => default;
+
+    internal unsafe static void* cft(boost.detail.uz* a, type_info* A_0) => default;
+
+    internal unsafe static void* cfz(boost.qo* a, uint A_0)
+    {
+        // Second word is the count block; it is released only when not null, so an empty or reset
+        // holder releases nothing.
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        // Low bit of A_0 chooses whether the 8-byte holder itself is freed after its count is
+        // released; without it only the reference is dropped.
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static PartPmtList* cga(boost.qo* a)
+    {
+        return *(PartPmtList**)a;
+    }
+
+    /// <summary>
+    /// Empty state is both words zero; the release helpers depend on a zero count word to skip
+    /// releasing.
+    /// </summary>
+    internal unsafe static boost.qo* bvw(boost.qo* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static void cgc(boost.qo* a, boost.qo* other)
+    {
+        // Swaps the object words and then the count words, keeping each object with its own count;
+        // no count changes because ownership only moves.
+        var partPmtList = *(PartPmtList**)a;
+        *(int*)a = *(int*)other;
+        *(PartPmtList**)other = partPmtList;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void cgd(std.vm* a, boost.qn* _Ptr, uint _Count)
+    {
+        // Frees storage for _Count holders of 8 bytes each; it must be the same count used when
+        // allocating.
+        aza(_Ptr, _Count, 8u);
+    }
+
+    internal unsafe static boost.qn* cge(std.vm* a, uint _Count)
+    {
+        // Allocates raw space for _Count 8-byte holders without building them; the caller fills
+        // each slot.
+        return (boost.qn*)ayz(_Count, 8u, _0_Newsize: true);
+    }
+
+    internal unsafe static boost.qn* cgf(std.vq* a, uint _Count)
+    {
+        return (boost.qn*)ayz(_Count, 8u, _0_Newsize: true);
+    }
+
+    internal unsafe static void cgg(std.vq* a, boost.qn* _Ptr, uint _Count)
+    {
+        aza(_Ptr, _Count, 8u);
+    }
+
+    internal unsafe static boost.qn* cgk(boost.qn* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal unsafe static boost.qn* cgl(boost.qn* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void cgn(boost.qn* _First, boost.qn* _Last, std.vm* _Al)
+    {
+        var ptr = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                // Releases each 8-byte holder in [_First,_Last) once; the range stays as is, so
+                // the slots must be freed or overwritten next, not released again.
+                var num = *(int*)((int)ptr + 4);
+                if (num != 0)
+                {
+                    bab((uint)num);
+                }
+                ptr = (boost.qn*)((int)ptr + 8);
+            } while (ptr != _Last);
+        }
+    }
+
+    internal unsafe static void cgo(PartPmtList** _Left, PartPmtList** _Right)
+    {
+        // Swaps only the raw pointers; no counts are touched.
+        var partPmtList = *(PartPmtList**)_Left;
+        *(PartPmtList**)_Left = *(PartPmtList**)_Right;
+        *(PartPmtList**)_Right = partPmtList;
+    }
+
+    internal unsafe static boost.qn* cgp(std.vj* a, boost.qn* _First, boost.qn* _Last, boost.qn* _Ptr)
+    {
+        return cgz(_First, _Last, _Ptr, dmx((std.vk*)a));
+    }
+
+    internal unsafe static std.vh* cgr(std.vh* a, int _Off)
+    {
+        *(boost.qn**)a = (boost.qn*)((int)(*(boost.qn**)a) + (_Off << 3));
+        return a;
+    }
+
+    internal unsafe static std.vi* cgs(std.vi* a, int _Off)
+    {
+        *(boost.qn**)a = (boost.qn*)((int)(*(boost.qn**)a) + (_Off << 3));
+        return a;
+    }
+
+    internal unsafe static void cgx(boost.qn* _First, boost.qn* _Last, std.vm* _Al, std.bc _)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                var num = *(int*)((int)_First + 4);
+                if (num != 0)
+                {
+                    bab((uint)num);
+                }
+                _First = (boost.qn*)((int)_First + 8);
+            } while (_First != _Last);
+        }
+    }
+
+    internal unsafe static PartPmtList** cgy(PartPmtList** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.qn* chc(std.vj* a, std.vh _First, std.vh _Last, boost.qn* _Ptr)
+    {
+        return chx(_First, _Last, _Ptr, dmx((std.vk*)a));
+    }
+
+    internal unsafe static boost.qn* chd(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
+    {
+        return chy(_First, _Mid, _Last);
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* chf(boost.detail.sp_any_pointer* a, boost.av* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* chg(boost.detail.sp_any_pointer* a, Rect2D* A_0) => a;
+
+    internal unsafe static void chi(std.vm* a, boost.qn* _Ptr)
+    {
+        var num = *(int*)((int)_Ptr + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+    }
+
+    internal unsafe static boost.qn* chj(boost.qn* _Src)
+    {
+        return _Src;
+    }
+
+    internal unsafe static boost.qn** chl(boost.qn** _Dest, boost.qn* _Src)
+    {
+        *(boost.qn**)_Dest = _Src;
+        return _Dest;
+    }
+
+    internal unsafe static void* chm(boost.detail.vr* a) => default;
+
+    internal unsafe static void* chn(boost.detail.vr* a, type_info* A_0) => default;
+
+    internal unsafe static void* cho(boost.detail.vr* a, type_info* A_0) => default;
+
+    internal unsafe static void chp(boost.detail.vr* a)
+    {
+        // Object pointer sits 12 bytes into the count block; it is passed on to be destroyed and
+        // freed once the last reference goes.
+        chz((Rect2D*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* chu(boost.detail.sp_any_pointer* a, boost.qo* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* chv(boost.detail.sp_any_pointer* a, PartPmtList* A_0) => a;
+
+    internal unsafe static boost.qn* chy(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
+    {
+        // Empty left half means nothing moves, so the old first element is now at _Last.
+        if (_First == _Mid)
+        {
+            return _Last;
+        }
+        // Empty right half means nothing moves and the old first element stays at _First.
+        if (_Mid == _Last)
+        {
+            return _First;
+        }
+        ciy(_First, _Mid);
+        ciy(_Mid, _Last);
+        ciy(_First, _Last);
+        // Rotates [_First,_Last) by three reversals so _Mid becomes the first element; returns
+        // where the old first element lands. Example: 5 elements with _Mid at index 2 gives a
+        // result at index 3, since (5-2)=3 slots of 8 bytes.
+        return (boost.qn*)(((int)_Last - (int)_Mid >> 3) * 8 + (int)_First);
+    }
+
+    /// <summary>
+    /// Null is allowed and does nothing; otherwise the object is torn down and its 32 bytes freed.
+    /// </summary>
+    internal unsafe static void chz(Rect2D* x)
+    {
+        if (x != null)
+        {
+            ddt(x);
+            delete(x, 32u);
+        }
+    }
+
+    internal unsafe static void cia(std.vq* _Al, boost.qn* _Ptr)
+    {
+        var num = *(int*)((int)_Ptr + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+    }
+
+    /// <summary>
+    /// Always runs the teardown; the 32 bytes are freed only when the low bit of A_0 is set.
+    /// </summary>
+    internal unsafe static void* cid(Rect2D* a, uint A_0)
+    {
+        ddt(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 32u);
+        }
+        return a;
+    }
+
+    internal unsafe static void* cie(boost.detail.vs* a) => default;
+
+    internal unsafe static void* cif(boost.detail.vs* a, type_info* A_0) => default;
+
+    internal unsafe static void* cig(boost.detail.vs* a, type_info* A_0) => default;
+
+    internal unsafe static void cih(boost.detail.vs* a)
+    {
+        cip((PartPmtList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static int cij(std.vh* a, std.vi* _Right)
+    {
+        // Distance in holders between two cursors; a 24-byte gap gives 3. The left cursor must
+        // come at or after the right one for a non-negative result.
+        return (int)(*(boost.qn**)a) - (int)(*(boost.qn**)_Right) >> 3;
+    }
+
+    internal unsafe static int cim(std.vi* a, std.vi* _Right)
+    {
+        return (int)(*(boost.qn**)a) - (int)(*(boost.qn**)_Right) >> 3;
+    }
+
+    internal unsafe static void cin(std.vi* a, std.vi* A_0)
+    {
+    }
+
+    internal unsafe static boost.qn* cio(boost.qn* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void cip(PartPmtList* x)
+    {
+        if (x != null)
+        {
+            dng(x);
+            // Size given to delete must match the object's 12-byte allocation.
+            delete(x, 12u);
+        }
+    }
+
+    internal unsafe static boost.qn* cis(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last, std.random_access_iterator_tag _)
+    {
+        ciy(_First, _Mid);
+        ciy(_Mid, _Last);
+        // Same three-reversal rotation as chy but without the empty-range checks, so both halves
+        // must be non-empty or the reversals are merely no-ops with the same result.
+        ciy(_First, _Last);
+        return (boost.qn*)(((int)_Last - (int)_Mid >> 3) * 8 + (int)_First);
+    }
+
+    internal unsafe static void cit(std.vq* a, boost.qn* _Ptr)
+    {
+        var num = *(int*)((int)_Ptr + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+    }
+
+    internal unsafe static void* ciu(PartPmtList* a, uint A_0)
+    {
+        dng(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 12u);
+        }
+        return a;
+    }
+
+    internal unsafe static boost.qn* civ(std.vh* a)
+    {
+        return *(boost.qn**)a;
+    }
+
+    internal unsafe static void ciy(boost.qn* _First, boost.qn* _Last)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                // Steps _Last back one 8-byte slot before comparing, so an odd count stops with
+                // the middle element untouched and an even count stops when the two cursors meet.
+                _Last = (boost.qn*)((int)_Last - 8);
+                if (_First == _Last)
+                {
+                    break;
+                }
+                // Swaps both words of each 8-byte slot, the object pointer and the count pointer,
+                // so each pointer stays paired with its own count.
+                var partPmt = *(PartPmt**)_First;
+                *(boost.qn**)_First = *(boost.qn**)_Last;
+                *(PartPmt**)_Last = partPmt;
+                var value = *(boost.detail.sp_counted_base**)((int)_Last + 4);
+                *(int*)((int)_Last + 4) = *(int*)((int)_First + 4);
+                *(boost.detail.sp_counted_base**)((int)_First + 4) = value;
+                // Advances only after the swap so the next pass compares the moved cursors.
+                _First = (boost.qn*)((int)_First + 8);
+            } while (_First != _Last);
+        }
+    }
+
+    internal unsafe static void cja(boost.qn* _Left, boost.qn* _Right)
+    {
+        var partPmt = *(PartPmt**)_Left;
+        *(boost.qn**)_Left = *(boost.qn**)_Right;
+        *(PartPmt**)_Right = partPmt;
+        var value = *(boost.detail.sp_counted_base**)((int)_Right + 4);
+        *(int*)((int)_Right + 4) = *(int*)((int)_Left + 4);
+        *(boost.detail.sp_counted_base**)((int)_Left + 4) = value;
+    }
+
+    internal unsafe static boost.qn* cjb(boost.qn* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void cjd(boost.qn* a, boost.qn* b)
+    {
+        var partPmt = *(PartPmt**)a;
+        *(boost.qn**)a = *(boost.qn**)b;
+        *(PartPmt**)b = partPmt;
+        var value = *(boost.detail.sp_counted_base**)((int)b + 4);
+        *(int*)((int)b + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void* cjf(boost.rc* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static PartPmtRect* cjg(boost.rc* a)
+    {
+        return *(PartPmtRect**)a;
+    }
+
+    internal unsafe static boost.rc* bvi(boost.rc* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static void cji(boost.rc* a, boost.rc* other)
+    {
+        var partPmtRect = *(PartPmtRect**)a;
+        *(int*)a = *(int*)other;
+        *(PartPmtRect**)other = partPmtRect;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void cjk(PartPmtRect** _Left, PartPmtRect** _Right)
+    {
+        var partPmtRect = *(PartPmtRect**)_Left;
+        *(PartPmtRect**)_Left = *(PartPmtRect**)_Right;
+        *(PartPmtRect**)_Right = partPmtRect;
+    }
+
+    internal unsafe static PartPmtRect** cjm(PartPmtRect** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cjp(boost.detail.sp_any_pointer* a, boost.rc* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* cjq(boost.detail.sp_any_pointer* a, PartPmtRect* A_0) => a;
+
+    internal unsafe static void* cjr(boost.detail.wb* a) => default;
+
+    internal unsafe static void* cjs(boost.detail.wb* a, type_info* A_0) => default;
+
+    internal unsafe static void* cjt(boost.detail.wb* a, type_info* A_0) => default;
+
+    internal unsafe static void cju(boost.detail.wb* a)
+    {
+        cjy((PartPmtRect*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void cjy(PartPmtRect* x)
+    {
+        if (x != null)
+        {
+            dnq(x);
+            // Whole object is 40 bytes; freeing uses the same size it was allocated with.
+            delete(x, 40u);
+        }
+    }
+
+    internal unsafe static void* cjz(PartPmtRect* a, uint A_0)
+    {
+        dnq(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 40u);
+        }
+        return a;
+    }
+
+    internal unsafe static void* cka(boost.rd* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static PartPmtRectList* ckb(boost.rd* a)
+    {
+        return *(PartPmtRectList**)a;
+    }
+
+    internal unsafe static boost.rd* bvh(boost.rd* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool ckd(boost.rc* a)
+    {
+        // True when the holder's object word is zero, meaning it holds nothing; the count word is
+        // not checked.
+        return *(int*)a == 0;
+    }
+
+    internal unsafe static void cke(boost.rd* a, boost.rd* other)
+    {
+        var partPmtRectList = *(PartPmtRectList**)a;
+        *(int*)a = *(int*)other;
+        *(PartPmtRectList**)other = partPmtRectList;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void ckg(PartPmtRectList** _Left, PartPmtRectList** _Right)
+    {
+        var partPmtRectList = *(PartPmtRectList**)_Left;
+        *(PartPmtRectList**)_Left = *(PartPmtRectList**)_Right;
+        *(PartPmtRectList**)_Right = partPmtRectList;
+    }
+
+    internal unsafe static PartPmtRectList** cki(PartPmtRectList** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* ckl(boost.detail.sp_any_pointer* a, boost.rd* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* ckm(boost.detail.sp_any_pointer* a, PartPmtRectList* A_0) => a;
+
+    internal unsafe static void* ckn(boost.detail.wr* a) => default;
+
+    internal unsafe static void* cko(boost.detail.wr* a, type_info* A_0) => default;
+
+    internal unsafe static void* ckp(boost.detail.wr* a, type_info* A_0) => default;
+
+    internal unsafe static void ckq(boost.detail.wr* a)
+    {
+        cku((PartPmtRectList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void cku(PartPmtRectList* x)
+    {
+        if (x != null)
+        {
+            dnw(x);
+            delete(x, 12u);
+        }
+    }
+
+    internal unsafe static void* ckv(PartPmtRectList* a, uint A_0)
+    {
+        dnw(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 12u);
+        }
+        return a;
+    }
+
+    internal unsafe static void ckw(boost.wz* a)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+    }
+
+    internal unsafe static void* ckx(boost.wz* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static PartTopItem* cky(boost.wz* a)
+    {
+        return *(PartTopItem**)a;
+    }
+
+    internal unsafe static boost.wz* cla(boost.wz* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static void clb(boost.wz* a, boost.wz* other)
+    {
+        var partTopItem = *(PartTopItem**)a;
+        *(int*)a = *(int*)other;
+        *(PartTopItem**)other = partTopItem;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void cld(PartTopItem** _Left, PartTopItem** _Right)
+    {
+        var partTopItem = *(PartTopItem**)_Left;
+        *(PartTopItem**)_Left = *(PartTopItem**)_Right;
+        *(PartTopItem**)_Right = partTopItem;
+    }
+
+    internal unsafe static PartTopItem** clf(PartTopItem** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cli(boost.detail.sp_any_pointer* a, boost.wz* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* clj(boost.detail.sp_any_pointer* a, PartTopItem* A_0) => a;
+
+    internal unsafe static void* clk(boost.detail.xa* a) => default;
+
+    internal unsafe static void* cll(boost.detail.xa* a, type_info* A_0) => default;
+
+    internal unsafe static void* clm(boost.detail.xa* a, type_info* A_0) => default;
+
+    internal unsafe static void* cls(boost.qp* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static PartTopItemList* clt(boost.qp* a)
+    {
+        return *(PartTopItemList**)a;
+    }
+
+    internal unsafe static boost.qp* bvv(boost.qp* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static void clv(boost.qp* a, boost.qp* other)
+    {
+        var partTopItemList = *(PartTopItemList**)a;
+        *(int*)a = *(int*)other;
+        *(PartTopItemList**)other = partTopItemList;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void clx(PartTopItemList** _Left, PartTopItemList** _Right)
+    {
+        var partTopItemList = *(PartTopItemList**)_Left;
+        *(PartTopItemList**)_Left = *(PartTopItemList**)_Right;
+        *(PartTopItemList**)_Right = partTopItemList;
+    }
+
+    internal unsafe static PartTopItemList** clz(PartTopItemList** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cmc(boost.detail.sp_any_pointer* a, boost.qp* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* cmd(boost.detail.sp_any_pointer* a, PartTopItemList* A_0) => a;
+
+    internal unsafe static void* cme(boost.detail.xr* a) => default;
+
+    internal unsafe static void* cmf(boost.detail.xr* a, type_info* A_0) => default;
+
+    internal unsafe static void* cmg(boost.detail.xr* a, type_info* A_0) => default;
+
+    internal unsafe static void cmh(boost.detail.xr* a)
+    {
+        cml((PartTopItemList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void cml(PartTopItemList* x)
+    {
+        if (x != null)
+        {
+            doi(x);
+            delete(x, 12u);
+        }
+    }
+
+    internal unsafe static void* cmm(PartTopItemList* a, uint A_0)
+    {
+        doi(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 12u);
+        }
+        return a;
+    }
+
+    internal unsafe static void* cmn(boost.qz* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static Path2D* cmo(boost.qz* a)
+    {
+        return *(Path2D**)a;
+    }
+
+    internal unsafe static boost.qz* bvk(boost.qz* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static void cmq(boost.qz* a, boost.qz* other)
+    {
+        var path2D = *(Path2D**)a;
+        *(int*)a = *(int*)other;
+        *(Path2D**)other = path2D;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void cms(Path2D** _Left, Path2D** _Right)
+    {
+        var path2D = *(Path2D**)_Left;
+        *(Path2D**)_Left = *(Path2D**)_Right;
+        *(Path2D**)_Right = path2D;
+    }
+
+    internal unsafe static Path2D** cmu(Path2D** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cmx(boost.detail.sp_any_pointer* a, boost.qz* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* cmy(boost.detail.sp_any_pointer* a, Path2D* A_0) => a;
+
+    internal unsafe static void* cmz(boost.detail.yd* a) => default;
+
+    internal unsafe static void* cna(boost.detail.yd* a, type_info* A_0) => default;
+
+    internal unsafe static void* cnb(boost.detail.yd* a, type_info* A_0) => default;
+
+    internal unsafe static void* cnh(boost.ra* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static Path2DList* cni(boost.ra* a)
+    {
+        return *(Path2DList**)a;
+    }
+
+    internal unsafe static boost.ra* bvj(boost.ra* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool cnk(boost.qz* a)
+    {
+        return *(int*)a == 0;
+    }
+
+    internal unsafe static void cnl(boost.ra* a, boost.ra* other)
+    {
+        var path2DList = *(Path2DList**)a;
+        *(int*)a = *(int*)other;
+        *(Path2DList**)other = path2DList;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void cnn(Path2DList** _Left, Path2DList** _Right)
+    {
+        var path2DList = *(Path2DList**)_Left;
+        *(Path2DList**)_Left = *(Path2DList**)_Right;
+        *(Path2DList**)_Right = path2DList;
+    }
+
+    internal unsafe static Path2DList** cnp(Path2DList** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cns(boost.detail.sp_any_pointer* a, boost.ra* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* cnt(boost.detail.sp_any_pointer* a, Path2DList* A_0) => a;
+
+    internal unsafe static void* cnu(boost.detail.yv* a) => default;
+
+    internal unsafe static void* cnv(boost.detail.yv* a, type_info* A_0) => default;
+
+    internal unsafe static void* cnw(boost.detail.yv* a, type_info* A_0) => default;
+
+    internal unsafe static void cnx(boost.detail.yv* a)
+    {
+        cob((Path2DList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void cob(Path2DList* x)
+    {
+        if (x != null)
+        {
+            dos(x);
+            delete(x, 12u);
+        }
+    }
+
+    internal unsafe static void* coc(Path2DList* a, uint A_0)
+    {
+        dos(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 12u);
+        }
+        return a;
+    }
+
+    internal unsafe static void cod(Point2D* a, Vector2D* vec)
+    {
+        *(double*)a = dcc((DoublePair*)vec) + *(double*)a;
+        *(double*)((int)a + 8) = dcd((DoublePair*)vec) + *(double*)((int)a + 8);
+    }
+
+    internal unsafe static void* coe(boost.au* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static void cof(boost.au* a)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+    }
+
+    internal unsafe static boost.au* cog(boost.au* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    internal unsafe static Vector2D* coh(boost.at* a)
+    {
+        // Reads only the object word; the caller gets a plain pointer without adding a reference.
+        return *(Vector2D**)a;
+    }
+
+    internal unsafe static void coj(boost.au* a, boost.au* other)
+    {
+        var point2D = *(Point2D**)a;
+        *(int*)a = *(int*)other;
+        *(Point2D**)other = point2D;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static void col(Point2D** _Left, Point2D** _Right)
+    {
+        var point2D = *(Point2D**)_Left;
+        *(Point2D**)_Left = *(Point2D**)_Right;
+        *(Point2D**)_Right = point2D;
+    }
+
+    internal unsafe static Point2D** con(Point2D** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static boost.detail.sp_any_pointer* cop(boost.detail.sp_any_pointer* a, boost.au* A_0) => a;
+
+    internal unsafe static boost.detail.sp_any_pointer* coq(boost.detail.sp_any_pointer* a, Point2D* A_0) => a;
+
+    internal unsafe static void* cor(boost.detail.zd* a) => default;
+
+    internal unsafe static void* cos(boost.detail.zd* a, type_info* A_0) => default;
+
+    internal unsafe static void* cot(boost.detail.zd* a, type_info* A_0) => default;
+
+    internal unsafe static void cou(boost.detail.zd* a)
+    {
+        coy((Point2D*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void coy(Point2D* x)
+    {
+        if (x != null)
+        {
+            dcw((DoublePair*)x);
+            // Point object is 16 bytes, two doubles.
+            delete(x, 16u);
+        }
+    }
+
+    internal unsafe static void* coz(Point2D* a, uint A_0)
+    {
+        dcw((DoublePair*)a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 16u);
+        }
+        return a;
+    }
+
+    internal unsafe static void* cpa(boost.pi* a, uint A_0)
+    {
+        var num = *(int*)((int)a + 4);
+        if (num != 0)
+        {
+            bab((uint)num);
+        }
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+        return a;
+    }
+
+    internal unsafe static Poly2DList* cpc(boost.pi* a)
+    {
+        return *(Poly2DList**)a;
+    }
+
+    internal unsafe static boost.pi* bso(boost.pi* a)
+    {
+        *(int*)a = 0;
+        *(int*)((int)a + 4) = 0;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool cpe(boost.ld* a)
+    {
+        return *(int*)a == 0;
+    }
+
+    internal unsafe static std.zl* cpf(std.zl* a, int _Off)
+    {
+        *(boost.ld**)a = (boost.ld*)((int)(*(boost.ld**)a) + (_Off << 3));
+        return a;
+    }
+
+    internal unsafe static void cpg(boost.pi* a, boost.pi* other)
+    {
+        var poly2DList = *(Poly2DList**)a;
+        *(int*)a = *(int*)other;
+        *(Poly2DList**)other = poly2DList;
+        var value = *(boost.detail.sp_counted_base**)((int)other + 4);
+        *(int*)((int)other + 4) = *(int*)((int)a + 4);
+        *(boost.detail.sp_counted_base**)((int)a + 4) = value;
+    }
+
+    internal unsafe static std.zm* cph(std.zm* a, int _Off)
+    {
+        *(boost.ld**)a = (boost.ld*)((int)(*(boost.ld**)a) + (_Off << 3));
+        return a;
+    }
+
+    internal unsafe static void cpi(std.zq* a, boost.ld* _Ptr, uint _Count)
+    {
+        aza(_Ptr, _Count, 8u);
+    }
+
+    internal unsafe static boost.ld* cpj(std.zq* a, uint _Count)
+    {
+        return (boost.ld*)ayz(_Count, 8u, _0_Newsize: true);
+    }
+
+    internal unsafe static boost.ld* cpk(std.zu* a, uint _Count)
+    {
+        return (boost.ld*)ayz(_Count, 8u, _0_Newsize: true);
+    }
+
+    internal unsafe static void cpl(std.zu* a, boost.ld* _Ptr, uint _Count)
+    {
+        aza(_Ptr, _Count, 8u);
+    }
+
+    internal unsafe static boost.ld* cpo(boost.ld* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal unsafe static boost.ld* cpp(boost.ld* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static void cpr(boost.ld* _First, boost.ld* _Last, std.zq* _Al)
+    {
+        var ptr = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                // Releases each polygon-list holder in order; empty ranges release nothing.
+                var num = *(int*)((int)ptr + 4);
+                if (num != 0)
+                {
+                    bab((uint)num);
+                }
+                ptr = (boost.ld*)((int)ptr + 8);
+            } while (ptr != _Last);
+        }
+    }
+
+    internal unsafe static void cps(Poly2DList** _Left, Poly2DList** _Right)
+    {
+        var poly2DList = *(Poly2DList**)_Left;
+        *(Poly2DList**)_Left = *(Poly2DList**)_Right;
+        *(Poly2DList**)_Right = poly2DList;
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Drawing;
+
+using NestProfessor;
+
+namespace NestBridge
+{
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    public class NestPartListEx:IDisposable
+    {
+        /// <summary>
+        /// Builds a new native list in a 12-byte block and passes it, along with the holder, to
+        /// cat.
+        /// </summary>
+        public unsafe NestPartListEx()
+        {
+            boost.qu* ppHolder = (boost.qu*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            m_ppNestPartList = ppHolder;
+            // The finally block frees the raw block only if dku throws. A null allocation leaves
+            // the list null, and null still reaches cat.
+            NestProfessor.NestPartList* pMem = (NestProfessor.NestPartList*)Module1.@new(12u);
+            NestProfessor.NestPartList* pNestPartList = null;
+            bool bConstructed = false;
+            try
+            {
+                if (pMem != null)
+                    pNestPartList = Module1.dku(pMem);
+                bConstructed = true;
+            }
+            finally
+            {
+                if (!bConstructed)
+                    Module1.delete((void*)pMem, 12u);
+            }
+            Module1.cat(m_ppNestPartList, pNestPartList);
+        }
+
+        /// <summary>
+        /// Wraps an existing list via car. The holder is stored first so the finalizer frees it if
+        /// car throws.
+        /// </summary>
+        public unsafe NestPartListEx(boost.qu* ppNestPartList)
+        {
+            boost.qu* ppHolder = (boost.qu*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            m_ppNestPartList = ppHolder;
+            Module1.car(ppHolder, ppNestPartList);
+        }
+
+        ~NestPartListEx()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool bDisposing)
+        {
+            if (bDisposing)
+            {// 客户端主动调用时
+                DisposeNative();
+            }
+            else
+            {// GC自动调用时
+                dispose();
+            }
+        }
+
+        private void DisposeNative()
+        {
+            dispose();
+        }
+
+        private unsafe void dispose()
+        {
+            boost.qu* ppNestPartList = m_ppNestPartList;
+            if (ppNestPartList != null)
+            {
+                // A zero second slot skips bab. The 8-byte holder is freed either way and the
+                // field is nulled.
+                uint iCounter = (uint)(*(int*)((byte*)ppNestPartList + 4));
+                if (iCounter != 0)
+                    Module1.bab(iCounter);
+                Module1.delete((void*)ppNestPartList, 8u);
+                m_ppNestPartList = null;
+            }
+        }
+
+        public unsafe int Size()
+        {
+            // The (int) cast wraps counts above int.MaxValue to negative values.
+            return (int)Module1.dkt(*(int*)m_ppNestPartList);
+        }
+
+        public unsafe void DelNestPartByID(Int64 iID)
+        {
+            Module1.dky(*(int*)m_ppNestPartList, iID);
+        }
+
+        public unsafe bool NestPartExist(Int64 iPartID)
+        {
+            return Module1.dkz(*(int*)m_ppNestPartList, iPartID);
+        }
+
+#region 数据成员
+        private unsafe boost.qu* m_ppNestPartList;
+#endregion
+    }
+}

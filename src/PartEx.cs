@@ -1,0 +1,92 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace NestBridge
+{
+	[ClassInterface(ClassInterfaceType.AutoDual), ComVisible(true)]
+	public partial class PartEx : DataEx, IDisposable
+	{
+		/// <summary>
+		/// Native accessors take the first 32-bit word of the handle. On release, bab gets the
+		/// second word if it is non-zero.
+		/// </summary>
+		private unsafe boost.qm* m_ppPart;
+
+		/// <summary>
+		/// cdp receives both the new block and ppPart. This wrapper does not release ppPart.
+		/// </summary>
+		public unsafe PartEx(boost.qm* ppPart)
+		{
+			boost.qm* intPtr = (boost.qm*)Module1.@new(8u);
+			boost.qm* ptr;
+			if (intPtr != null)
+			{
+				*(int*)intPtr = 0;
+				*(int*)((byte*)intPtr + 4) = 0;
+				ptr = intPtr;
+			}
+			else
+			{
+				ptr = null;
+			}
+			this.m_ppPart = ptr;
+			Module1.cdp(ptr, ppPart);
+		}
+
+		private void Destroy()
+		{
+			this.Release();
+		}
+
+		private unsafe void Release()
+		{
+			boost.qm* ptr = this.m_ppPart;
+			if (ptr != null)
+			{
+				boost.qm* ptr2 = ptr;
+				// bab runs only for a non-zero second word. The block itself is deleted
+				// regardless.
+				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
+				if (num != 0u)
+				{
+					Module1.bab(num);
+				}
+				Module1.delete((void*)ptr2, 8u);
+			}
+		}
+
+		public virtual unsafe long GetID()
+		{
+			return Module1.dcm(*(int*)this.m_ppPart);
+		}
+
+		public virtual unsafe void SetID(long iID)
+		{
+			Module1.dcn(*(int*)this.m_ppPart, iID);
+		}
+
+		public virtual DataEx Clone()
+		{
+			return new PartEx();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Release();
+				return;
+			}
+			this.Release();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

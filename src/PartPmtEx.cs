@@ -1,0 +1,139 @@
+using System;
+using System.Runtime.InteropServices;
+
+using NestProfessor;
+
+namespace NestBridge
+{
+   [ClassInterface(ClassInterfaceType.AutoDual)]
+   [ComVisible(true)]
+    public partial class PartPmtEx:DataEx,IDisposable
+    {
+        /// <summary>
+        /// Keeps an 8-byte native holder of two 32-bit slots. Every accessor passes the first slot
+        /// to Module1, and dispose reads the second.
+        /// </summary>
+        public unsafe PartPmtEx(boost.qn* ppPartPmt)
+        {
+            // Both slots start at zero so dispose skips bab when cfh never fills the second one. A
+            // null allocation skips the zeroing.
+            boost.qn* ppHolder = (boost.qn*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            // The field is stored before cfh so the finalizer can still free the holder if cfh
+            // throws.
+            m_ppPartPmt = ppHolder;
+            Module1.cfh(ppHolder, ppPartPmt);
+        }
+
+        ~PartPmtEx()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool bDisposing)
+        {
+            if (bDisposing)
+            {// 客户端主动调用时
+                DisposeNative();
+            }
+            else
+            {// GC自动调用时
+                dispose();
+            }
+        }
+
+        private void DisposeNative()
+        {
+            dispose();
+        }
+
+        private unsafe void dispose()
+        {
+            boost.qn* ppPartPmt = m_ppPartPmt;
+            if (ppPartPmt != null)
+            {
+                // Only a nonzero second slot goes to bab, and the holder is freed either way.
+                // Nulling the field makes a repeated call do nothing.
+                uint iCounter = (uint)(*(int*)((byte*)ppPartPmt + 4));
+                if (iCounter != 0)
+                    Module1.bab(iCounter);
+                Module1.delete((void*)ppPartPmt, 8u);
+                m_ppPartPmt = null;
+            }
+        }
+
+        public override unsafe Int64 GetID()
+        {
+            return Module1.dcm(*(int*)m_ppPartPmt);
+        }
+
+        public override unsafe void SetID(Int64 iID)
+        {
+            Module1.dcn(*(int*)m_ppPartPmt, iID);
+        }
+
+        public override DataEx Clone()
+        {
+            return new PartPmtEx();
+        }
+
+        public unsafe int GetRowCount()
+        {
+            return Module1.dma(*(int*)m_ppPartPmt);
+        }
+
+        public unsafe void SetRowCount(int iCount)
+        {
+            Module1.dmb(*(int*)m_ppPartPmt, iCount);
+        }
+
+        public unsafe int GetColCount()
+        {
+            return Module1.dmc(*(int*)m_ppPartPmt);
+        }
+
+        public unsafe void SetColCount(int iCount)
+        {
+            Module1.dmd(*(int*)m_ppPartPmt, iCount);
+        }
+
+        public unsafe double GetSpacingX()
+        {
+            return Module1.dme(*(int*)m_ppPartPmt);
+        }
+
+        public unsafe void SetSpacingX(double dSpacing)
+        {
+            Module1.dmf(*(int*)m_ppPartPmt, dSpacing);
+        }
+
+        public unsafe double GetSpacingY()
+        {
+            return Module1.dmg(*(int*)m_ppPartPmt);
+        }
+
+        public unsafe void SetSpacingY(double dSpacing)
+        {
+            Module1.dmh(*(int*)m_ppPartPmt, dSpacing);
+        }
+
+        public unsafe bool IsGrid()
+        {
+            return Module1.dmn(*(int*)m_ppPartPmt);
+        }
+
+#region 数据成员
+        private unsafe boost.qn* m_ppPartPmt;
+#endregion
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace NestBridge
+{
+	[ClassInterface(ClassInterfaceType.AutoDual), ComVisible(true)]
+	public class RectMatEx : MatEx, IDisposable
+	{
+		private unsafe boost.ph* m_ppRectMat;
+
+		public unsafe RectMatEx(boost.ph* ppRectMat)
+		{
+			boost.ph* intPtr = (boost.ph*)Module1.@new(8u);
+			boost.ph* ptr;
+			if (intPtr != null)
+			{
+				*(int*)intPtr = 0;
+				*(int*)((byte*)intPtr + 4) = 0;
+				ptr = intPtr;
+			}
+			else
+			{
+				ptr = null;
+			}
+			this.m_ppRectMat = ptr;
+			// ctz receives both the new handle block and the caller's handle. This constructor
+			// does not release the caller's handle.
+			Module1.ctz(ptr, ppRectMat);
+		}
+
+		private void Destroy()
+		{
+			this.Release();
+		}
+
+		private unsafe void Release()
+		{
+			boost.ph* ptr = this.m_ppRectMat;
+			if (ptr != null)
+			{
+				boost.ph* ptr2 = ptr;
+				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
+				if (num != 0u)
+				{
+					Module1.bab(num);
+				}
+				Module1.delete((void*)ptr2, 8u);
+			}
+		}
+
+		/// <summary>
+		/// The type is fixed per class: a RectMatEx always reports MAT_EX_RECT without calling
+		/// native code.
+		/// </summary>
+		public virtual MAT_TYPE_EX GetMatType()
+		{
+			return MAT_TYPE_EX.MAT_EX_RECT;
+		}
+
+		/// <summary>
+		/// PolyMatEx uses the same dqe and dqf calls, so both classes store the count through the
+		/// first handle word.
+		/// </summary>
+		public virtual unsafe void SetCount(int iCount)
+		{
+			Module1.dqe(*(int*)this.m_ppRectMat, iCount);
+		}
+
+		public virtual unsafe int GetCount()
+		{
+			return Module1.dqf(*(int*)this.m_ppRectMat);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Release();
+				return;
+			}
+			this.Release();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

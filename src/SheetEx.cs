@@ -1,0 +1,124 @@
+using System;
+using System.Runtime.InteropServices;
+
+using NestProfessor;
+
+namespace NestBridge
+{
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    public partial class SheetEx:DataEx,IDisposable
+    {
+        /// <summary>
+        /// Wraps an existing native sheet. Every accessor passes the holder's first slot to
+        /// Module1, and dispose checks its second slot.
+        /// </summary>
+        public unsafe SheetEx(boost.qq* ppSheet)
+        {
+            // Zeroing the slots first and storing the field before cxi lets the finalizer free the
+            // holder, skipping bab, if cxi throws.
+            boost.qq* ppHolder = (boost.qq*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            m_ppSheet = ppHolder;
+            Module1.cxi(ppHolder, ppSheet);
+        }
+
+        ~SheetEx()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Both paths end in dispose(), since there are no managed members to release separately.
+        /// </summary>
+        protected virtual void Dispose(bool bDisposing)
+        {
+            if (bDisposing)
+            {// 客户端主动调用时
+                DisposeNative();
+            }
+            else
+            {// GC自动调用时
+                dispose();
+            }
+        }
+
+        private void DisposeNative()
+        {
+            dispose();
+        }
+
+        private unsafe void dispose()
+        {
+            boost.qq* ppSheet = m_ppSheet;
+            if (ppSheet != null)
+            {
+                // Clearing the field after delete makes a second Dispose call do nothing.
+                uint iCounter = (uint)(*(int*)((byte*)ppSheet + 4));
+                if (iCounter != 0)
+                    Module1.bab(iCounter);
+                Module1.delete((void*)ppSheet, 8u);
+                m_ppSheet = null;
+            }
+        }
+
+        public override unsafe Int64 GetID()
+        {
+            return Module1.dcm(*(int*)m_ppSheet);
+        }
+
+        public override unsafe void SetID(Int64 iID)
+        {
+            Module1.dcn(*(int*)m_ppSheet, iID);
+        }
+
+        public override DataEx Clone()
+        {
+            return new SheetEx();
+        }
+
+        public unsafe void SetCount(int iCount)
+        {
+            Module1.drl(*(int*)m_ppSheet, iCount);
+        }
+
+        public unsafe int GetCount()
+        {
+            return Module1.drm(*(int*)m_ppSheet);
+        }
+
+        public unsafe void SetIsChangedSheetManually(bool bChangedSheetManually)
+        {
+            Module1.drn(*(int*)m_ppSheet, bChangedSheetManually);
+        }
+
+        public unsafe bool GetIsChangedSheetManually()
+        {
+            return Module1.dro(*(int*)m_ppSheet);
+        }
+
+        public unsafe int GetPartInstTotalCount()
+        {
+            return Module1.drr(*(int*)m_ppSheet);
+        }
+
+        public unsafe int GetPartInstCount(Int64 iPartID)
+        {
+            return Module1.drs(*(int*)m_ppSheet, iPartID);
+        }
+
+#region 数据成员
+        private unsafe boost.qq* m_ppSheet;
+#endregion
+    }
+}
