@@ -95,6 +95,14 @@ namespace NestBridge
             Module1.ddr(*((int*)m_ppArcItem), dAngle);
         }
 
+        /// <summary>
+        /// The native arc item: the first word of the holder.
+        /// </summary>
+        internal unsafe int GetArcItem()
+        {
+            return *((int*)m_ppArcItem);
+        }
+
         unsafe private boost.jg* m_ppArcItem;
 
 

@@ -96,6 +96,14 @@ namespace NestBridge
             Module1.det(*((int*)m_ppLineItem), dAngle);
         }
 
+        /// <summary>
+        /// The native line item: the first word of the holder.
+        /// </summary>
+        internal unsafe int GetLineItem()
+        {
+            return *((int*)m_ppLineItem);
+        }
+
         unsafe private boost.kf* m_ppLineItem;
 
 

@@ -355,12 +355,12 @@ internal partial class Module1
                 }
                 // Swaps both words of each 8-byte slot, the object pointer and the count pointer,
                 // so each pointer stays paired with its own count.
-                var partPmt = *(PartPmt**)_First;
-                *(boost.qn**)_First = *(boost.qn**)_Last;
-                *(PartPmt**)_Last = partPmt;
-                var value = *(boost.detail.sp_counted_base**)((int)_Last + 4);
+                var partPmt = (PartPmt*)*(int*)_First;
+                *(int*)_First = *(int*)_Last;
+                *(int*)_Last = (int)partPmt;
+                var value = (boost.detail.sp_counted_base*)*(int*)((int)_Last + 4);
                 *(int*)((int)_Last + 4) = *(int*)((int)_First + 4);
-                *(boost.detail.sp_counted_base**)((int)_First + 4) = value;
+                *(int*)((int)_First + 4) = (int)value;
                 // Advances only after the swap so the next pass compares the moved cursors.
                 _First = (boost.qn*)((int)_First + 8);
             } while (_First != _Last);

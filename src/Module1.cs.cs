@@ -78,7 +78,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void bly(boost.detail.lf* self)
     {
-        bmc(*(NestProfessor.GlViewPort**)((byte*)self + 12));
+        bmc((NestProfessor.GlViewPort*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -269,7 +269,7 @@ internal partial class Module1
 
     internal unsafe static void bne(boost.detail.ls* self)
     {
-        bni(*(NestProfessor.ImpData**)((byte*)self + 12));
+        bni((NestProfessor.ImpData*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -393,7 +393,7 @@ internal partial class Module1
 
     internal unsafe static void bob(boost.detail.mj* self)
     {
-        bof(*(NestProfessor.ImpDataList**)((byte*)self + 12));
+        bof((NestProfessor.ImpDataList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -503,7 +503,7 @@ internal partial class Module1
 
     internal unsafe static void bow(boost.detail.ms* self)
     {
-        bpa(*(NestProfessor.ImpLineArcItem**)((byte*)self + 12));
+        bpa((NestProfessor.ImpLineArcItem*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -613,7 +613,7 @@ internal partial class Module1
 
     internal unsafe static void bpr(boost.detail.nj* self)
     {
-        bpv(*(NestProfessor.ImpLineArcItemList**)((byte*)self + 12));
+        bpv((NestProfessor.ImpLineArcItemList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -723,7 +723,7 @@ internal partial class Module1
 
     internal unsafe static void bqm(boost.detail.ns* self)
     {
-        bqq(*(NestProfessor.ImpPolyData**)((byte*)self + 12));
+        bqq((NestProfessor.ImpPolyData*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -833,7 +833,7 @@ internal partial class Module1
 
     internal unsafe static void brh(boost.detail.oi* self)
     {
-        brl(*(NestProfessor.ImpPolyDataList**)((byte*)self + 12));
+        brl((NestProfessor.ImpPolyDataList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -1095,7 +1095,7 @@ internal partial class Module1
 
     internal unsafe static void btp(boost.detail.pv* self)
     {
-        btt(*(NestProfessor.MatList**)((byte*)self + 12));
+        btt((NestProfessor.MatList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
@@ -1207,7 +1207,7 @@ internal partial class Module1
 
     internal unsafe static void bui(boost.detail.qe* self)
     {
-        bum(*(NestProfessor.Matrix2D**)((byte*)self + 12));
+        bum((NestProfessor.Matrix2D*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>

@@ -35,6 +35,29 @@ namespace NestBridge
 			Module1.cdp(ptr, ppPart);
 		}
 
+		/// <summary>
+		/// Makes a new native part with ID 0 and holds it with DisposePart as its dispose function.
+		/// </summary>
+		public unsafe PartEx()
+		{
+			boost.qm* intPtr = (boost.qm*)Module1.@new(8u);
+			boost.qm* ptr;
+			if (intPtr != null)
+			{
+				*(int*)intPtr = 0;
+				*(int*)((byte*)intPtr + 4) = 0;
+				ptr = intPtr;
+			}
+			else
+			{
+				ptr = null;
+			}
+			this.m_ppPart = ptr;
+			NestProfessor.Part* ptr2 = (NestProfessor.Part*)Module1.@new(16u);
+			*ptr2 = default;
+			Module1.ResetHolder(this.m_ppPart, ptr2, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposePart);
+		}
+
 		private void Destroy()
 		{
 			this.Release();
@@ -57,17 +80,17 @@ namespace NestBridge
 			}
 		}
 
-		public virtual unsafe long GetID()
+		public override unsafe long GetID()
 		{
 			return Module1.dcm(*(int*)this.m_ppPart);
 		}
 
-		public virtual unsafe void SetID(long iID)
+		public override unsafe void SetID(long iID)
 		{
 			Module1.dcn(*(int*)this.m_ppPart, iID);
 		}
 
-		public virtual DataEx Clone()
+		public override DataEx Clone()
 		{
 			return new PartEx();
 		}

@@ -29,6 +29,26 @@ namespace NestBridge
             Module1.cfh(ppHolder, ppPartPmt);
         }
 
+        /// <summary>
+        /// Makes a new native placement, one row by one column with no part, and holds it with
+        /// DisposePartPmt as its dispose function.
+        /// </summary>
+        public unsafe PartPmtEx()
+        {
+            boost.qn* ppHolder = (boost.qn*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            m_ppPartPmt = ppHolder;
+            NestProfessor.PartPmt* pPartPmt = (NestProfessor.PartPmt*)Module1.@new(48u);
+            *pPartPmt = default;
+            pPartPmt->m_iRowCount = 1;
+            pPartPmt->m_iColumnCount = 1;
+            Module1.ResetHolder(m_ppPartPmt, pPartPmt, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposePartPmt);
+        }
+
         ~PartPmtEx()
         {
             Dispose(false);

@@ -27,6 +27,26 @@ namespace NestBridge
             Module1.cxi(ppHolder, ppSheet);
         }
 
+        /// <summary>
+        /// Makes a new native sheet, count 1 with an empty placement list and no material, and
+        /// holds it with DisposeSheet as its dispose function.
+        /// </summary>
+        public unsafe SheetEx()
+        {
+            boost.qq* ppHolder = (boost.qq*)Module1.@new(8u);
+            if (ppHolder != null)
+            {
+                *(int*)ppHolder = 0;
+                *(int*)((byte*)ppHolder + 4) = 0;
+            }
+            m_ppSheet = ppHolder;
+            NestProfessor.Sheet* pSheet = (NestProfessor.Sheet*)Module1.@new(40u);
+            *pSheet = default;
+            pSheet->m_iCount = 1;
+            Module1.cgh(&pSheet->m_pPartPmtList, Module1.dnf((NestProfessor.PartPmtList*)Module1.@new(12u)));
+            Module1.ResetHolder(m_ppSheet, pSheet, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeSheet);
+        }
+
         ~SheetEx()
         {
             Dispose(false);

@@ -147,7 +147,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void cqz(global::boost.detail.zv* self)
 	{
-		crg(*(global::NestProfessor.Poly2DList**)((nint)self + 12));
+		crg((global::NestProfessor.Poly2DList*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -258,12 +258,12 @@ internal partial class Module1
 				{
 					break;
 				}
-				global::NestProfessor.Polygon2D* _Tmp = *(global::NestProfessor.Polygon2D**)_First;
-				*(global::NestProfessor.Polygon2D**)_First = *(global::NestProfessor.Polygon2D**)_Last;
-				*(global::NestProfessor.Polygon2D**)_Last = _Tmp;
-				global::boost.detail.sp_counted_base* _Ptmp = *(global::boost.detail.sp_counted_base**)((nint)_Last + 4);
-				*(global::boost.detail.sp_counted_base**)((nint)_Last + 4) = *(global::boost.detail.sp_counted_base**)((nint)_First + 4);
-				*(global::boost.detail.sp_counted_base**)((nint)_First + 4) = _Ptmp;
+				global::NestProfessor.Polygon2D* _Tmp = (global::NestProfessor.Polygon2D*)*(int*)_First;
+				*(int*)_First = *(int*)_Last;
+				*(int*)_Last = (int)_Tmp;
+				global::boost.detail.sp_counted_base* _Ptmp = (global::boost.detail.sp_counted_base*)*(int*)((nint)_Last + 4);
+				*(int*)((nint)_Last + 4) = *(int*)((nint)_First + 4);
+				*(int*)((nint)_First + 4) = (int)_Ptmp;
 				_First = (global::boost.ld*)((nint)_First + 8);
 				if ((nint)_First == (nint)_Last)
 				{
@@ -466,7 +466,7 @@ internal partial class Module1
 
 	internal static unsafe void ctm(global::boost.detail.aaw* self)
 	{
-		ctq(*(global::NestProfessor.PolyMat**)((nint)self + 12));
+		ctq((global::NestProfessor.PolyMat*)*(int*)((nint)self + 12));
 	}
 
 	internal static unsafe void* ctr(global::boost.av* self, uint flags)
@@ -578,7 +578,7 @@ internal partial class Module1
 
 	internal static unsafe void cum(global::boost.detail.abl* self)
 	{
-		cuq(*(global::NestProfessor.RectMat**)((nint)self + 12));
+		cuq((global::NestProfessor.RectMat*)*(int*)((nint)self + 12));
 	}
 
 	internal static unsafe void* cur(global::boost.rl* self, uint flags)
@@ -663,7 +663,7 @@ internal partial class Module1
 
 	internal static unsafe void cvi(global::boost.detail.abt* self)
 	{
-		cvm(*(global::NestProfessor.ReturnInfo**)((nint)self + 12));
+		cvm((global::NestProfessor.ReturnInfo*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -763,7 +763,7 @@ internal partial class Module1
 
 	internal static unsafe void cwe(global::boost.detail.acb* self)
 	{
-		cwi(*(global::NestProfessor.ReturnInfo_of_BuildRemnantMat**)((nint)self + 12));
+		cwi((global::NestProfessor.ReturnInfo_of_BuildRemnantMat*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -862,7 +862,7 @@ internal partial class Module1
 
 	internal static unsafe void cxa(global::boost.detail.ack* self)
 	{
-		cxe(*(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary**)((nint)self + 12));
+		cxe((global::NestProfessor.ReturnInfo_of_CheckClosedBoundary*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -1033,7 +1033,7 @@ internal partial class Module1
 
 	internal static unsafe void cyp(global::boost.detail.adh* self)
 	{
-		cyt(*(global::NestProfessor.SheetList**)((nint)self + 12));
+		cyt((global::NestProfessor.SheetList*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>

@@ -1,0 +1,132 @@
+using System.Runtime.InteropServices;
+using NestProfessor;
+
+namespace NestProfessor
+{
+    [StructLayout(LayoutKind.Explicit, Size = 48)]
+    public struct ImpData
+    {
+        [FieldOffset(8)] public long m_iPartID;
+    }
+
+    /// <summary>
+    /// Vector of ImpData holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct ImpDataList
+    {
+        [FieldOffset(0)] public std.aag m_impDataList;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 36)]
+    public struct ImpLineArcItem
+    {
+        [FieldOffset(4)] public int m_iColor;
+    }
+
+    /// <summary>
+    /// Vector of ImpLineArcItem holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct ImpLineArcItemList
+    {
+        [FieldOffset(0)] public std.aag m_impLineArcItemList;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 40)]
+    public struct ImpPolyData
+    {
+        [FieldOffset(4)] public int m_iColor;
+    }
+
+    /// <summary>
+    /// Vector of ImpPolyData holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct ImpPolyDataList
+    {
+        [FieldOffset(0)] public std.aag m_impPolyDataList;
+    }
+}
+
+internal partial class Module1
+{
+    internal unsafe static ImpData* dgk(ImpData* self)
+    {
+        self->m_iPartID = 0;
+        return self;
+    }
+
+    /// <summary>
+    /// ImpData owns nothing, so there is nothing to tear down.
+    /// </summary>
+    internal unsafe static void dgl(ImpData* self)
+    {
+    }
+
+    internal unsafe static void dgg(int self, long iPartID)
+    {
+        ((ImpData*)self)->m_iPartID = iPartID;
+    }
+
+    internal unsafe static long dgh(int self)
+    {
+        return ((ImpData*)self)->m_iPartID;
+    }
+
+    internal unsafe static ImpDataList* dgr(ImpDataList* self)
+    {
+        self->m_impDataList = default;
+        return self;
+    }
+
+    internal unsafe static int dgp(int self) => VectorSize(self);
+
+    internal unsafe static void dgn(int self) => VectorClear(self);
+
+    internal unsafe static void dgs(ImpDataList* self) => VectorClear((int)self);
+
+    /// <summary>
+    /// OLE colour, 0x00BBGGRR.
+    /// </summary>
+    internal unsafe static int dgv(int self)
+    {
+        return ((ImpLineArcItem*)self)->m_iColor;
+    }
+
+    internal unsafe static void dgx(ImpLineArcItem* self)
+    {
+    }
+
+    internal unsafe static ImpLineArcItemList* dhb(ImpLineArcItemList* self)
+    {
+        self->m_impLineArcItemList = default;
+        return self;
+    }
+
+    internal unsafe static int dgz(int self) => VectorSize(self);
+
+    internal unsafe static void dhc(ImpLineArcItemList* self) => VectorClear((int)self);
+
+    /// <summary>
+    /// OLE colour, 0x00BBGGRR.
+    /// </summary>
+    internal unsafe static int dhf(int self)
+    {
+        return ((ImpPolyData*)self)->m_iColor;
+    }
+
+    internal unsafe static void dhh(ImpPolyData* self)
+    {
+    }
+
+    internal unsafe static ImpPolyDataList* dhl(ImpPolyDataList* self)
+    {
+        self->m_impPolyDataList = default;
+        return self;
+    }
+
+    internal unsafe static int dhj(int self) => VectorSize(self);
+
+    internal unsafe static void dhm(ImpPolyDataList* self) => VectorClear((int)self);
+}

@@ -1,0 +1,422 @@
+using System.Runtime.InteropServices;
+using NestProfessor;
+
+namespace NestBridge
+{
+    public enum PART_ROT_STYLE_EX
+    {
+    }
+}
+
+namespace NestProfessor
+{
+    public enum PART_ROT_STYLE
+    {
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 4)]
+    public struct NestPriority
+    {
+        [FieldOffset(0)] public int m_iVal;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 28)]
+    public struct ReturnInfo
+    {
+        [FieldOffset(4)] public bool m_bSuccess;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 36)]
+    public struct ReturnInfo_of_BuildRemnantMat
+    {
+        [FieldOffset(4)] public bool m_bSuccess;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 20)]
+    public struct ReturnInfo_of_CheckClosedBoundary
+    {
+        [FieldOffset(4)] public bool m_bSuccess;
+    }
+
+    /// <summary>
+    /// Data object with no fields of its own.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 16)]
+    public struct Part
+    {
+        [FieldOffset(8)] public long m_iID;
+    }
+
+    /// <summary>
+    /// Vector of Part holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct PartList
+    {
+        [FieldOffset(0)] public std.aag m_partList;
+    }
+
+    /// <summary>
+    /// Data object: one part placed once, or as a grid of rows × columns.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 48)]
+    public struct PartPmt
+    {
+        [FieldOffset(8)] public long m_iID;
+        [FieldOffset(16)] public boost.qm m_pPart;
+        [FieldOffset(24)] public int m_iRowCount;
+        [FieldOffset(28)] public int m_iColumnCount;
+        [FieldOffset(32)] public double m_dSpacingX;
+        [FieldOffset(40)] public double m_dSpacingY;
+    }
+
+    /// <summary>
+    /// Vector of PartPmt holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct PartPmtList
+    {
+        [FieldOffset(0)] public std.aag m_partPmtList;
+    }
+
+    /// <summary>
+    /// Vector of PartTopItem holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct PartTopItemList
+    {
+        [FieldOffset(0)] public std.aag m_partTopItemList;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 24)]
+    public struct NestPart
+    {
+        [FieldOffset(8)] public long m_iID;
+        [FieldOffset(16)] public int m_iNestCount;
+        [FieldOffset(20)] public PART_ROT_STYLE m_iRotStyle;
+    }
+
+    /// <summary>
+    /// Vector of NestPart holders.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 12)]
+    public struct NestPartList
+    {
+        [FieldOffset(0)] public std.aag m_nestPartList;
+    }
+}
+
+internal partial class Module1
+{
+    internal unsafe static NestPriority* dla(NestPriority* self)
+    {
+        // A new priority starts at 1, the value of MinPriority.
+        self->m_iVal = 1;
+        return self;
+    }
+
+    internal unsafe static NestPriority* dla(NestPriority* self, int iVal)
+    {
+        self->m_iVal = iVal;
+        return self;
+    }
+
+    internal unsafe static int dia(int self)
+    {
+        return ((NestPriority*)self)->m_iVal;
+    }
+
+    internal unsafe static int dia(NestPriority* self)
+    {
+        return self->m_iVal;
+    }
+
+    internal unsafe static void dib(int self, int iVal)
+    {
+        ((NestPriority*)self)->m_iVal = iVal;
+    }
+
+    internal unsafe static void DisposeNestPriority(boost.detail.sp_counted_base* a)
+    {
+        DeleteNestPriority((NestPriority*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void DeleteNestPriority(NestPriority* x)
+    {
+        if (x != null)
+        {
+            delete(x, 4u);
+        }
+    }
+
+    /// <summary>
+    /// A new return info reports success until told otherwise.
+    /// </summary>
+    internal unsafe static ReturnInfo* dqs(ReturnInfo* self)
+    {
+        *self = default;
+        self->m_bSuccess = true;
+        return self;
+    }
+
+    internal unsafe static ReturnInfo* dqs(ReturnInfo* self, ReturnInfo* other)
+    {
+        *self = *other;
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool dqp(int self)
+    {
+        return ((ReturnInfo*)self)->m_bSuccess;
+    }
+
+    internal unsafe static void dqp(int self, [MarshalAs(UnmanagedType.U1)] bool bSuccess)
+    {
+        ((ReturnInfo*)self)->m_bSuccess = bSuccess;
+    }
+
+    internal unsafe static void dkc(ReturnInfo* self)
+    {
+    }
+
+    internal unsafe static void DisposePart(boost.detail.sp_counted_base* a)
+    {
+        DeletePart((Part*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void DeletePart(Part* x)
+    {
+        if (x != null)
+        {
+            delete(x, 16u);
+        }
+    }
+
+    internal unsafe static PartList* dlt(PartList* self)
+    {
+        *self = default;
+        return self;
+    }
+
+    internal unsafe static int dls(int self)
+    {
+        return VectorSize(self);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool dlv(int self, long iPartID)
+    {
+        return FindByID(self, iPartID) != -1;
+    }
+
+    internal unsafe static void DisposePartList(boost.detail.sp_counted_base* a)
+    {
+        DeletePartList((PartList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void DeletePartList(PartList* x)
+    {
+        if (x != null)
+        {
+            VectorClear((int)x);
+            delete(x, 12u);
+        }
+    }
+
+    internal unsafe static int dma(int self)
+    {
+        return ((PartPmt*)self)->m_iRowCount;
+    }
+
+    internal unsafe static void dmb(int self, int iCount)
+    {
+        ((PartPmt*)self)->m_iRowCount = iCount;
+    }
+
+    internal unsafe static int dmc(int self)
+    {
+        return ((PartPmt*)self)->m_iColumnCount;
+    }
+
+    internal unsafe static void dmd(int self, int iCount)
+    {
+        ((PartPmt*)self)->m_iColumnCount = iCount;
+    }
+
+    internal unsafe static double dme(int self)
+    {
+        return ((PartPmt*)self)->m_dSpacingX;
+    }
+
+    internal unsafe static void dmf(int self, double dSpacing)
+    {
+        ((PartPmt*)self)->m_dSpacingX = dSpacing;
+    }
+
+    internal unsafe static double dmg(int self)
+    {
+        return ((PartPmt*)self)->m_dSpacingY;
+    }
+
+    internal unsafe static void dmh(int self, double dSpacing)
+    {
+        ((PartPmt*)self)->m_dSpacingY = dSpacing;
+    }
+
+    /// <summary>
+    /// A grid has more than one row or more than one column.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool dmn(int self)
+    {
+        return ((PartPmt*)self)->m_iRowCount > 1 || ((PartPmt*)self)->m_iColumnCount > 1;
+    }
+
+    internal unsafe static void DisposePartPmt(boost.detail.sp_counted_base* a)
+    {
+        DeletePartPmt((PartPmt*)(*(int*)((int)a + 12)));
+    }
+
+    /// <summary>
+    /// Releases the placement's part holder, then frees the 48 bytes.
+    /// </summary>
+    internal unsafe static void DeletePartPmt(PartPmt* x)
+    {
+        if (x != null)
+        {
+            buo(&x->m_pPart);
+            delete(x, 48u);
+        }
+    }
+
+    internal unsafe static PartPmtList* dnf(PartPmtList* self)
+    {
+        *self = default;
+        return self;
+    }
+
+    internal unsafe static uint dmq(int self)
+    {
+        return csd((std.aag*)self);
+    }
+
+    /// <summary>
+    /// Releases every placement and keeps the storage.
+    /// </summary>
+    internal unsafe static void dmo(int self)
+    {
+        std.aag* v = (std.aag*)self;
+        cgn((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
+        v->_Mylast = v->_Myfirst;
+    }
+
+    /// <summary>
+    /// Turns the placement with the ID to the end of the vector and releases it there; an unknown
+    /// ID changes nothing.
+    /// </summary>
+    internal unsafe static void dnm(int self, long iPartPmtID)
+    {
+        int i = FindByID(self, iPartPmtID);
+        if (i != -1)
+        {
+            std.aag* v = (std.aag*)self;
+            boost.qn* ptr = (boost.qn*)(v->_Myfirst + i * 8);
+            chy(ptr, (boost.qn*)((int)ptr + 8), (boost.qn*)v->_Mylast);
+            cgn((boost.qn*)(v->_Mylast - 8), (boost.qn*)v->_Mylast, null);
+            v->_Mylast -= 8;
+        }
+    }
+
+    internal unsafe static void dng(PartPmtList* self)
+    {
+        std.aag* v = (std.aag*)self;
+        cgn((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
+        cgd(null, (boost.qn*)v->_Myfirst, (uint)(v->_Myend - v->_Myfirst) >> 3);
+        *v = default;
+    }
+
+    internal unsafe static PartTopItemList* doh(PartTopItemList* self)
+    {
+        *self = default;
+        return self;
+    }
+
+    internal unsafe static uint dof(int self)
+    {
+        return csd((std.aag*)self);
+    }
+
+    internal unsafe static void dod(int self)
+    {
+        VectorClear(self);
+    }
+
+    internal unsafe static void doi(PartTopItemList* self)
+    {
+        VectorClear((int)self);
+    }
+
+    internal unsafe static void dkl(int self, int iNestCount)
+    {
+        ((NestPart*)self)->m_iNestCount = iNestCount;
+    }
+
+    internal unsafe static int dkm(int self)
+    {
+        return ((NestPart*)self)->m_iNestCount;
+    }
+
+    internal unsafe static void dkn(int self, PART_ROT_STYLE iRotStyle)
+    {
+        ((NestPart*)self)->m_iRotStyle = iRotStyle;
+    }
+
+    internal unsafe static PART_ROT_STYLE dko(int self)
+    {
+        return ((NestPart*)self)->m_iRotStyle;
+    }
+
+    internal unsafe static NestPartList* dku(NestPartList* self)
+    {
+        *self = default;
+        return self;
+    }
+
+    internal unsafe static uint dkt(int self)
+    {
+        return csd((std.aag*)self);
+    }
+
+    /// <summary>
+    /// Removes the nest part with the ID; an unknown ID changes nothing.
+    /// </summary>
+    internal unsafe static void dky(int self, long iID)
+    {
+        int i = FindByID(self, iID);
+        if (i != -1)
+        {
+            VectorErase(self, i);
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool dkz(int self, long iPartID)
+    {
+        return FindByID(self, iPartID) != -1;
+    }
+
+    internal unsafe static void DisposeNestPartList(boost.detail.sp_counted_base* a)
+    {
+        DeleteNestPartList((NestPartList*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void DeleteNestPartList(NestPartList* x)
+    {
+        if (x != null)
+        {
+            VectorClear((int)x);
+            delete(x, 12u);
+        }
+    }
+}
