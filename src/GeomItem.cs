@@ -78,9 +78,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when the vertices run counter-clockwise: the signed shoelace area is positive.
+    /// Twice the signed shoelace area of a polygon's vertices: positive when they run
+    /// counter-clockwise.
     /// </summary>
-    internal unsafe static bool dpx(int self)
+    internal unsafe static double SignedArea2(int self)
     {
         std.aag* pts = (std.aag*)(self + 16);
         int iCount = (int)csd(pts);
@@ -91,7 +92,12 @@ internal partial class Module1
             Point2D* next = (Point2D*)*(int*)(pts->_Myfirst + (i + 1) % iCount * 8);
             dArea += pt->m_dPtX * next->m_dPtY - next->m_dPtX * pt->m_dPtY;
         }
-        return dArea > 0;
+        return dArea;
+    }
+
+    internal unsafe static bool dpx(int self)
+    {
+        return SignedArea2(self) > 0;
     }
 
     /// <summary>
@@ -199,16 +205,7 @@ internal partial class Module1
         int iCount = VectorSize(self);
         for (int i = 0; i < iCount; i++)
         {
-            std.aag* pts = (std.aag*)(*(int*)(((std.aag*)self)->_Myfirst + i * 8) + 16);
-            int iPtCount = (int)csd(pts);
-            double dArea = 0;
-            for (int j = 0; j < iPtCount; j++)
-            {
-                Point2D* pt = (Point2D*)*(int*)(pts->_Myfirst + j * 8);
-                Point2D* next = (Point2D*)*(int*)(pts->_Myfirst + (j + 1) % iPtCount * 8);
-                dArea += pt->m_dPtX * next->m_dPtY - next->m_dPtX * pt->m_dPtY;
-            }
-            dArea = System.Math.Abs(dArea) / 2;
+            double dArea = System.Math.Abs(SignedArea2(*(int*)(((std.aag*)self)->_Myfirst + i * 8)));
             if (iMax == -1 || dArea > dMaxArea)
             {
                 iMax = i;

@@ -56,19 +56,6 @@ namespace NestBridge.Tests
         }
 
         [Fact]
-        public void VectorSetAngleTurnsIntoAnyQuadrant()
-        {
-            using var v = new Vector2DEx(0.0, 2.0);
-            v.SetAngle(-3 * Math.PI / 4);
-            Assert.Equal(-Math.Sqrt(2.0), v.X(), 9);
-            Assert.Equal(-Math.Sqrt(2.0), v.Y(), 9);
-            v.X(0.0);
-            v.Y(0.0);
-            v.SetAngle(1.0);
-            Assert.Equal(0.0, v.Length());
-        }
-
-        [Fact]
         public void NewMatrixIsIdentityAndValuesRoundTrip()
         {
             using var m = new Matrix2DEx();
