@@ -58,6 +58,7 @@ namespace NestBridge
             if ((int)counter != 0)
                 Module1.bab(counter);
             Module1.delete((void*)pShared, 8);
+            m_ppArcItem = null;
         }
         /// <summary>
         /// This overrides the GeomItemEx type query. Returning any other value would send arcs down

@@ -15,7 +15,8 @@ namespace NestBridge
         public abstract void SetID(Int64 iID);
 
         /// <summary>
-        /// A new wrapper of the same kind; the kinds that do not override it give null.
+        /// A copy of the native object in a new wrapper of the same kind; the kinds that do not
+        /// override it give null.
         /// </summary>
         public virtual DataEx Clone()
         {

@@ -65,6 +65,7 @@ namespace NestBridge
             if ((int)counter != 0)
                 Module1.bab(counter);
             Module1.delete((void*)pShared, 8);
+            m_ppLineItem = null;
         }
 
 		/// <summary>

@@ -68,6 +68,7 @@ namespace NestBridge
                 }
 
                 delete(lSharedPtr);
+                m_ppMat = null;
             }
         }
 

@@ -80,9 +80,18 @@ namespace NestBridge
             Module1.dcn(*(int*)m_ppNestPart, iID);
         }
 
-        public override DataEx Clone()
+        /// <summary>
+        /// A new nest part with this one's ID, nest count and rotation style.
+        /// </summary>
+        public override unsafe DataEx Clone()
         {
-            return new PartEx();
+            boost.qt ppNestPart = default;
+            NestPart* pNestPart = (NestPart*)Module1.@new(24u);
+            *pNestPart = *(NestPart*)*(int*)m_ppNestPart;
+            Module1.ResetHolder(&ppNestPart, pNestPart, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeNestPart);
+            NestPartEx clone = new NestPartEx(&ppNestPart);
+            Module1.buv(&ppNestPart);
+            return clone;
         }
 
         public unsafe void SetNestCount(int iNestCount)

@@ -377,6 +377,19 @@ internal partial class Module1
         return ((NestPart*)self)->m_iRotStyle;
     }
 
+    internal unsafe static void DisposeNestPart(boost.detail.sp_counted_base* a)
+    {
+        DeleteNestPart((NestPart*)(*(int*)((int)a + 12)));
+    }
+
+    internal unsafe static void DeleteNestPart(NestPart* x)
+    {
+        if (x != null)
+        {
+            delete(x, 24u);
+        }
+    }
+
     internal unsafe static NestPartList* dku(NestPartList* self)
     {
         *self = default;

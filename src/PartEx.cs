@@ -77,6 +77,7 @@ namespace NestBridge
 					Module1.bab(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
+				this.m_ppPart = null;
 			}
 		}
 
@@ -92,7 +93,9 @@ namespace NestBridge
 
 		public override DataEx Clone()
 		{
-			return new PartEx();
+			PartEx clone = new PartEx();
+			clone.SetID(this.GetID());
+			return clone;
 		}
 
 		[HandleProcessCorruptedStateExceptions]

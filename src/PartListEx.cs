@@ -94,6 +94,7 @@ namespace NestBridge
 					Module1.bab(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
+				this.m_ppPartList = null;
 			}
 		}
 

@@ -102,9 +102,16 @@ namespace NestBridge
             Module1.dcn(*(int*)m_ppPartPmt, iID);
         }
 
-        public override DataEx Clone()
+        /// <summary>
+        /// A new placement with this one's ID, rows, columns and spacing, holding the same part.
+        /// </summary>
+        public override unsafe DataEx Clone()
         {
-            return new PartPmtEx();
+            PartPmtEx clone = new PartPmtEx();
+            PartPmt* pClone = (PartPmt*)*(int*)clone.m_ppPartPmt;
+            *pClone = *(PartPmt*)*(int*)m_ppPartPmt;
+            Module1.cdp(&pClone->m_pPart, &((PartPmt*)*(int*)m_ppPartPmt)->m_pPart);
+            return clone;
         }
 
         public unsafe int GetRowCount()

@@ -70,6 +70,7 @@ namespace NestBridge
                 }
 
                 delete(lSharedPtr);
+                m_ppPt = null;
             }
         }
 

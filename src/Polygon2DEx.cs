@@ -64,6 +64,7 @@ namespace NestBridge
             if ((int)counter != 0)
                 Module1.bab(counter);
             Module1.delete((void*)pShared, 8);
+            m_ppPolygon2D = null;
         }
 
 		[return: MarshalAs(UnmanagedType.I8)]

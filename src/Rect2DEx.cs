@@ -178,6 +178,7 @@ namespace NestBridge
             if ((int)counter != 0)
                 Module1.bab(counter);
             Module1.delete((void*)pShared, 8);
+            m_ppRect2D = null;
         }
 
 		unsafe public void SetXMin(double dXMin) 

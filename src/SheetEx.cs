@@ -102,9 +102,20 @@ namespace NestBridge
             Module1.dcn(*(int*)m_ppSheet, iID);
         }
 
-        public override DataEx Clone()
+        /// <summary>
+        /// A new sheet with this one's ID, count and flag, holding the same material and placement
+        /// list; its own empty placement list is let go.
+        /// </summary>
+        public override unsafe DataEx Clone()
         {
-            return new SheetEx();
+            SheetEx clone = new SheetEx();
+            Sheet* pSheet = (Sheet*)*(int*)m_ppSheet;
+            Sheet* pClone = (Sheet*)*(int*)clone.m_ppSheet;
+            Module1.buq(&pClone->m_pPartPmtList);
+            *pClone = *pSheet;
+            Module1.CopyHolder(&pClone->m_pMat, &pSheet->m_pMat);
+            Module1.cgb(&pClone->m_pPartPmtList, &pSheet->m_pPartPmtList);
+            return clone;
         }
 
         public unsafe void SetCount(int iCount)

@@ -61,6 +61,7 @@ namespace NestBridge
                 }
 
                 delete(lSharedPtr);
+                m_ppVect = null;
             }
         }
 

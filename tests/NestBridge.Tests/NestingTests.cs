@@ -7,9 +7,7 @@ namespace NestBridge.Tests
 {
     public unsafe class NestingTests
     {
-        // NestPart and PartTopItem have no dispose function of their own.
-        private static void DeleteNestPart(boost.detail.sp_counted_base* a) => Module1.delete((void*)*(int*)((int)a + 12), 24u);
-
+        // PartTopItem has no dispose function of its own.
         private static void DeleteTopItem(boost.detail.sp_counted_base* a) => Module1.delete((void*)*(int*)((int)a + 12), 4u);
 
         private static void* Fn(delegate*<boost.detail.sp_counted_base*, void> f) => f;
@@ -94,6 +92,7 @@ namespace NestBridge.Tests
             using var p = new PartEx();
             p.SetID(42);
             using var c = Assert.IsType<PartEx>(p.Clone());
+            Assert.Equal(42, c.GetID());
             c.SetID(5);
             Assert.Equal(42, p.GetID());
             Assert.Equal(5, c.GetID());
@@ -127,8 +126,11 @@ namespace NestBridge.Tests
             Assert.True(p.IsGrid());
             p.SetRowCount(1);
             Assert.True(p.IsGrid());
+            p.SetID(4);
             using var c = Assert.IsType<PartPmtEx>(p.Clone());
-            Assert.Equal((1, 1, false), (c.GetRowCount(), c.GetColCount(), c.IsGrid()));
+            c.SetColCount(5);
+            Assert.Equal((4L, 1, 5, 1.5, 2.5), (c.GetID(), c.GetRowCount(), c.GetColCount(), c.GetSpacingX(), c.GetSpacingY()));
+            Assert.Equal(2, p.GetColCount());
         }
 
         [Fact]
@@ -178,7 +180,7 @@ namespace NestBridge.Tests
         {
             var n = (NestPart*)Module1.@new(24u);
             *n = default;
-            var h = Native.Holder<boost.qt>(n, Fn(&DeleteNestPart));
+            var h = Native.Holder<boost.qt>(n, Fn(&Module1.DisposeNestPart));
             using (var p = new NestPartEx(h))
             {
                 p.SetID(7);
@@ -186,7 +188,12 @@ namespace NestBridge.Tests
                 p.SetRotStyle((PART_ROT_STYLE_EX)2);
                 Assert.Equal((7L, 5, (PART_ROT_STYLE_EX)2), (p.GetID(), p.GetNestCount(), p.GetRotStyle()));
                 Assert.Equal(5, n->m_iNestCount);
-                ((IDisposable)Assert.IsAssignableFrom<DataEx>(p.Clone())).Dispose();
+                using (var c = Assert.IsType<NestPartEx>(p.Clone()))
+                {
+                    c.SetNestCount(6);
+                    Assert.Equal((7L, 6, (PART_ROT_STYLE_EX)2), (c.GetID(), c.GetNestCount(), c.GetRotStyle()));
+                    Assert.Equal(5, p.GetNestCount());
+                }
             }
             Native.Free(h);
         }
@@ -195,7 +202,7 @@ namespace NestBridge.Tests
         public void NestPartList_DeleteAndExist()
         {
             int list = (int)Module1.dku((NestPartList*)Module1.@new(12u));
-            var items = Items(list, 24u, Fn(&DeleteNestPart), 1, 2, 3);
+            var items = Items(list, 24u, Fn(&Module1.DisposeNestPart), 1, 2, 3);
             var h = Native.Holder<boost.qu>((void*)list, Fn(&Module1.DisposeNestPartList));
             using (var l = new NestPartListEx(h))
             {

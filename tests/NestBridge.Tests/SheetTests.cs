@@ -85,7 +85,7 @@ namespace NestBridge.Tests
         }
 
         [Fact]
-        public void NewSheetHoldsCountAndFlagAndCloneIsAnotherNewSheet()
+        public void NewSheetHoldsCountAndFlag()
         {
             using (var sheet = new SheetEx())
             {
@@ -96,14 +96,37 @@ namespace NestBridge.Tests
                 sheet.SetIsChangedSheetManually(true);
                 Assert.Equal(4, sheet.GetCount());
                 Assert.True(sheet.GetIsChangedSheetManually());
-
-                using (var clone = (SheetEx)sheet.Clone())
-                {
-                    clone.SetCount(9);
-                    Assert.Equal(4, sheet.GetCount());
-                    Assert.Equal(9, clone.GetCount());
-                }
             }
+        }
+
+        [Fact]
+        public void ClonesCopyTheSheetAndPlacementAndHoldTheirMaterialPlacementsAndPart()
+        {
+            var ppPart = NewPart(7);
+            var ppMat = NewPolyMat(100);
+            var ppPmt = NewPmt(ppPart, 3, 2);
+            var ppSheet = NewSheet(4, ppMat, (nint)ppPmt);
+            SheetEx clone;
+            using (var sheet = new SheetEx(ppSheet))
+            {
+                sheet.SetID(3);
+                sheet.SetIsChangedSheetManually(true);
+                clone = Assert.IsType<SheetEx>(sheet.Clone());
+                clone.SetCount(9);
+                Assert.Equal(4, sheet.GetCount());
+            }
+            using (var pmt = new PartPmtEx(ppPmt))
+            using (var pmtClone = (PartPmtEx)pmt.Clone())
+            {
+                Assert.Equal(3, Native.UseCount(ppPart));
+            }
+            Free((nint)ppSheet, (nint)ppPmt);
+            Assert.Equal(2, Native.UseCount(ppMat));
+            Assert.Equal((3L, 9, true, 6, 6), (clone.GetID(), clone.GetCount(), clone.GetIsChangedSheetManually(), clone.GetPartInstTotalCount(), clone.GetPartInstCount(7)));
+            clone.Dispose();
+            Assert.Equal(1, Native.UseCount(ppMat));
+            Assert.Equal(1, Native.UseCount(ppPart));
+            Free((nint)ppMat, (nint)ppPart);
         }
 
         [Fact]
