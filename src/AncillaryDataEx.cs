@@ -16,8 +16,8 @@ namespace NestBridge
     {
         unsafe public AncillaryDataEx(boost.ax* ppAncillaryData) 
         {
-            // Both holder words are zeroed first, so destruct skips Module1.bab when bbi never set
-            // the second word.
+            // Both holder words are zeroed first, so destruct skips Module1.ReleaseCountBlock when
+            // CopyAncillaryDataHolder never set the second word.
             m_ppAncillaryData = (boost.ax*)Module1.@new(8);
             if (m_ppAncillaryData != null)
             {
@@ -28,7 +28,7 @@ namespace NestBridge
             {
                 m_ppAncillaryData = null;
             }
-            Module1.bbi(m_ppAncillaryData, ppAncillaryData);
+            Module1.CopyAncillaryDataHolder(m_ppAncillaryData, ppAncillaryData);
         }
 
         ~AncillaryDataEx()
@@ -55,7 +55,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppAncillaryData = null;
         }

@@ -16,8 +16,8 @@ namespace NestBridge
     {
         unsafe public ArcItemEx(boost.jg* ppArcItem) 
         {
-            // Both holder words are zeroed first, so destruct skips Module1.bab when bgj never set
-            // the second word.
+            // Both holder words are zeroed first, so destruct skips Module1.ReleaseCountBlock when
+            // CopyArcItemHolder never set the second word.
             m_ppArcItem = (boost.jg*)Module1.@new(8);
             if (m_ppArcItem != null)
             {
@@ -28,7 +28,7 @@ namespace NestBridge
             {
                 m_ppArcItem = null;
             }
-            Module1.bgj(m_ppArcItem, ppArcItem);
+            Module1.CopyArcItemHolder(m_ppArcItem, ppArcItem);
         }
 
         ~ArcItemEx()
@@ -56,7 +56,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppArcItem = null;
         }

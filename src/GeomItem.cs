@@ -74,7 +74,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint dok(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ internal partial class Module1
     internal unsafe static double SignedArea2(int self)
     {
         std.aag* pts = (std.aag*)(self + 16);
-        int iCount = (int)csd(pts);
+        int iCount = (int)VectorSize(pts);
         double dArea = 0;
         for (int i = 0; i < iCount; i++)
         {
@@ -108,7 +108,7 @@ internal partial class Module1
         if (!dpx(self))
         {
             std.aag* pts = (std.aag*)(self + 16);
-            crq((boost.ld*)pts->_Myfirst, (boost.ld*)pts->_Mylast);
+            ReversePolygon2DHolders((boost.ld*)pts->_Myfirst, (boost.ld*)pts->_Mylast);
         }
     }
 
@@ -167,7 +167,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint dcr(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pViewPort, 88);
             }
-            Module1.blk(m_ppGlViewPort, pCreated);
+            Module1.ResetGlViewPortHolder(m_ppGlViewPort, pCreated);
         }
 
         ~GlViewPortEx()
@@ -55,8 +55,8 @@ namespace NestBridge
         }
 
         /// <summary>
-        /// Frees only the 8-byte holder, after passing its second word to Module1.bab when that
-        /// word is nonzero.
+        /// Frees only the 8-byte holder, after passing its second word to Module1.ReleaseCountBlock
+        /// when that word is nonzero.
         /// </summary>
         unsafe private void destruct() 
         {
@@ -65,7 +65,7 @@ namespace NestBridge
                 return;
             uint counter = (uint)*((int*)pHolder + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pHolder, 8);
         }
 

@@ -110,18 +110,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the handle's reference: the control block word at offset 4 is passed to bab only
-    /// when it is nonzero, so an empty handle releases nothing.
+    /// Releases the handle's reference: the control block word at offset 4 is passed to
+    /// ReleaseCountBlock only when it is nonzero, so an empty handle releases nothing.
     /// </summary>
     internal unsafe static void bme(boost.lo* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
-        // A zero control block means the handle never owned anything; skipping bab here keeps
-        // empty handles from being released.
+        // A zero control block means the handle never owned anything; skipping ReleaseCountBlock
+        // here keeps empty handles from being released.
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -131,7 +131,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -141,7 +141,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -151,7 +151,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -165,7 +165,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         // Bit 0 selects freeing the handle's own storage; the size 8 matches the two 4-byte
@@ -304,7 +304,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -314,7 +314,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -425,7 +425,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -535,7 +535,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -645,7 +645,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -755,7 +755,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -865,7 +865,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -935,7 +935,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -945,7 +945,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -955,7 +955,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -965,7 +965,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -975,7 +975,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -986,13 +986,13 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void bsl(boost.pk* self)
+    internal unsafe static void ReleaseMatHolder(boost.pk* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)
@@ -1145,7 +1145,7 @@ internal partial class Module1
     /// Zeroes a Matrix2D handle without releasing it; use it only on storage that holds no live
     /// reference.
     /// </summary>
-    internal unsafe static boost.ar* bbr(boost.ar* self)
+    internal unsafe static boost.ar* InitMatrix2DHolder(boost.ar* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -1236,13 +1236,13 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void buo(boost.qm* self)
+    internal unsafe static void ReleasePartHolder(boost.qm* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1252,17 +1252,17 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
-    internal unsafe static void buq(boost.qo* self)
+    internal unsafe static void ReleasePartPmtListHolder(boost.qo* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1272,7 +1272,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1282,7 +1282,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1292,7 +1292,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1302,17 +1302,17 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
-    internal unsafe static void buv(boost.qt* self)
+    internal unsafe static void ReleaseNestPartHolder(boost.qt* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1322,7 +1322,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1332,7 +1332,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1342,7 +1342,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1352,7 +1352,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1362,7 +1362,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1372,7 +1372,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1382,7 +1382,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1418,7 +1418,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1428,7 +1428,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1438,7 +1438,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
     }
 
@@ -1483,7 +1483,7 @@ internal partial class Module1
         num = *(uint*)((byte*)self + 4);
         if (num != 0L)
         {
-            bab(num);
+            ReleaseCountBlock(num);
         }
 
         if ((flags & 1) != 0)

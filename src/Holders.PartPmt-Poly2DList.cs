@@ -20,7 +20,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         // Low bit of A_0 chooses whether the 8-byte holder itself is freed after its count is
         // released; without it only the reference is dropped.
@@ -59,28 +59,28 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void cgd(std.vm* a, boost.qn* _Ptr, uint _Count)
+    internal unsafe static void DeallocatePartPmtHolders(std.vm* a, boost.qn* _Ptr, uint _Count)
     {
         // Frees storage for _Count holders of 8 bytes each; it must be the same count used when
         // allocating.
-        aza(_Ptr, _Count, 8u);
+        Deallocate(_Ptr, _Count, 8u);
     }
 
     internal unsafe static boost.qn* cge(std.vm* a, uint _Count)
     {
         // Allocates raw space for _Count 8-byte holders without building them; the caller fills
         // each slot.
-        return (boost.qn*)ayz(_Count, 8u, _0_Newsize: true);
+        return (boost.qn*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
     internal unsafe static boost.qn* cgf(std.vq* a, uint _Count)
     {
-        return (boost.qn*)ayz(_Count, 8u, _0_Newsize: true);
+        return (boost.qn*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
     internal unsafe static void cgg(std.vq* a, boost.qn* _Ptr, uint _Count)
     {
-        aza(_Ptr, _Count, 8u);
+        Deallocate(_Ptr, _Count, 8u);
     }
 
     internal unsafe static boost.qn* cgk(boost.qn* _Ptr)
@@ -93,7 +93,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void cgn(boost.qn* _First, boost.qn* _Last, std.vm* _Al)
+    internal unsafe static void DestroyPartPmtHolders(boost.qn* _First, boost.qn* _Last, std.vm* _Al)
     {
         var ptr = _First;
         if (_First != _Last)
@@ -105,7 +105,7 @@ internal partial class Module1
                 var num = *(int*)((int)ptr + 4);
                 if (num != 0)
                 {
-                    bab((uint)num);
+                    ReleaseCountBlock((uint)num);
                 }
                 ptr = (boost.qn*)((int)ptr + 8);
             } while (ptr != _Last);
@@ -146,7 +146,7 @@ internal partial class Module1
                 var num = *(int*)((int)_First + 4);
                 if (num != 0)
                 {
-                    bab((uint)num);
+                    ReleaseCountBlock((uint)num);
                 }
                 _First = (boost.qn*)((int)_First + 8);
             } while (_First != _Last);
@@ -165,7 +165,7 @@ internal partial class Module1
 
     internal unsafe static boost.qn* chd(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
     {
-        return chy(_First, _Mid, _Last);
+        return RotatePartPmtHolders(_First, _Mid, _Last);
     }
 
     internal unsafe static boost.detail.sp_any_pointer* chf(boost.detail.sp_any_pointer* a, boost.av* A_0) => a;
@@ -177,7 +177,7 @@ internal partial class Module1
         var num = *(int*)((int)_Ptr + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
     }
 
@@ -209,7 +209,7 @@ internal partial class Module1
 
     internal unsafe static boost.detail.sp_any_pointer* chv(boost.detail.sp_any_pointer* a, PartPmtList* A_0) => a;
 
-    internal unsafe static boost.qn* chy(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
+    internal unsafe static boost.qn* RotatePartPmtHolders(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
     {
         // Empty left half means nothing moves, so the old first element is now at _Last.
         if (_First == _Mid)
@@ -221,9 +221,9 @@ internal partial class Module1
         {
             return _First;
         }
-        ciy(_First, _Mid);
-        ciy(_Mid, _Last);
-        ciy(_First, _Last);
+        ReversePartPmtHolders(_First, _Mid);
+        ReversePartPmtHolders(_Mid, _Last);
+        ReversePartPmtHolders(_First, _Last);
         // Rotates [_First,_Last) by three reversals so _Mid becomes the first element; returns
         // where the old first element lands. Example: 5 elements with _Mid at index 2 gives a
         // result at index 3, since (5-2)=3 slots of 8 bytes.
@@ -247,7 +247,7 @@ internal partial class Module1
         var num = *(int*)((int)_Ptr + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
     }
 
@@ -308,11 +308,11 @@ internal partial class Module1
 
     internal unsafe static boost.qn* cis(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last, std.random_access_iterator_tag _)
     {
-        ciy(_First, _Mid);
-        ciy(_Mid, _Last);
-        // Same three-reversal rotation as chy but without the empty-range checks, so both halves
-        // must be non-empty or the reversals are merely no-ops with the same result.
-        ciy(_First, _Last);
+        ReversePartPmtHolders(_First, _Mid);
+        ReversePartPmtHolders(_Mid, _Last);
+        // Same three-reversal rotation as RotatePartPmtHolders but without the empty-range checks,
+        // so both halves must be non-empty or the reversals are merely no-ops with the same result.
+        ReversePartPmtHolders(_First, _Last);
         return (boost.qn*)(((int)_Last - (int)_Mid >> 3) * 8 + (int)_First);
     }
 
@@ -321,7 +321,7 @@ internal partial class Module1
         var num = *(int*)((int)_Ptr + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
     }
 
@@ -340,7 +340,7 @@ internal partial class Module1
         return *(boost.qn**)a;
     }
 
-    internal unsafe static void ciy(boost.qn* _First, boost.qn* _Last)
+    internal unsafe static void ReversePartPmtHolders(boost.qn* _First, boost.qn* _Last)
     {
         if (_First != _Last)
         {
@@ -397,7 +397,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -480,7 +480,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -570,7 +570,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
     }
 
@@ -579,7 +579,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -637,7 +637,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -719,7 +719,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -777,7 +777,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -871,7 +871,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -885,11 +885,11 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
     }
 
-    internal unsafe static boost.au* cog(boost.au* a)
+    internal unsafe static boost.au* InitPoint2DHolder(boost.au* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
@@ -964,7 +964,7 @@ internal partial class Module1
         var num = *(int*)((int)a + 4);
         if (num != 0)
         {
-            bab((uint)num);
+            ReleaseCountBlock((uint)num);
         }
         if ((A_0 & 1u) != 0)
         {
@@ -1015,22 +1015,22 @@ internal partial class Module1
 
     internal unsafe static void cpi(std.zq* a, boost.ld* _Ptr, uint _Count)
     {
-        aza(_Ptr, _Count, 8u);
+        Deallocate(_Ptr, _Count, 8u);
     }
 
     internal unsafe static boost.ld* cpj(std.zq* a, uint _Count)
     {
-        return (boost.ld*)ayz(_Count, 8u, _0_Newsize: true);
+        return (boost.ld*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
     internal unsafe static boost.ld* cpk(std.zu* a, uint _Count)
     {
-        return (boost.ld*)ayz(_Count, 8u, _0_Newsize: true);
+        return (boost.ld*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
     internal unsafe static void cpl(std.zu* a, boost.ld* _Ptr, uint _Count)
     {
-        aza(_Ptr, _Count, 8u);
+        Deallocate(_Ptr, _Count, 8u);
     }
 
     internal unsafe static boost.ld* cpo(boost.ld* _Ptr)
@@ -1054,7 +1054,7 @@ internal partial class Module1
                 var num = *(int*)((int)ptr + 4);
                 if (num != 0)
                 {
-                    bab((uint)num);
+                    ReleaseCountBlock((uint)num);
                 }
                 ptr = (boost.ld*)((int)ptr + 8);
             } while (ptr != _Last);

@@ -5,7 +5,7 @@ internal partial class Module1
 		return cqa(_First, _Last, _Ptr, dpe((global::std.zo*)self));
 	}
 
-	internal static unsafe void cpy(global::boost.ld* _First, global::boost.ld* _Last, global::std.zq* _Al, global::std.bc _Param_2)
+	internal static unsafe void DestroyPolygon2DHolders(global::boost.ld* _First, global::boost.ld* _Last, global::std.zq* _Al, global::std.bc _Param_2)
 	{
 		// Releases each holder's counter in [_First, _Last), stepping 8 bytes per holder. A null
 		// counter at offset 4 means an empty holder, so there is nothing to release. The holders
@@ -14,7 +14,7 @@ internal partial class Module1
 		{
 			if (*(int*)((nint)_First + 4) != 0)
 			{
-				bab((uint)*(int*)((nint)_First + 4));
+				ReleaseCountBlock((uint)*(int*)((nint)_First + 4));
 			}
 		}
 	}
@@ -57,7 +57,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)_Ptr + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)_Ptr + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)_Ptr + 4));
 		}
 	}
 
@@ -104,9 +104,9 @@ internal partial class Module1
 		// Rotates [_First, _Last) so that _Mid becomes the first element, using three reversals:
 		// reverse each half, then reverse the whole. Example: A B | C D E becomes B A E D C, then
 		// C D E A B.
-		crq(_First, _Mid);
-		crq(_Mid, _Last);
-		crq(_First, _Last);
+		ReversePolygon2DHolders(_First, _Mid);
+		ReversePolygon2DHolders(_Mid, _Last);
+		ReversePolygon2DHolders(_First, _Last);
 		// The new position of the old first element is _First plus the length of [_Mid, _Last).
 		// Holders are 8 bytes, so the byte difference is shifted right by 3 to get a count and
 		// multiplied by 8 again. Example: 3 elements after _Mid puts it 24 bytes past _First.
@@ -117,7 +117,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)_Ptr + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)_Ptr + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)_Ptr + 4));
 		}
 	}
 
@@ -187,9 +187,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::boost.ld* crj(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last, global::std.random_access_iterator_tag _Param_4)
 	{
-		crq(_First, _Mid);
-		crq(_Mid, _Last);
-		crq(_First, _Last);
+		ReversePolygon2DHolders(_First, _Mid);
+		ReversePolygon2DHolders(_Mid, _Last);
+		ReversePolygon2DHolders(_First, _Last);
 		return (global::boost.ld*)((((nint)_Last - (nint)_Mid) >> 3) * 8 + (nint)_First);
 	}
 
@@ -197,7 +197,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)_Ptr + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)_Ptr + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)_Ptr + 4));
 		}
 	}
 
@@ -224,7 +224,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -243,7 +243,7 @@ internal partial class Module1
 	/// pointer at offset 0 and a counter pointer at offset 4; both are swapped together, so
 	/// ownership moves with the object and no use count changes.
 	/// </summary>
-	internal static unsafe void crq(global::boost.ld* _First, global::boost.ld* _Last)
+	internal static unsafe void ReversePolygon2DHolders(global::boost.ld* _First, global::boost.ld* _Last)
 	{
 		if ((nint)_First != (nint)_Last)
 		{
@@ -302,7 +302,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 	}
 
@@ -332,7 +332,7 @@ internal partial class Module1
 		return *(global::std.aag**)self;
 	}
 
-	internal static unsafe uint csd(global::std.aag* self)
+	internal static unsafe uint VectorSize(global::std.aag* self)
 	{
 		// Element count of a vector-like object: end (offset 4) minus begin (offset 0), divided by
 		// the 8-byte element size. An empty object gives 0.
@@ -403,7 +403,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -473,7 +473,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -515,7 +515,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -585,7 +585,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -598,7 +598,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 	}
 
@@ -693,7 +693,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -792,7 +792,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -891,7 +891,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -963,7 +963,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -1173,7 +1173,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
-			bab((uint)*(int*)((nint)self + 4));
+			ReleaseCountBlock((uint)*(int*)((nint)self + 4));
 		}
 		if ((flags & 1) != 0)
 		{
@@ -1182,7 +1182,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::boost.at* bbn(global::boost.at* self)
+	internal static unsafe global::boost.at* InitVector2DHolder(global::boost.at* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;

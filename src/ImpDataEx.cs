@@ -25,12 +25,12 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppImpData = ptr;
-			Module1.bmk(ptr, ppImpData);
+			Module1.CopyImpDataHolder(ptr, ppImpData);
 		}
 
 		/// <summary>
 		/// This builds a new 48-byte native object and attaches it to a fresh handle. The pointer
-		/// constructor instead passes an existing handle to bmk.
+		/// constructor instead passes an existing handle to CopyImpDataHolder.
 		/// </summary>
 		public unsafe ImpDataEx()
 		{
@@ -72,7 +72,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 48u);
 				}
 			}
-			Module1.bmt(this.m_ppImpData, ptr2);
+			Module1.ResetImpDataHolder(this.m_ppImpData, ptr2);
 		}
 
 		private void Destroy()
@@ -90,7 +90,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppImpData = null;

@@ -10,8 +10,8 @@ namespace NestBridge
 	public class ImpDataListEx : IDisposable
 	{
 		/// <summary>
-		/// Native accessors take the first 32-bit word of the handle. On release, bab gets the
-		/// second word if it is non-zero.
+		/// Native accessors take the first 32-bit word of the handle. On release, ReleaseCountBlock
+		/// gets the second word if it is non-zero.
 		/// </summary>
 		private unsafe boost.ma* m_ppImpDataList;
 
@@ -30,7 +30,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppImpDataList = ptr;
-			Module1.bnn(ptr, ppImpDataList);
+			Module1.CopyImpDataListHolder(ptr, ppImpDataList);
 		}
 
 		public unsafe ImpDataListEx()
@@ -74,7 +74,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.bnq(this.m_ppImpDataList, ptr2);
+			Module1.ResetImpDataListHolder(this.m_ppImpDataList, ptr2);
 		}
 
 		private void Destroy()
@@ -91,7 +91,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppImpDataList = null;

@@ -26,7 +26,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppImpLineArcItem = ptr;
-			Module1.boj(ptr, ppImpLineArcItem);
+			Module1.CopyImpLineArcItemHolder(ptr, ppImpLineArcItem);
 		}
 
 		private void Destroy()
@@ -40,12 +40,12 @@ namespace NestBridge
 			if (ptr != null)
 			{
 				boost.lp* ptr2 = ptr;
-				// The second handle word goes to bab only when it is non-zero. The 8-byte block is
-				// deleted either way.
+				// The second handle word goes to ReleaseCountBlock only when it is non-zero. The
+				// 8-byte block is deleted either way.
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppImpLineArcItem = null;

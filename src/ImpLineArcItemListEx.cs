@@ -30,7 +30,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppImpLineArcItemList = ptr;
-			Module1.bpe(ptr, ppImpLineArcItemList);
+			Module1.CopyImpLineArcItemListHolder(ptr, ppImpLineArcItemList);
 		}
 
 		public unsafe ImpLineArcItemListEx()
@@ -63,7 +63,8 @@ namespace NestBridge
 				}
 				else
 				{
-					// A null allocation is still passed to bpg, as a null pointer.
+					// A null allocation is still passed to ResetImpLineArcItemListHolder, as a null
+					// pointer.
 					ptr2 = null;
 					flag = true;
 				}
@@ -75,7 +76,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.bpg(this.m_ppImpLineArcItemList, ptr2);
+			Module1.ResetImpLineArcItemListHolder(this.m_ppImpLineArcItemList, ptr2);
 		}
 
 		private void Destroy()
@@ -92,7 +93,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppImpLineArcItemList = null;

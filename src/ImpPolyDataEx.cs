@@ -15,8 +15,8 @@ namespace NestBridge
     {
 		unsafe public ImpPolyDataEx(boost.lc* ppImpPolyData) 
         {
-            // Both holder words are zeroed first, so destruct skips Module1.bab when bpz never set
-            // the second word.
+            // Both holder words are zeroed first, so destruct skips Module1.ReleaseCountBlock when
+            // CopyImpPolyDataHolder never set the second word.
             m_ppImpPolyData = (boost.lc*)Module1.@new(8);
             if (m_ppImpPolyData != null)
             {
@@ -27,7 +27,7 @@ namespace NestBridge
             {
                 m_ppImpPolyData = null;
             }
-            Module1.bpz(m_ppImpPolyData, ppImpPolyData);
+            Module1.CopyImpPolyDataHolder(m_ppImpPolyData, ppImpPolyData);
         }
 
         ~ImpPolyDataEx()
@@ -59,7 +59,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppImpPolyData = null;
         }

@@ -33,7 +33,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppImpPolyDataList = ptr;
-			Module1.bqu(ptr, ppImpPolyDataList);
+			Module1.CopyImpPolyDataListHolder(ptr, ppImpPolyDataList);
 		}
 
 		public unsafe ImpPolyDataListEx()
@@ -77,7 +77,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.bqw(this.m_ppImpPolyDataList, ptr2);
+			Module1.ResetImpPolyDataListHolder(this.m_ppImpPolyDataList, ptr2);
 		}
 
 		private void Destroy()
@@ -94,7 +94,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppImpPolyDataList = null;

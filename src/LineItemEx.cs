@@ -16,8 +16,8 @@ namespace NestBridge
     {
         unsafe public LineItemEx(boost.kf* ppLineItem) 
         {
-            // Both holder words are zeroed first, so destruct skips Module1.bab when bro never set
-            // the second word.
+            // Both holder words are zeroed first, so destruct skips Module1.ReleaseCountBlock when
+            // CopyLineItemHolder never set the second word.
             m_ppLineItem = (boost.kf*)Module1.@new(8);
             if (m_ppLineItem != null)
             {
@@ -28,7 +28,7 @@ namespace NestBridge
             {
                 m_ppLineItem = null;
             }
-            Module1.bro(m_ppLineItem, ppLineItem);
+            Module1.CopyLineItemHolder(m_ppLineItem, ppLineItem);
         }
 
         ~LineItemEx()
@@ -63,7 +63,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppLineItem = null;
         }

@@ -11,7 +11,7 @@ namespace NestBridge
 	{
 		/// <summary>
 		/// The first handle word goes to dhs, dhx and the other accessors. On release, the second
-		/// word goes to bab if it is non-zero.
+		/// word goes to ReleaseCountBlock if it is non-zero.
 		/// </summary>
 		private unsafe boost.pg* m_ppMatList;
 
@@ -30,7 +30,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppMatList = ptr;
-			Module1.bsq(ptr, ppMatList);
+			Module1.CopyMatListHolder(ptr, ppMatList);
 		}
 
 		public unsafe MatListEx()
@@ -73,7 +73,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.bsv(this.m_ppMatList, ptr2);
+			Module1.ResetMatListHolder(this.m_ppMatList, ptr2);
 		}
 
 		private void Destroy()
@@ -91,7 +91,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppMatList = null;

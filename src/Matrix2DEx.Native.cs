@@ -4,7 +4,7 @@ namespace NestBridge
 {
     public partial class Matrix2DEx
     {
-        private static unsafe boost.ar* CreateSharedPtr() { return Module1.bbr((boost.ar*)Module1.@new(8u)); }
+        private static unsafe boost.ar* CreateSharedPtr() { return Module1.InitMatrix2DHolder((boost.ar*)Module1.@new(8u)); }
         private static unsafe NestProfessor.Matrix2D* CreateInst() { return (NestProfessor.Matrix2D*)Module1.@new(72u); }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace NestBridge
         }
 
         private static unsafe void SetSharedPtr(boost.ar* ppMat, NestProfessor.Matrix2D* pMat) { Module1.ResetHolder(ppMat, pMat, (void*)(delegate*<boost.detail.qe*, void>)&Module1.bui); }
-        private static void ReleaseRef(int lRef) { Module1.bab((uint)lRef); }
+        private static void ReleaseRef(int lRef) { Module1.ReleaseCountBlock((uint)lRef); }
         private static unsafe void delete(boost.ar* ppMat) { Module1.delete(ppMat, 8u); }
         private static unsafe NestProfessor.Matrix2D* GetMat(boost.ar* ppMat) { return (NestProfessor.Matrix2D*)*(int*)ppMat; }
         private static unsafe void SetMatVal(NestProfessor.Matrix2D* pMat, short i, short j, double k) { pMat->m_dMatVal[i * 3 + j] = k; }

@@ -15,8 +15,8 @@ namespace NestBridge
         /// </summary>
         public unsafe NestPartEx(boost.qt* ppNestPart)
         {
-            // The zeroed holder is stored before bxc so the finalizer can free it, skipping bab,
-            // if bxc throws.
+            // The zeroed holder is stored before CopyNestPartHolder so the finalizer can free it,
+            // skipping ReleaseCountBlock, if CopyNestPartHolder throws.
             boost.qt* ppHolder = (boost.qt*)Module1.@new(8u);
             if (ppHolder != null)
             {
@@ -24,7 +24,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPart = ppHolder;
-            Module1.bxc(ppHolder, ppNestPart);
+            Module1.CopyNestPartHolder(ppHolder, ppNestPart);
         }
 
         ~NestPartEx()
@@ -60,11 +60,11 @@ namespace NestBridge
             boost.qt* ppNestPart = m_ppNestPart;
             if (ppNestPart != null)
             {
-                // Only a nonzero second slot goes to bab. The field is then nulled so later
-                // Dispose calls do nothing.
+                // Only a nonzero second slot goes to ReleaseCountBlock. The field is then nulled so
+                // later Dispose calls do nothing.
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPart + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppNestPart, 8u);
                 m_ppNestPart = null;
             }
@@ -90,7 +90,7 @@ namespace NestBridge
             *pNestPart = *(NestPart*)*(int*)m_ppNestPart;
             Module1.ResetHolder(&ppNestPart, pNestPart, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeNestPart);
             NestPartEx clone = new NestPartEx(&ppNestPart);
-            Module1.buv(&ppNestPart);
+            Module1.ReleaseNestPartHolder(&ppNestPart);
             return clone;
         }
 

@@ -12,7 +12,7 @@ namespace NestBridge
     {
         /// <summary>
         /// Builds a new native list in a 12-byte block and passes it, along with the holder, to
-        /// cat.
+        /// ResetNestPartListHolder.
         /// </summary>
         public unsafe NestPartListEx()
         {
@@ -24,7 +24,7 @@ namespace NestBridge
             }
             m_ppNestPartList = ppHolder;
             // The finally block frees the raw block only if dku throws. A null allocation leaves
-            // the list null, and null still reaches cat.
+            // the list null, and null still reaches ResetNestPartListHolder.
             NestProfessor.NestPartList* pMem = (NestProfessor.NestPartList*)Module1.@new(12u);
             NestProfessor.NestPartList* pNestPartList = null;
             bool bConstructed = false;
@@ -39,12 +39,12 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 12u);
             }
-            Module1.cat(m_ppNestPartList, pNestPartList);
+            Module1.ResetNestPartListHolder(m_ppNestPartList, pNestPartList);
         }
 
         /// <summary>
-        /// Wraps an existing list via car. The holder is stored first so the finalizer frees it if
-        /// car throws.
+        /// Wraps an existing list via CopyNestPartListHolder. The holder is stored first so the
+        /// finalizer frees it if CopyNestPartListHolder throws.
         /// </summary>
         public unsafe NestPartListEx(boost.qu* ppNestPartList)
         {
@@ -55,7 +55,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPartList = ppHolder;
-            Module1.car(ppHolder, ppNestPartList);
+            Module1.CopyNestPartListHolder(ppHolder, ppNestPartList);
         }
 
         ~NestPartListEx()
@@ -91,11 +91,11 @@ namespace NestBridge
             boost.qu* ppNestPartList = m_ppNestPartList;
             if (ppNestPartList != null)
             {
-                // A zero second slot skips bab. The 8-byte holder is freed either way and the
-                // field is nulled.
+                // A zero second slot skips ReleaseCountBlock. The 8-byte holder is freed either way
+                // and the field is nulled.
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPartList + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppNestPartList, 8u);
                 m_ppNestPartList = null;
             }

@@ -10,8 +10,9 @@ namespace NestBridge
     public class NestPriorityEx:IDisposable
     {
         /// <summary>
-        /// Three constructors build a new 4-byte native priority and store it via cbn. The last one
-        /// wraps an existing holder via cbl.
+        /// Three constructors build a new 4-byte native priority and store it via
+        /// ResetNestPriorityHolder. The last one wraps an existing holder via
+        /// CopyNestPriorityHolder.
         /// </summary>
         public unsafe NestPriorityEx()
         {
@@ -23,7 +24,8 @@ namespace NestBridge
             }
             m_ppNestPriority = ppHolder;
             // The try/finally frees the raw 4-byte block only if dla throws. After dla returns,
-            // this method does not free it. A null allocation sends null to cbn.
+            // this method does not free it. A null allocation sends null to
+            // ResetNestPriorityHolder.
             NestProfessor.NestPriority* pMem = (NestProfessor.NestPriority*)Module1.@new(4u);
             NestProfessor.NestPriority* pNestPriority = null;
             bool bConstructed = false;
@@ -38,7 +40,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 4u);
             }
-            Module1.cbn(m_ppNestPriority, pNestPriority);
+            Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
 
         public unsafe NestPriorityEx(NestProfessor.NestPriority* nestPriority)
@@ -50,8 +52,9 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPriority = ppHolder;
-            // The wrapper holds a new 4-byte object that dla builds from the value dia reads out
-            // of nestPriority. cbn receives that new object and never nestPriority itself.
+            // The wrapper holds a new 4-byte object that dla builds from the value dia reads out of
+            // nestPriority. ResetNestPriorityHolder receives that new object and never nestPriority
+            // itself.
             NestProfessor.NestPriority* pMem = (NestProfessor.NestPriority*)Module1.@new(4u);
             NestProfessor.NestPriority* pNestPriority = null;
             bool bConstructed = false;
@@ -66,7 +69,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 4u);
             }
-            Module1.cbn(m_ppNestPriority, pNestPriority);
+            Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
 
         public unsafe NestPriorityEx(int iNestPriority)
@@ -94,7 +97,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 4u);
             }
-            Module1.cbn(m_ppNestPriority, pNestPriority);
+            Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
 
         public unsafe NestPriorityEx(boost.qs* ppNestPriority)
@@ -106,7 +109,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPriority = ppHolder;
-            Module1.cbl(ppHolder, ppNestPriority);
+            Module1.CopyNestPriorityHolder(ppHolder, ppNestPriority);
         }
 
         ~NestPriorityEx()
@@ -142,11 +145,11 @@ namespace NestBridge
             boost.qs* ppNestPriority = m_ppNestPriority;
             if (ppNestPriority != null)
             {
-                // A zero second slot skips bab. Clearing the field makes a repeated dispose do
-                // nothing.
+                // A zero second slot skips ReleaseCountBlock. Clearing the field makes a repeated
+                // dispose do nothing.
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPriority + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppNestPriority, 8u);
                 m_ppNestPriority = null;
             }

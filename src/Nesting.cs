@@ -285,7 +285,7 @@ internal partial class Module1
     {
         if (x != null)
         {
-            buo(&x->m_pPart);
+            ReleasePartHolder(&x->m_pPart);
             delete(x, 48u);
         }
     }
@@ -298,7 +298,7 @@ internal partial class Module1
 
     internal unsafe static uint dmq(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     /// <summary>
@@ -307,7 +307,7 @@ internal partial class Module1
     internal unsafe static void dmo(int self)
     {
         std.aag* v = (std.aag*)self;
-        cgn((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
+        DestroyPartPmtHolders((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
         v->_Mylast = v->_Myfirst;
     }
 
@@ -322,8 +322,8 @@ internal partial class Module1
         {
             std.aag* v = (std.aag*)self;
             boost.qn* ptr = (boost.qn*)(v->_Myfirst + i * 8);
-            chy(ptr, (boost.qn*)((int)ptr + 8), (boost.qn*)v->_Mylast);
-            cgn((boost.qn*)(v->_Mylast - 8), (boost.qn*)v->_Mylast, null);
+            RotatePartPmtHolders(ptr, (boost.qn*)((int)ptr + 8), (boost.qn*)v->_Mylast);
+            DestroyPartPmtHolders((boost.qn*)(v->_Mylast - 8), (boost.qn*)v->_Mylast, null);
             v->_Mylast -= 8;
         }
     }
@@ -331,8 +331,8 @@ internal partial class Module1
     internal unsafe static void dng(PartPmtList* self)
     {
         std.aag* v = (std.aag*)self;
-        cgn((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
-        cgd(null, (boost.qn*)v->_Myfirst, (uint)(v->_Myend - v->_Myfirst) >> 3);
+        DestroyPartPmtHolders((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
+        DeallocatePartPmtHolders(null, (boost.qn*)v->_Myfirst, (uint)(v->_Myend - v->_Myfirst) >> 3);
         *v = default;
     }
 
@@ -344,7 +344,7 @@ internal partial class Module1
 
     internal unsafe static uint dof(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     internal unsafe static void dod(int self)
@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal unsafe static uint dkt(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     /// <summary>

@@ -9,13 +9,14 @@ namespace NestBridge
 	public partial class PartEx : DataEx, IDisposable
 	{
 		/// <summary>
-		/// Native accessors take the first 32-bit word of the handle. On release, bab gets the
-		/// second word if it is non-zero.
+		/// Native accessors take the first 32-bit word of the handle. On release, ReleaseCountBlock
+		/// gets the second word if it is non-zero.
 		/// </summary>
 		private unsafe boost.qm* m_ppPart;
 
 		/// <summary>
-		/// cdp receives both the new block and ppPart. This wrapper does not release ppPart.
+		/// CopyPartHolder receives both the new block and ppPart. This wrapper does not release
+		/// ppPart.
 		/// </summary>
 		public unsafe PartEx(boost.qm* ppPart)
 		{
@@ -32,7 +33,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppPart = ptr;
-			Module1.cdp(ptr, ppPart);
+			Module1.CopyPartHolder(ptr, ppPart);
 		}
 
 		/// <summary>
@@ -69,12 +70,12 @@ namespace NestBridge
 			if (ptr != null)
 			{
 				boost.qm* ptr2 = ptr;
-				// bab runs only for a non-zero second word. The block itself is deleted
-				// regardless.
+				// ReleaseCountBlock runs only for a non-zero second word. The block itself is
+				// deleted regardless.
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppPart = null;

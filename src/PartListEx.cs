@@ -11,7 +11,7 @@ namespace NestBridge
 	{
 		/// <summary>
 		/// Accessors pass the first handle word to native code. Release passes the second word to
-		/// bab when it is non-zero.
+		/// ReleaseCountBlock when it is non-zero.
 		/// </summary>
 		private unsafe boost.rm* m_ppPartList;
 
@@ -30,7 +30,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppPartList = ptr;
-			Module1.cel(ptr, ppPartList);
+			Module1.CopyPartListHolder(ptr, ppPartList);
 		}
 
 		public unsafe PartListEx()
@@ -74,7 +74,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.ceo(this.m_ppPartList, ptr2);
+			Module1.ResetPartListHolder(this.m_ppPartList, ptr2);
 		}
 
 		private void Destroy()
@@ -91,7 +91,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppPartList = null;

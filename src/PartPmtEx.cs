@@ -15,18 +15,18 @@ namespace NestBridge
         /// </summary>
         public unsafe PartPmtEx(boost.qn* ppPartPmt)
         {
-            // Both slots start at zero so dispose skips bab when cfh never fills the second one. A
-            // null allocation skips the zeroing.
+            // Both slots start at zero so dispose skips ReleaseCountBlock when CopyPartPmtHolder
+            // never fills the second one. A null allocation skips the zeroing.
             boost.qn* ppHolder = (boost.qn*)Module1.@new(8u);
             if (ppHolder != null)
             {
                 *(int*)ppHolder = 0;
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
-            // The field is stored before cfh so the finalizer can still free the holder if cfh
-            // throws.
+            // The field is stored before CopyPartPmtHolder so the finalizer can still free the
+            // holder if CopyPartPmtHolder throws.
             m_ppPartPmt = ppHolder;
-            Module1.cfh(ppHolder, ppPartPmt);
+            Module1.CopyPartPmtHolder(ppHolder, ppPartPmt);
         }
 
         /// <summary>
@@ -82,11 +82,11 @@ namespace NestBridge
             boost.qn* ppPartPmt = m_ppPartPmt;
             if (ppPartPmt != null)
             {
-                // Only a nonzero second slot goes to bab, and the holder is freed either way.
-                // Nulling the field makes a repeated call do nothing.
+                // Only a nonzero second slot goes to ReleaseCountBlock, and the holder is freed
+                // either way. Nulling the field makes a repeated call do nothing.
                 uint iCounter = (uint)(*(int*)((byte*)ppPartPmt + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppPartPmt, 8u);
                 m_ppPartPmt = null;
             }
@@ -110,7 +110,7 @@ namespace NestBridge
             PartPmtEx clone = new PartPmtEx();
             PartPmt* pClone = (PartPmt*)*(int*)clone.m_ppPartPmt;
             *pClone = *(PartPmt*)*(int*)m_ppPartPmt;
-            Module1.cdp(&pClone->m_pPart, &((PartPmt*)*(int*)m_ppPartPmt)->m_pPart);
+            Module1.CopyPartHolder(&pClone->m_pPart, &((PartPmt*)*(int*)m_ppPartPmt)->m_pPart);
             return clone;
         }
 

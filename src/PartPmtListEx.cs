@@ -22,7 +22,7 @@ namespace NestBridge
                 ((int*)pHandle)[1] = 0;
             }
             m_ppPartPmtList = pHandle;
-            Module1.cgb(m_ppPartPmtList, ppPartPmtList);
+            Module1.CopyPartPmtListHolder(m_ppPartPmtList, ppPartPmtList);
         }
 
         public unsafe PartPmtListEx()
@@ -36,7 +36,7 @@ namespace NestBridge
             m_ppPartPmtList = pHandle;
 
             // If dnf throws, the finally block frees the 12-byte block so it does not leak; on
-            // success ownership passes to the handle through cgh.
+            // success ownership passes to the handle through ResetPartPmtListHolder.
             NestProfessor.PartPmtList* pClass = (NestProfessor.PartPmtList*)Module1.@new(12u);
             NestProfessor.PartPmtList* partPmtList;
             bool constructed = false;
@@ -50,7 +50,7 @@ namespace NestBridge
                 if (!constructed)
                     Module1.delete((void*)pClass, 12u);
             }
-            Module1.cgh(m_ppPartPmtList, partPmtList);
+            Module1.ResetPartPmtListHolder(m_ppPartPmtList, partPmtList);
         }
 
         private void Destroy()
@@ -63,11 +63,11 @@ namespace NestBridge
             boost.qo* pHandle = m_ppPartPmtList;
             if (pHandle != null)
             {
-                // The second int of the handle is passed to Module1.bab when nonzero; a handle
-                // still zeroed from construction skips that call.
+                // The second int of the handle is passed to Module1.ReleaseCountBlock when nonzero;
+                // a handle still zeroed from construction skips that call.
                 uint refCount = (uint)((int*)pHandle)[1];
                 if (refCount != 0u)
-                    Module1.bab(refCount);
+                    Module1.ReleaseCountBlock(refCount);
                 Module1.delete((void*)pHandle, 8u);
                 // Nulling the field makes a second Dispose call a no-op.
                 m_ppPartPmtList = null;

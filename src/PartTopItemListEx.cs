@@ -12,7 +12,7 @@ namespace NestBridge
     {
         /// <summary>
         /// Builds a new native list in a 12-byte block, then passes the holder and that list to
-        /// clw.
+        /// ResetPartTopItemListHolder.
         /// </summary>
         public unsafe PartTopItemListEx()
         {
@@ -25,7 +25,7 @@ namespace NestBridge
             m_ppPartTopItemList = ppHolder;
             // If doh throws, the finally block frees the raw 12-byte block. Once doh returns, the
             // block is no longer freed here. A null allocation leaves the list null, and null is
-            // passed to clw.
+            // passed to ResetPartTopItemListHolder.
             NestProfessor.PartTopItemList* pMem = (NestProfessor.PartTopItemList*)Module1.@new(12u);
             NestProfessor.PartTopItemList* pPartTopItemList = null;
             bool bConstructed = false;
@@ -40,12 +40,13 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 12u);
             }
-            Module1.clw(m_ppPartTopItemList, pPartTopItemList);
+            Module1.ResetPartTopItemListHolder(m_ppPartTopItemList, pPartTopItemList);
         }
 
         /// <summary>
-        /// Wraps an existing list through clu. The zeroed holder is stored before clu so the
-        /// finalizer can free it if clu throws.
+        /// Wraps an existing list through CopyPartTopItemListHolder. The zeroed holder is stored
+        /// before CopyPartTopItemListHolder so the finalizer can free it if
+        /// CopyPartTopItemListHolder throws.
         /// </summary>
         public unsafe PartTopItemListEx(boost.qp* ppPartTopItemList)
         {
@@ -56,7 +57,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppPartTopItemList = ppHolder;
-            Module1.clu(ppHolder, ppPartTopItemList);
+            Module1.CopyPartTopItemListHolder(ppHolder, ppPartTopItemList);
         }
 
         ~PartTopItemListEx()
@@ -94,7 +95,7 @@ namespace NestBridge
             {
                 uint iCounter = (uint)(*(int*)((byte*)ppPartTopItemList + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppPartTopItemList, 8u);
                 m_ppPartTopItemList = null;
             }

@@ -11,7 +11,7 @@ namespace NestBridge
 	{
 		/// <summary>
 		/// Accessors pass the first 32-bit word of the handle to native code. Release passes the
-		/// second word to bab when it is non-zero.
+		/// second word to ReleaseCountBlock when it is non-zero.
 		/// </summary>
 		private unsafe boost.pi* m_ppPoly2DList;
 
@@ -30,7 +30,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppPoly2DList = ptr;
-			Module1.cpd(ptr, ppPoly2DList);
+			Module1.CopyPoly2DListHolder(ptr, ppPoly2DList);
 		}
 
 		public unsafe Poly2DListEx()
@@ -74,7 +74,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 12u);
 				}
 			}
-			Module1.cpm(this.m_ppPoly2DList, ptr2);
+			Module1.ResetPoly2DListHolder(this.m_ppPoly2DList, ptr2);
 		}
 
 		private void Destroy()
@@ -91,7 +91,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppPoly2DList = null;

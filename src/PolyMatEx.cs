@@ -25,9 +25,9 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppPolyMat = ptr;
-			// csz receives both the new handle block and ppPolyMat. This constructor does not
-			// release ppPolyMat.
-			Module1.csz(ptr, ppPolyMat);
+			// CopyPolyMatHolder receives both the new handle block and ppPolyMat. This constructor
+			// does not release ppPolyMat.
+			Module1.CopyPolyMatHolder(ptr, ppPolyMat);
 		}
 
 		private void Destroy()
@@ -44,7 +44,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppPolyMat = null;

@@ -16,8 +16,8 @@ namespace NestBridge
     {
         unsafe public Polygon2DEx(boost.ld* ppPolygon2D) 
         {
-            // Both holder words are zeroed first, so destruct skips Module1.bab when csa never set
-            // the second word.
+            // Both holder words are zeroed first, so destruct skips Module1.ReleaseCountBlock when
+            // CopyPolygon2DHolder never set the second word.
             m_ppPolygon2D = (boost.ld*)Module1.@new(8);
             if (m_ppPolygon2D != null)
             {
@@ -28,7 +28,7 @@ namespace NestBridge
             {
                 m_ppPolygon2D = null;
             }
-            Module1.csa(m_ppPolygon2D, ppPolygon2D);
+            Module1.CopyPolygon2DHolder(m_ppPolygon2D, ppPolygon2D);
         }
 
         ~Polygon2DEx()
@@ -62,7 +62,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppPolygon2D = null;
         }

@@ -9,7 +9,7 @@ namespace NestBridge
     /// <summary>
     /// COM-visible wrapper around one native rectangle. It reaches the native side through an
     /// 8-byte holder of two 32-bit words. The first word goes to every accessor, and the second
-    /// goes to Module1.bab on release when it is nonzero.
+    /// goes to Module1.ReleaseCountBlock on release when it is nonzero.
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDual)]
@@ -18,8 +18,8 @@ namespace NestBridge
         unsafe private boost.av* m_ppRect2D;
         unsafe public Rect2DEx(NestProfessor.Rect2D* rect2D) 
         {
-            // Both holder words are zeroed before ctu fills them, so destruct skips Module1.bab
-            // when the second word was never set.
+            // Both holder words are zeroed before ResetRect2DHolder fills them, so destruct skips
+            // Module1.ReleaseCountBlock when the second word was never set.
             m_ppRect2D = (boost.av*)Module1.@new(8);
             if (m_ppRect2D != null)
             {
@@ -49,12 +49,12 @@ namespace NestBridge
                     Module1.delete((void*)pRect2D, 32);
             }
             // When the 32-byte allocation returned null, pCreated is null and that null is what
-            // ctu receives.
-            Module1.ctu(m_ppRect2D, pCreated);
+            // ResetRect2DHolder receives.
+            Module1.ResetRect2DHolder(m_ppRect2D, pCreated);
         }
         /// <summary>
-        /// This wraps an existing holder through cts instead of creating a new rectangle. destruct
-        /// frees only this object's own 8-byte holder, never ppRect2D.
+        /// This wraps an existing holder through CopyRect2DHolder instead of creating a new
+        /// rectangle. destruct frees only this object's own 8-byte holder, never ppRect2D.
         /// </summary>
         unsafe public Rect2DEx(boost.av* ppRect2D) 
         {
@@ -68,7 +68,7 @@ namespace NestBridge
             {
                 m_ppRect2D = null;
             }
-            Module1.cts(m_ppRect2D, ppRect2D);
+            Module1.CopyRect2DHolder(m_ppRect2D, ppRect2D);
         }
         /// <summary>
         /// The arguments come in XMin, XMax, YMin, YMax order, not as corner pairs.
@@ -101,7 +101,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pRect2D, 32);
             }
-            Module1.ctu(m_ppRect2D, pCreated);
+            Module1.ResetRect2DHolder(m_ppRect2D, pCreated);
         }
 
         unsafe public Rect2DEx()
@@ -132,7 +132,7 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pRect2D, 32);
             }
-            Module1.ctu(m_ppRect2D, pCreated);
+            Module1.ResetRect2DHolder(m_ppRect2D, pCreated);
         }
 
         /// <summary>
@@ -164,8 +164,8 @@ namespace NestBridge
         }
 
         /// <summary>
-        /// The second holder word is read as unsigned and handed to bab only when nonzero, and then
-        /// the 8-byte holder is freed with the size it was allocated with.
+        /// The second holder word is read as unsigned and handed to ReleaseCountBlock only when
+        /// nonzero, and then the 8-byte holder is freed with the size it was allocated with.
         /// </summary>
         private unsafe void destruct()
         {
@@ -176,7 +176,7 @@ namespace NestBridge
             pShared = pHolder;
             uint counter = (uint)*((int*)pShared + 1);
             if ((int)counter != 0)
-                Module1.bab(counter);
+                Module1.ReleaseCountBlock(counter);
             Module1.delete((void*)pShared, 8);
             m_ppRect2D = null;
         }

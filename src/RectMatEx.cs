@@ -25,9 +25,9 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppRectMat = ptr;
-			// ctz receives both the new handle block and the caller's handle. This constructor
-			// does not release the caller's handle.
-			Module1.ctz(ptr, ppRectMat);
+			// CopyRectMatHolder receives both the new handle block and the caller's handle. This
+			// constructor does not release the caller's handle.
+			Module1.CopyRectMatHolder(ptr, ppRectMat);
 		}
 
 		private void Destroy()
@@ -44,7 +44,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppRectMat = null;

@@ -11,8 +11,8 @@ namespace NestBridge
 		private unsafe boost.rl* m_ppReturnInfo;
 
 		/// <summary>
-		/// This constructor passes the caller's handle to cuu. The other two build a new native
-		/// object and attach it with cux.
+		/// This constructor passes the caller's handle to CopyReturnInfoHolder. The other two build
+		/// a new native object and attach it with ResetReturnInfoHolder.
 		/// </summary>
 		public unsafe ReturnInfoEx(boost.rl* ppReturnInfo)
 		{
@@ -29,7 +29,7 @@ namespace NestBridge
 				ptr = null;
 			}
 			this.m_ppReturnInfo = ptr;
-			Module1.cuu(ptr, ppReturnInfo);
+			Module1.CopyReturnInfoHolder(ptr, ppReturnInfo);
 		}
 
 		/// <summary>
@@ -76,7 +76,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 28u);
 				}
 			}
-			Module1.cux(this.m_ppReturnInfo, ptr2);
+			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, ptr2);
 		}
 
 		public unsafe ReturnInfoEx()
@@ -118,7 +118,7 @@ namespace NestBridge
 					Module1.delete((void*)ptr, 28u);
 				}
 			}
-			Module1.cux(this.m_ppReturnInfo, ptr2);
+			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, ptr2);
 		}
 
 		private void Destroy()
@@ -135,7 +135,7 @@ namespace NestBridge
 				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
 				if (num != 0u)
 				{
-					Module1.bab(num);
+					Module1.ReleaseCountBlock(num);
 				}
 				Module1.delete((void*)ptr2, 8u);
 				this.m_ppReturnInfo = null;

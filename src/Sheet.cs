@@ -142,8 +142,8 @@ internal partial class Module1
     {
         if (x != null)
         {
-            bsl(&x->m_pMat);
-            buq(&x->m_pPartPmtList);
+            ReleaseMatHolder(&x->m_pMat);
+            ReleasePartPmtListHolder(&x->m_pPartPmtList);
             delete(x, 40u);
         }
     }
@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal unsafe static uint dru(int self)
     {
-        return csd((std.aag*)self);
+        return VectorSize((std.aag*)self);
     }
 
     /// <summary>

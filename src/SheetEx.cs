@@ -15,8 +15,8 @@ namespace NestBridge
         /// </summary>
         public unsafe SheetEx(boost.qq* ppSheet)
         {
-            // Zeroing the slots first and storing the field before cxi lets the finalizer free the
-            // holder, skipping bab, if cxi throws.
+            // Zeroing the slots first and storing the field before CopySheetHolder lets the
+            // finalizer free the holder, skipping ReleaseCountBlock, if CopySheetHolder throws.
             boost.qq* ppHolder = (boost.qq*)Module1.@new(8u);
             if (ppHolder != null)
             {
@@ -24,7 +24,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppSheet = ppHolder;
-            Module1.cxi(ppHolder, ppSheet);
+            Module1.CopySheetHolder(ppHolder, ppSheet);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace NestBridge
             NestProfessor.Sheet* pSheet = (NestProfessor.Sheet*)Module1.@new(40u);
             *pSheet = default;
             pSheet->m_iCount = 1;
-            Module1.cgh(&pSheet->m_pPartPmtList, Module1.dnf((NestProfessor.PartPmtList*)Module1.@new(12u)));
+            Module1.ResetPartPmtListHolder(&pSheet->m_pPartPmtList, Module1.dnf((NestProfessor.PartPmtList*)Module1.@new(12u)));
             Module1.ResetHolder(m_ppSheet, pSheet, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeSheet);
         }
 
@@ -86,7 +86,7 @@ namespace NestBridge
                 // Clearing the field after delete makes a second Dispose call do nothing.
                 uint iCounter = (uint)(*(int*)((byte*)ppSheet + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppSheet, 8u);
                 m_ppSheet = null;
             }
@@ -111,10 +111,10 @@ namespace NestBridge
             SheetEx clone = new SheetEx();
             Sheet* pSheet = (Sheet*)*(int*)m_ppSheet;
             Sheet* pClone = (Sheet*)*(int*)clone.m_ppSheet;
-            Module1.buq(&pClone->m_pPartPmtList);
+            Module1.ReleasePartPmtListHolder(&pClone->m_pPartPmtList);
             *pClone = *pSheet;
             Module1.CopyHolder(&pClone->m_pMat, &pSheet->m_pMat);
-            Module1.cgb(&pClone->m_pPartPmtList, &pSheet->m_pPartPmtList);
+            Module1.CopyPartPmtListHolder(&pClone->m_pPartPmtList, &pSheet->m_pPartPmtList);
             return clone;
         }
 

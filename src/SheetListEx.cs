@@ -12,7 +12,7 @@ namespace NestBridge
     {
         /// <summary>
         /// Creates a new native sheet list in a 12-byte block, then passes the holder and that list
-        /// to cye.
+        /// to ResetSheetListHolder.
         /// </summary>
         public unsafe SheetListEx()
         {
@@ -25,7 +25,7 @@ namespace NestBridge
             m_ppSheetList = ppHolder;
             // The finally block frees the raw block only if drv throws, before the exception
             // leaves. On success the block is not freed here. When @new returns null, null goes to
-            // cye.
+            // ResetSheetListHolder.
             NestProfessor.SheetList* pMem = (NestProfessor.SheetList*)Module1.@new(12u);
             NestProfessor.SheetList* pSheetList = null;
             bool bConstructed = false;
@@ -40,12 +40,12 @@ namespace NestBridge
                 if (!bConstructed)
                     Module1.delete((void*)pMem, 12u);
             }
-            Module1.cye(m_ppSheetList, pSheetList);
+            Module1.ResetSheetListHolder(m_ppSheetList, pSheetList);
         }
 
         /// <summary>
-        /// Wraps an existing list through cyc instead of building one. The holder is stored first
-        /// so the finalizer can free it if cyc throws.
+        /// Wraps an existing list through CopySheetListHolder instead of building one. The holder
+        /// is stored first so the finalizer can free it if CopySheetListHolder throws.
         /// </summary>
         public unsafe SheetListEx(boost.qr* ppSheetList)
         {
@@ -56,7 +56,7 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppSheetList = ppHolder;
-            Module1.cyc(ppHolder, ppSheetList);
+            Module1.CopySheetListHolder(ppHolder, ppSheetList);
         }
 
         ~SheetListEx()
@@ -92,10 +92,11 @@ namespace NestBridge
             boost.qr* ppSheetList = m_ppSheetList;
             if (ppSheetList != null)
             {
-                // Only a nonzero second slot is passed to bab, and the holder is freed regardless.
+                // Only a nonzero second slot is passed to ReleaseCountBlock, and the holder is
+                // freed regardless.
                 uint iCounter = (uint)(*(int*)((byte*)ppSheetList + 4));
                 if (iCounter != 0)
-                    Module1.bab(iCounter);
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)ppSheetList, 8u);
                 m_ppSheetList = null;
             }

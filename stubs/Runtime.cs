@@ -88,12 +88,12 @@ internal partial class Module1
     /// <summary>
     /// std allocator: raw storage for count elements of size bytes.
     /// </summary>
-    internal unsafe static void* ayz(uint count, uint size, bool _0_Newsize)
+    internal unsafe static void* Allocate(uint count, uint size, bool _0_Newsize)
     {
         return @new(count * size);
     }
 
-    internal unsafe static void aza(void* p, uint count, uint size)
+    internal unsafe static void Deallocate(void* p, uint count, uint size)
     {
         delete(p, count * size);
     }
@@ -126,7 +126,7 @@ internal partial class Module1
     /// Releases one use of a count block: the last use disposes of the object, the last weak
     /// reference frees the block.
     /// </summary>
-    internal unsafe static void bab(uint block)
+    internal unsafe static void ReleaseCountBlock(uint block)
     {
         int* counts = (int*)block;
         if (Interlocked.Decrement(ref counts[1]) == 0)
@@ -165,7 +165,7 @@ internal partial class Module1
         holder[1] = NewCountBlock(obj, dispose);
         if (old != 0)
         {
-            bab((uint)old);
+            ReleaseCountBlock((uint)old);
         }
     }
 
@@ -189,47 +189,47 @@ internal partial class Module1
     internal unsafe static boost.ld* cqr(std.zl _First, std.zl _Last, boost.ld* _Ptr, std.zq* _Al) => (boost.ld*)CopyHolders((void*)*(int*)&_First, (void*)*(int*)&_Last, _Ptr);
 
     // Holder copies.
-    internal unsafe static void bbi(boost.ax* a, boost.ax* other) => CopyHolder(a, other);
-    internal unsafe static void bgj(boost.jg* a, boost.jg* other) => CopyHolder(a, other);
-    internal unsafe static void bmk(boost.lr* a, boost.lr* other) => CopyHolder(a, other);
-    internal unsafe static void bnn(boost.ma* a, boost.ma* other) => CopyHolder(a, other);
-    internal unsafe static void boj(boost.lp* a, boost.lp* other) => CopyHolder(a, other);
-    internal unsafe static void bpe(boost.lq* a, boost.lq* other) => CopyHolder(a, other);
-    internal unsafe static void bpz(boost.lc* a, boost.lc* other) => CopyHolder(a, other);
-    internal unsafe static void bqu(boost.lo* a, boost.lo* other) => CopyHolder(a, other);
-    internal unsafe static void bro(boost.kf* a, boost.kf* other) => CopyHolder(a, other);
-    internal unsafe static void bsq(boost.pg* a, boost.pg* other) => CopyHolder(a, other);
-    internal unsafe static void bxc(boost.qt* a, boost.qt* other) => CopyHolder(a, other);
-    internal unsafe static void car(boost.qu* a, boost.qu* other) => CopyHolder(a, other);
-    internal unsafe static void cbl(boost.qs* a, boost.qs* other) => CopyHolder(a, other);
-    internal unsafe static void cdp(boost.qm* a, boost.qm* other) => CopyHolder(a, other);
-    internal unsafe static void cel(boost.rm* a, boost.rm* other) => CopyHolder(a, other);
-    internal unsafe static void cfh(boost.qn* a, boost.qn* other) => CopyHolder(a, other);
-    internal unsafe static void cgb(boost.qo* a, boost.qo* other) => CopyHolder(a, other);
-    internal unsafe static void clu(boost.qp* a, boost.qp* other) => CopyHolder(a, other);
-    internal unsafe static void cpd(boost.pi* a, boost.pi* other) => CopyHolder(a, other);
-    internal unsafe static void csa(boost.ld* a, boost.ld* other) => CopyHolder(a, other);
-    internal unsafe static void csz(boost.pj* a, boost.pj* other) => CopyHolder(a, other);
-    internal unsafe static void cts(boost.av* a, boost.av* other) => CopyHolder(a, other);
-    internal unsafe static void ctz(boost.ph* a, boost.ph* other) => CopyHolder(a, other);
-    internal unsafe static void cuu(boost.rl* a, boost.rl* other) => CopyHolder(a, other);
-    internal unsafe static void cxi(boost.qq* a, boost.qq* other) => CopyHolder(a, other);
-    internal unsafe static void cyc(boost.qr* a, boost.qr* other) => CopyHolder(a, other);
+    internal unsafe static void CopyAncillaryDataHolder(boost.ax* a, boost.ax* other) => CopyHolder(a, other);
+    internal unsafe static void CopyArcItemHolder(boost.jg* a, boost.jg* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpDataHolder(boost.lr* a, boost.lr* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpDataListHolder(boost.ma* a, boost.ma* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpLineArcItemHolder(boost.lp* a, boost.lp* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpLineArcItemListHolder(boost.lq* a, boost.lq* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpPolyDataHolder(boost.lc* a, boost.lc* other) => CopyHolder(a, other);
+    internal unsafe static void CopyImpPolyDataListHolder(boost.lo* a, boost.lo* other) => CopyHolder(a, other);
+    internal unsafe static void CopyLineItemHolder(boost.kf* a, boost.kf* other) => CopyHolder(a, other);
+    internal unsafe static void CopyMatListHolder(boost.pg* a, boost.pg* other) => CopyHolder(a, other);
+    internal unsafe static void CopyNestPartHolder(boost.qt* a, boost.qt* other) => CopyHolder(a, other);
+    internal unsafe static void CopyNestPartListHolder(boost.qu* a, boost.qu* other) => CopyHolder(a, other);
+    internal unsafe static void CopyNestPriorityHolder(boost.qs* a, boost.qs* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPartHolder(boost.qm* a, boost.qm* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPartListHolder(boost.rm* a, boost.rm* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPartPmtHolder(boost.qn* a, boost.qn* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPartPmtListHolder(boost.qo* a, boost.qo* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPartTopItemListHolder(boost.qp* a, boost.qp* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPoly2DListHolder(boost.pi* a, boost.pi* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPolygon2DHolder(boost.ld* a, boost.ld* other) => CopyHolder(a, other);
+    internal unsafe static void CopyPolyMatHolder(boost.pj* a, boost.pj* other) => CopyHolder(a, other);
+    internal unsafe static void CopyRect2DHolder(boost.av* a, boost.av* other) => CopyHolder(a, other);
+    internal unsafe static void CopyRectMatHolder(boost.ph* a, boost.ph* other) => CopyHolder(a, other);
+    internal unsafe static void CopyReturnInfoHolder(boost.rl* a, boost.rl* other) => CopyHolder(a, other);
+    internal unsafe static void CopySheetHolder(boost.qq* a, boost.qq* other) => CopyHolder(a, other);
+    internal unsafe static void CopySheetListHolder(boost.qr* a, boost.qr* other) => CopyHolder(a, other);
 
     // Holder resets, each with its type's dispose function.
-    internal unsafe static void blk(boost.le* a, GlViewPort* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.lf*, void>)&bly);
-    internal unsafe static void bmt(boost.lr* a, ImpData* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.ls*, void>)&bne);
-    internal unsafe static void bnq(boost.ma* a, ImpDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.mj*, void>)&bob);
-    internal unsafe static void bpg(boost.lq* a, ImpLineArcItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.nj*, void>)&bpr);
-    internal unsafe static void bqw(boost.lo* a, ImpPolyDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.oi*, void>)&brh);
-    internal unsafe static void bsv(boost.pg* a, MatList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.pv*, void>)&btp);
-    internal unsafe static void cgh(boost.qo* a, PartPmtList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vs*, void>)&cih);
-    internal unsafe static void clw(boost.qp* a, PartTopItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.xr*, void>)&cmh);
-    internal unsafe static void cpm(boost.pi* a, Poly2DList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.zv*, void>)&cqz);
-    internal unsafe static void ctu(boost.av* a, Rect2D* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vr*, void>)&chp);
-    internal unsafe static void cux(boost.rl* a, ReturnInfo* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.abt*, void>)&cvi);
-    internal unsafe static void cye(boost.qr* a, SheetList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.adh*, void>)&cyp);
-    internal unsafe static void cat(boost.qu* a, NestPartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPartList);
-    internal unsafe static void cbn(boost.qs* a, NestPriority* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPriority);
-    internal unsafe static void ceo(boost.rm* a, PartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposePartList);
+    internal unsafe static void ResetGlViewPortHolder(boost.le* a, GlViewPort* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.lf*, void>)&bly);
+    internal unsafe static void ResetImpDataHolder(boost.lr* a, ImpData* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.ls*, void>)&bne);
+    internal unsafe static void ResetImpDataListHolder(boost.ma* a, ImpDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.mj*, void>)&bob);
+    internal unsafe static void ResetImpLineArcItemListHolder(boost.lq* a, ImpLineArcItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.nj*, void>)&bpr);
+    internal unsafe static void ResetImpPolyDataListHolder(boost.lo* a, ImpPolyDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.oi*, void>)&brh);
+    internal unsafe static void ResetMatListHolder(boost.pg* a, MatList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.pv*, void>)&btp);
+    internal unsafe static void ResetPartPmtListHolder(boost.qo* a, PartPmtList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vs*, void>)&cih);
+    internal unsafe static void ResetPartTopItemListHolder(boost.qp* a, PartTopItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.xr*, void>)&cmh);
+    internal unsafe static void ResetPoly2DListHolder(boost.pi* a, Poly2DList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.zv*, void>)&cqz);
+    internal unsafe static void ResetRect2DHolder(boost.av* a, Rect2D* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vr*, void>)&chp);
+    internal unsafe static void ResetReturnInfoHolder(boost.rl* a, ReturnInfo* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.abt*, void>)&cvi);
+    internal unsafe static void ResetSheetListHolder(boost.qr* a, SheetList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.adh*, void>)&cyp);
+    internal unsafe static void ResetNestPartListHolder(boost.qu* a, NestPartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPartList);
+    internal unsafe static void ResetNestPriorityHolder(boost.qs* a, NestPriority* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPriority);
+    internal unsafe static void ResetPartListHolder(boost.rm* a, PartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposePartList);
 }

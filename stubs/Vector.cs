@@ -7,7 +7,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int VectorSize(int vec)
     {
-        return (int)csd((std.aag*)vec);
+        return (int)VectorSize((std.aag*)vec);
     }
 
     /// <summary>
@@ -16,10 +16,10 @@ internal partial class Module1
     internal unsafe static void VectorClear(int vec)
     {
         std.aag* v = (std.aag*)vec;
-        cpy((boost.ld*)v->_Myfirst, (boost.ld*)v->_Mylast, null, default);
+        DestroyPolygon2DHolders((boost.ld*)v->_Myfirst, (boost.ld*)v->_Mylast, null, default);
         if (v->_Myfirst != 0)
         {
-            aza((void*)v->_Myfirst, (uint)(v->_Myend - v->_Myfirst) >> 3, 8u);
+            Deallocate((void*)v->_Myfirst, (uint)(v->_Myend - v->_Myfirst) >> 3, 8u);
         }
         v->_Myfirst = v->_Mylast = v->_Myend = 0;
     }
@@ -33,7 +33,7 @@ internal partial class Module1
         int* holder = (int*)(v->_Myfirst + index * 8);
         if (holder[1] != 0)
         {
-            bab((uint)holder[1]);
+            ReleaseCountBlock((uint)holder[1]);
         }
         System.Buffer.MemoryCopy(holder + 2, holder, v->_Mylast - (int)holder, v->_Mylast - (int)(holder + 2));
         v->_Mylast -= 8;

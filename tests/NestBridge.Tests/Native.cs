@@ -29,11 +29,11 @@ namespace NestBridge.Tests
             {
                 int iCount = (v->_Mylast - v->_Myfirst) >> 3;
                 int iCapacity = iCount == 0 ? 4 : iCount * 2;
-                int storage = (int)Module1.ayz((uint)iCapacity, 8u, true);
+                int storage = (int)Module1.Allocate((uint)iCapacity, 8u, true);
                 if (iCount != 0)
                 {
                     System.Buffer.MemoryCopy((void*)v->_Myfirst, (void*)storage, iCount * 8, iCount * 8);
-                    Module1.aza((void*)v->_Myfirst, (uint)((v->_Myend - v->_Myfirst) >> 3), 8u);
+                    Module1.Deallocate((void*)v->_Myfirst, (uint)((v->_Myend - v->_Myfirst) >> 3), 8u);
                 }
                 v->_Myfirst = storage;
                 v->_Mylast = storage + iCount * 8;
@@ -51,7 +51,7 @@ namespace NestBridge.Tests
             int block = ((int*)holder)[1];
             if (block != 0)
             {
-                Module1.bab((uint)block);
+                Module1.ReleaseCountBlock((uint)block);
             }
             Module1.delete(holder, 8u);
         }

@@ -140,7 +140,7 @@ namespace NestBridge.Tests
             var items = Items(list, 48u, Fn(&Module1.DisposePartPmt), 1, 2, 3, 4);
             // Placement 2 holds a part; removing the placement lets the part go.
             var part = Native.Holder<boost.qm>(Module1.@new(16u), Fn(&Module1.DisposePart));
-            Module1.cdp(&((PartPmt*)*(int*)items[1])->m_pPart, part);
+            Module1.CopyPartHolder(&((PartPmt*)*(int*)items[1])->m_pPart, part);
             var h = Native.Holder<boost.qo>((void*)list, (void*)(delegate*<boost.detail.vs*, void>)&Module1.cih);
             using (var l = new PartPmtListEx(h))
             {

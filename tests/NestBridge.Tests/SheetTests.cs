@@ -17,7 +17,7 @@ namespace NestBridge.Tests
         {
             PartPmt* p = (PartPmt*)Module1.@new(48u);
             *p = default;
-            Module1.cdp(&p->m_pPart, ppPart);
+            Module1.CopyPartHolder(&p->m_pPart, ppPart);
             p->m_iRowCount = iRows;
             p->m_iColumnCount = iCols;
             return Native.Holder<boost.qn>(p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposePartPmt);
@@ -48,7 +48,7 @@ namespace NestBridge.Tests
             *p = default;
             p->m_iCount = iCount;
             Module1.CopyHolder(&p->m_pMat, ppMat);
-            Module1.cgh(&p->m_pPartPmtList, Module1.dnf((PartPmtList*)Module1.@new(12u)));
+            Module1.ResetPartPmtListHolder(&p->m_pPartPmtList, Module1.dnf((PartPmtList*)Module1.@new(12u)));
             foreach (nint pmt in pmts)
             {
                 Native.Push(*(int*)&p->m_pPartPmtList, (void*)pmt);
