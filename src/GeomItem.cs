@@ -181,7 +181,7 @@ internal partial class Module1
     /// <summary>
     /// Empty list.
     /// </summary>
-    internal unsafe static Poly2DList* dpm(Poly2DList* self)
+    internal unsafe static Poly2DList* ConstructPoly2DList(Poly2DList* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -232,7 +232,7 @@ internal partial class Module1
         VectorClear(self);
     }
 
-    internal unsafe static void dpn(Poly2DList* self)
+    internal unsafe static void DestructPoly2DList(Poly2DList* self)
     {
         VectorClear((int)self);
     }

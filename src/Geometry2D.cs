@@ -45,7 +45,7 @@ namespace NestProfessor
 
 internal partial class Module1
 {
-    internal unsafe static DoublePair* dcv(DoublePair* self, double dPtX, double dPtY)
+    internal unsafe static DoublePair* ConstructDoublePair(DoublePair* self, double dPtX, double dPtY)
     {
         self->m_dPtX = dPtX;
         self->m_dPtY = dPtY;
@@ -62,26 +62,26 @@ internal partial class Module1
         return self->m_dPtY;
     }
 
-    internal unsafe static void dcw(DoublePair* self)
+    internal unsafe static void DestructDoublePair(DoublePair* self)
     {
     }
 
-    internal unsafe static void dcz(Matrix2D* self)
+    internal unsafe static void DestructMatrix2D(Matrix2D* self)
     {
     }
 
-    internal unsafe static Rect2D* dds(Rect2D* self)
+    internal unsafe static Rect2D* ConstructRect2D(Rect2D* self)
     {
-        return dds(self, 0.0, 0.0, 0.0, 0.0);
+        return ConstructRect2D(self, 0.0, 0.0, 0.0, 0.0);
     }
 
-    internal unsafe static Rect2D* dds(Rect2D* self, Rect2D* rect)
+    internal unsafe static Rect2D* ConstructRect2D(Rect2D* self, Rect2D* rect)
     {
         *self = *rect;
         return self;
     }
 
-    internal unsafe static Rect2D* dds(Rect2D* self, double dXMin, double dXMax, double dYMin, double dYMax)
+    internal unsafe static Rect2D* ConstructRect2D(Rect2D* self, double dXMin, double dXMax, double dYMin, double dYMax)
     {
         self->m_dXMin = dXMin;
         self->m_dXMax = dXMax;
@@ -140,7 +140,7 @@ internal partial class Module1
         return ((Rect2D*)self)->m_dYMax;
     }
 
-    internal unsafe static void ddt(Rect2D* self)
+    internal unsafe static void DestructRect2D(Rect2D* self)
     {
     }
 
@@ -153,7 +153,7 @@ internal partial class Module1
     {
         if (x != null)
         {
-            dcw((DoublePair*)x);
+            DestructDoublePair((DoublePair*)x);
             delete(x, 16u);
         }
     }

@@ -34,11 +34,12 @@ namespace NestBridge
             try
             {
                 if (pViewPort != null)
-                    pCreated = Module1.deu(pViewPort);
+                    pCreated = Module1.ConstructGlViewPort(pViewPort);
                 else
                     pCreated = null;
-                // This is set only after deu returns. If deu throws, the finally frees the raw
-                // block before the exception leaves the constructor.
+                // This is set only after ConstructGlViewPort returns. If ConstructGlViewPort
+                // throws, the finally frees the raw block before the exception leaves the
+                // constructor.
                 bConstructed = true;
             }
             finally

@@ -76,31 +76,32 @@ internal partial class Module1
     /// Disposes of the owned GlViewPort through the object pointer the control block keeps at
     /// offset 12.
     /// </summary>
-    internal unsafe static void bly(boost.detail.lf* self)
+    internal unsafe static void DisposeGlViewPort(boost.detail.lf* self)
     {
-        bmc((NestProfessor.GlViewPort*)*(int*)((byte*)self + 12));
+        DeleteGlViewPort((NestProfessor.GlViewPort*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys a GlViewPort with dev and frees its 88 bytes; a null pointer is ignored, so
-    /// releasing an empty slot is harmless.
+    /// Destroys a GlViewPort with DestructGlViewPort and frees its 88 bytes; a null pointer is
+    /// ignored, so releasing an empty slot is harmless.
     /// </summary>
-    internal unsafe static void bmc(NestProfessor.GlViewPort* x)
+    internal unsafe static void DeleteGlViewPort(NestProfessor.GlViewPort* x)
     {
         if (x != null)
         {
-            dev(x);
+            DestructGlViewPort(x);
             delete(x, 88u);
         }
     }
 
     /// <summary>
-    /// Runs dev unconditionally, then frees the 88-byte block only when bit 0 of flags is set; the
-    /// pointer is returned in both cases, though after freeing it must not be used.
+    /// Runs DestructGlViewPort unconditionally, then frees the 88-byte block only when bit 0 of
+    /// flags is set; the pointer is returned in both cases, though after freeing it must not be
+    /// used.
     /// </summary>
     internal unsafe static void* bmd(NestProfessor.GlViewPort* self, uint flags)
     {
-        dev(self);
+        DestructGlViewPort(self);
         if ((flags & 1) != 0)
         {
             delete(self, 88u);
@@ -267,29 +268,29 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bne(boost.detail.ls* self)
+    internal unsafe static void DisposeImpData(boost.detail.ls* self)
     {
-        bni((NestProfessor.ImpData*)*(int*)((byte*)self + 12));
+        DeleteImpData((NestProfessor.ImpData*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpData with dgl and frees 48 bytes; a null pointer is skipped.
+    /// Destroys an ImpData with DestructImpData and frees 48 bytes; a null pointer is skipped.
     /// </summary>
-    internal unsafe static void bni(NestProfessor.ImpData* x)
+    internal unsafe static void DeleteImpData(NestProfessor.ImpData* x)
     {
         if (x != null)
         {
-            dgl(x);
+            DestructImpData(x);
             delete(x, 48u);
         }
     }
 
     /// <summary>
-    /// dgl always runs; the 48-byte block is freed only when bit 0 of flags is set.
+    /// DestructImpData always runs; the 48-byte block is freed only when bit 0 of flags is set.
     /// </summary>
     internal unsafe static void* bnj(NestProfessor.ImpData* self, uint flags)
     {
-        dgl(self);
+        DestructImpData(self);
         if ((flags & 1) != 0)
         {
             delete(self, 48u);
@@ -391,26 +392,26 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bob(boost.detail.mj* self)
+    internal unsafe static void DisposeImpDataList(boost.detail.mj* self)
     {
-        bof((NestProfessor.ImpDataList*)*(int*)((byte*)self + 12));
+        DeleteImpDataList((NestProfessor.ImpDataList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpDataList with dgs and frees 12 bytes; null is skipped.
+    /// Destroys an ImpDataList with DestructImpDataList and frees 12 bytes; null is skipped.
     /// </summary>
-    internal unsafe static void bof(NestProfessor.ImpDataList* x)
+    internal unsafe static void DeleteImpDataList(NestProfessor.ImpDataList* x)
     {
         if (x != null)
         {
-            dgs(x);
+            DestructImpDataList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* bog(NestProfessor.ImpDataList* self, uint flags)
     {
-        dgs(self);
+        DestructImpDataList(self);
         if ((flags & 1) != 0)
         {
             delete(self, 12u);
@@ -501,26 +502,26 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bow(boost.detail.ms* self)
+    internal unsafe static void DisposeImpLineArcItem(boost.detail.ms* self)
     {
-        bpa((NestProfessor.ImpLineArcItem*)*(int*)((byte*)self + 12));
+        DeleteImpLineArcItem((NestProfessor.ImpLineArcItem*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpLineArcItem with dgx and frees 36 bytes; null is skipped.
+    /// Destroys an ImpLineArcItem with DestructImpLineArcItem and frees 36 bytes; null is skipped.
     /// </summary>
-    internal unsafe static void bpa(NestProfessor.ImpLineArcItem* x)
+    internal unsafe static void DeleteImpLineArcItem(NestProfessor.ImpLineArcItem* x)
     {
         if (x != null)
         {
-            dgx(x);
+            DestructImpLineArcItem(x);
             delete(x, 36u);
         }
     }
 
     internal unsafe static void* bpb(NestProfessor.ImpLineArcItem* self, uint flags)
     {
-        dgx(self);
+        DestructImpLineArcItem(self);
         if ((flags & 1) != 0)
         {
             delete(self, 36u);
@@ -611,26 +612,27 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bpr(boost.detail.nj* self)
+    internal unsafe static void DisposeImpLineArcItemList(boost.detail.nj* self)
     {
-        bpv((NestProfessor.ImpLineArcItemList*)*(int*)((byte*)self + 12));
+        DeleteImpLineArcItemList((NestProfessor.ImpLineArcItemList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpLineArcItemList with dhc and frees 12 bytes; null is skipped.
+    /// Destroys an ImpLineArcItemList with DestructImpLineArcItemList and frees 12 bytes; null is
+    /// skipped.
     /// </summary>
-    internal unsafe static void bpv(NestProfessor.ImpLineArcItemList* x)
+    internal unsafe static void DeleteImpLineArcItemList(NestProfessor.ImpLineArcItemList* x)
     {
         if (x != null)
         {
-            dhc(x);
+            DestructImpLineArcItemList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* bpw(NestProfessor.ImpLineArcItemList* self, uint flags)
     {
-        dhc(self);
+        DestructImpLineArcItemList(self);
         if ((flags & 1) != 0)
         {
             delete(self, 12u);
@@ -721,26 +723,26 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bqm(boost.detail.ns* self)
+    internal unsafe static void DisposeImpPolyData(boost.detail.ns* self)
     {
-        bqq((NestProfessor.ImpPolyData*)*(int*)((byte*)self + 12));
+        DeleteImpPolyData((NestProfessor.ImpPolyData*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpPolyData with dhh and frees 40 bytes; null is skipped.
+    /// Destroys an ImpPolyData with DestructImpPolyData and frees 40 bytes; null is skipped.
     /// </summary>
-    internal unsafe static void bqq(NestProfessor.ImpPolyData* x)
+    internal unsafe static void DeleteImpPolyData(NestProfessor.ImpPolyData* x)
     {
         if (x != null)
         {
-            dhh(x);
+            DestructImpPolyData(x);
             delete(x, 40u);
         }
     }
 
     internal unsafe static void* bqr(NestProfessor.ImpPolyData* self, uint flags)
     {
-        dhh(self);
+        DestructImpPolyData(self);
         if ((flags & 1) != 0)
         {
             delete(self, 40u);
@@ -831,26 +833,27 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void brh(boost.detail.oi* self)
+    internal unsafe static void DisposeImpPolyDataList(boost.detail.oi* self)
     {
-        brl((NestProfessor.ImpPolyDataList*)*(int*)((byte*)self + 12));
+        DeleteImpPolyDataList((NestProfessor.ImpPolyDataList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys an ImpPolyDataList with dhm and frees 12 bytes; null is skipped.
+    /// Destroys an ImpPolyDataList with DestructImpPolyDataList and frees 12 bytes; null is
+    /// skipped.
     /// </summary>
-    internal unsafe static void brl(NestProfessor.ImpPolyDataList* x)
+    internal unsafe static void DeleteImpPolyDataList(NestProfessor.ImpPolyDataList* x)
     {
         if (x != null)
         {
-            dhm(x);
+            DestructImpPolyDataList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* brm(NestProfessor.ImpPolyDataList* self, uint flags)
     {
-        dhm(self);
+        DestructImpPolyDataList(self);
         if ((flags & 1) != 0)
         {
             delete(self, 12u);
@@ -1093,26 +1096,26 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void btp(boost.detail.pv* self)
+    internal unsafe static void DisposeMatList(boost.detail.pv* self)
     {
-        btt((NestProfessor.MatList*)*(int*)((byte*)self + 12));
+        DeleteMatList((NestProfessor.MatList*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys a MatList with dhv and frees 12 bytes; null is skipped.
+    /// Destroys a MatList with DestructMatList and frees 12 bytes; null is skipped.
     /// </summary>
-    internal unsafe static void btt(NestProfessor.MatList* x)
+    internal unsafe static void DeleteMatList(NestProfessor.MatList* x)
     {
         if (x != null)
         {
-            dhv(x);
+            DestructMatList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* btu(NestProfessor.MatList* self, uint flags)
     {
-        dhv(self);
+        DestructMatList(self);
         if ((flags & 1) != 0)
         {
             delete(self, 12u);
@@ -1205,29 +1208,29 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void bui(boost.detail.qe* self)
+    internal unsafe static void DisposeMatrix2D(boost.detail.qe* self)
     {
-        bum((NestProfessor.Matrix2D*)*(int*)((byte*)self + 12));
+        DeleteMatrix2D((NestProfessor.Matrix2D*)*(int*)((byte*)self + 12));
     }
 
     /// <summary>
-    /// Destroys a Matrix2D with dcz and frees 72 bytes; null is skipped.
+    /// Destroys a Matrix2D with DestructMatrix2D and frees 72 bytes; null is skipped.
     /// </summary>
-    internal unsafe static void bum(NestProfessor.Matrix2D* x)
+    internal unsafe static void DeleteMatrix2D(NestProfessor.Matrix2D* x)
     {
         if (x != null)
         {
-            dcz(x);
+            DestructMatrix2D(x);
             delete(x, 72u);
         }
     }
 
     /// <summary>
-    /// dcz always runs; the 72 bytes are freed only when bit 0 of flags is set.
+    /// DestructMatrix2D always runs; the 72 bytes are freed only when bit 0 of flags is set.
     /// </summary>
     internal unsafe static void* bun(NestProfessor.Matrix2D* self, uint flags)
     {
-        dcz(self);
+        DestructMatrix2D(self);
         if ((flags & 1) != 0)
         {
             delete(self, 72u);

@@ -198,11 +198,11 @@ internal partial class Module1
 
     internal unsafe static void* cho(boost.detail.vr* a, type_info* A_0) => default;
 
-    internal unsafe static void chp(boost.detail.vr* a)
+    internal unsafe static void DisposeRect2D(boost.detail.vr* a)
     {
         // Object pointer sits 12 bytes into the count block; it is passed on to be destroyed and
         // freed once the last reference goes.
-        chz((Rect2D*)(*(int*)((int)a + 12)));
+        DeleteRect2D((Rect2D*)(*(int*)((int)a + 12)));
     }
 
     internal unsafe static boost.detail.sp_any_pointer* chu(boost.detail.sp_any_pointer* a, boost.qo* A_0) => a;
@@ -233,11 +233,11 @@ internal partial class Module1
     /// <summary>
     /// Null is allowed and does nothing; otherwise the object is torn down and its 32 bytes freed.
     /// </summary>
-    internal unsafe static void chz(Rect2D* x)
+    internal unsafe static void DeleteRect2D(Rect2D* x)
     {
         if (x != null)
         {
-            ddt(x);
+            DestructRect2D(x);
             delete(x, 32u);
         }
     }
@@ -256,7 +256,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* cid(Rect2D* a, uint A_0)
     {
-        ddt(a);
+        DestructRect2D(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 32u);
@@ -270,9 +270,9 @@ internal partial class Module1
 
     internal unsafe static void* cig(boost.detail.vs* a, type_info* A_0) => default;
 
-    internal unsafe static void cih(boost.detail.vs* a)
+    internal unsafe static void DisposePartPmtList(boost.detail.vs* a)
     {
-        cip((PartPmtList*)(*(int*)((int)a + 12)));
+        DeletePartPmtList((PartPmtList*)(*(int*)((int)a + 12)));
     }
 
     internal unsafe static int cij(std.vh* a, std.vi* _Right)
@@ -296,11 +296,11 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void cip(PartPmtList* x)
+    internal unsafe static void DeletePartPmtList(PartPmtList* x)
     {
         if (x != null)
         {
-            dng(x);
+            DestructPartPmtList(x);
             // Size given to delete must match the object's 12-byte allocation.
             delete(x, 12u);
         }
@@ -327,7 +327,7 @@ internal partial class Module1
 
     internal unsafe static void* ciu(PartPmtList* a, uint A_0)
     {
-        dng(a);
+        DestructPartPmtList(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 12u);
@@ -690,23 +690,23 @@ internal partial class Module1
 
     internal unsafe static void* cmg(boost.detail.xr* a, type_info* A_0) => default;
 
-    internal unsafe static void cmh(boost.detail.xr* a)
+    internal unsafe static void DisposePartTopItemList(boost.detail.xr* a)
     {
-        cml((PartTopItemList*)(*(int*)((int)a + 12)));
+        DeletePartTopItemList((PartTopItemList*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static void cml(PartTopItemList* x)
+    internal unsafe static void DeletePartTopItemList(PartTopItemList* x)
     {
         if (x != null)
         {
-            doi(x);
+            DestructPartTopItemList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* cmm(PartTopItemList* a, uint A_0)
     {
-        doi(a);
+        DestructPartTopItemList(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 12u);
@@ -934,16 +934,16 @@ internal partial class Module1
 
     internal unsafe static void* cot(boost.detail.zd* a, type_info* A_0) => default;
 
-    internal unsafe static void cou(boost.detail.zd* a)
+    internal unsafe static void DisposePoint2D(boost.detail.zd* a)
     {
-        coy((Point2D*)(*(int*)((int)a + 12)));
+        DeletePoint2D((Point2D*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static void coy(Point2D* x)
+    internal unsafe static void DeletePoint2D(Point2D* x)
     {
         if (x != null)
         {
-            dcw((DoublePair*)x);
+            DestructDoublePair((DoublePair*)x);
             // Point object is 16 bytes, two doubles.
             delete(x, 16u);
         }
@@ -951,7 +951,7 @@ internal partial class Module1
 
     internal unsafe static void* coz(Point2D* a, uint A_0)
     {
-        dcw((DoublePair*)a);
+        DestructDoublePair((DoublePair*)a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 16u);

@@ -145,9 +145,9 @@ internal partial class Module1
 	/// Disposer for the owned object stored at offset 12 of the count block. It runs when the last
 	/// use is released and deletes through the null-checked helper.
 	/// </summary>
-	internal static unsafe void cqz(global::boost.detail.zv* self)
+	internal static unsafe void DisposePoly2DList(global::boost.detail.zv* self)
 	{
-		crg((global::NestProfessor.Poly2DList*)*(int*)((nint)self + 12));
+		DeletePoly2DList((global::NestProfessor.Poly2DList*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -172,11 +172,11 @@ internal partial class Module1
 	/// Deletes an owned 12-byte object. Null is accepted and ignored, so a holder that never owned
 	/// anything can be disposed of.
 	/// </summary>
-	internal static unsafe void crg(global::NestProfessor.Poly2DList* x)
+	internal static unsafe void DeletePoly2DList(global::NestProfessor.Poly2DList* x)
 	{
 		if (x != null)
 		{
-			dpn(x);
+			DestructPoly2DList(x);
 			@delete((void*)x, 12u);
 		}
 	}
@@ -208,7 +208,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* crl(global::NestProfessor.Poly2DList* self, uint flags)
 	{
-		dpn(self);
+		DestructPoly2DList(self);
 		if ((flags & 1) != 0)
 		{
 			@delete((void*)self, 12u);
@@ -464,9 +464,9 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void ctm(global::boost.detail.aaw* self)
+	internal static unsafe void DisposePolyMat(global::boost.detail.aaw* self)
 	{
-		ctq((global::NestProfessor.PolyMat*)*(int*)((nint)self + 12));
+		DeletePolyMat((global::NestProfessor.PolyMat*)*(int*)((nint)self + 12));
 	}
 
 	internal static unsafe void* ctr(global::boost.av* self, uint flags)
@@ -576,9 +576,9 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void cum(global::boost.detail.abl* self)
+	internal static unsafe void DisposeRectMat(global::boost.detail.abl* self)
 	{
-		cuq((global::NestProfessor.RectMat*)*(int*)((nint)self + 12));
+		DeleteRectMat((global::NestProfessor.RectMat*)*(int*)((nint)self + 12));
 	}
 
 	internal static unsafe void* cur(global::boost.rl* self, uint flags)
@@ -661,27 +661,27 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void cvi(global::boost.detail.abt* self)
+	internal static unsafe void DisposeReturnInfo(global::boost.detail.abt* self)
 	{
-		cvm((global::NestProfessor.ReturnInfo*)*(int*)((nint)self + 12));
+		DeleteReturnInfo((global::NestProfessor.ReturnInfo*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
 	/// Frees a 28-byte object. Null is ignored. The size passed to delete must match the
 	/// allocation.
 	/// </summary>
-	internal static unsafe void cvm(global::NestProfessor.ReturnInfo* x)
+	internal static unsafe void DeleteReturnInfo(global::NestProfessor.ReturnInfo* x)
 	{
 		if (x != null)
 		{
-			dkc(x);
+			DestructReturnInfo(x);
 			@delete((void*)x, 28u);
 		}
 	}
 
 	internal static unsafe void* cvn(global::NestProfessor.ReturnInfo* self, uint flags)
 	{
-		dkc(self);
+		DestructReturnInfo(self);
 		if ((flags & 1) != 0)
 		{
 			@delete((void*)self, 28u);
@@ -1031,26 +1031,26 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void cyp(global::boost.detail.adh* self)
+	internal static unsafe void DisposeSheetList(global::boost.detail.adh* self)
 	{
-		cyt((global::NestProfessor.SheetList*)*(int*)((nint)self + 12));
+		DeleteSheetList((global::NestProfessor.SheetList*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
 	/// Frees a 12-byte object. Null is ignored.
 	/// </summary>
-	internal static unsafe void cyt(global::NestProfessor.SheetList* x)
+	internal static unsafe void DeleteSheetList(global::NestProfessor.SheetList* x)
 	{
 		if (x != null)
 		{
-			drw(x);
+			DestructSheetList(x);
 			@delete((void*)x, 12u);
 		}
 	}
 
 	internal static unsafe void* cyu(global::NestProfessor.SheetList* self, uint flags)
 	{
-		drw(self);
+		DestructSheetList(self);
 		if ((flags & 1) != 0)
 		{
 			@delete((void*)self, 12u);
@@ -1083,9 +1083,9 @@ internal partial class Module1
 		return global::System.Math.Abs(d1 - d2) < dTol ? true : false;
 	}
 
-	internal static unsafe global::NestProfessor.Vector2D* bas(global::NestProfessor.Vector2D* self, global::System.Double dPtX, global::System.Double dPtY)
+	internal static unsafe global::NestProfessor.Vector2D* ConstructVector2D(global::NestProfessor.Vector2D* self, global::System.Double dPtX, global::System.Double dPtY)
 	{
-		dcv((global::NestProfessor.DoublePair*)self, dPtX, dPtY);
+		ConstructDoublePair((global::NestProfessor.DoublePair*)self, dPtX, dPtY);
 		return self;
 	}
 

@@ -51,7 +51,7 @@ namespace NestProfessor
 
 internal partial class Module1
 {
-    internal unsafe static ImpData* dgk(ImpData* self)
+    internal unsafe static ImpData* ConstructImpData(ImpData* self)
     {
         self->m_iPartID = 0;
         return self;
@@ -60,7 +60,7 @@ internal partial class Module1
     /// <summary>
     /// ImpData owns nothing, so there is nothing to tear down.
     /// </summary>
-    internal unsafe static void dgl(ImpData* self)
+    internal unsafe static void DestructImpData(ImpData* self)
     {
     }
 
@@ -74,7 +74,7 @@ internal partial class Module1
         return ((ImpData*)self)->m_iPartID;
     }
 
-    internal unsafe static ImpDataList* dgr(ImpDataList* self)
+    internal unsafe static ImpDataList* ConstructImpDataList(ImpDataList* self)
     {
         self->m_impDataList = default;
         return self;
@@ -84,7 +84,7 @@ internal partial class Module1
 
     internal unsafe static void dgn(int self) => VectorClear(self);
 
-    internal unsafe static void dgs(ImpDataList* self) => VectorClear((int)self);
+    internal unsafe static void DestructImpDataList(ImpDataList* self) => VectorClear((int)self);
 
     /// <summary>
     /// OLE colour, 0x00BBGGRR.
@@ -94,11 +94,11 @@ internal partial class Module1
         return ((ImpLineArcItem*)self)->m_iColor;
     }
 
-    internal unsafe static void dgx(ImpLineArcItem* self)
+    internal unsafe static void DestructImpLineArcItem(ImpLineArcItem* self)
     {
     }
 
-    internal unsafe static ImpLineArcItemList* dhb(ImpLineArcItemList* self)
+    internal unsafe static ImpLineArcItemList* ConstructImpLineArcItemList(ImpLineArcItemList* self)
     {
         self->m_impLineArcItemList = default;
         return self;
@@ -106,7 +106,7 @@ internal partial class Module1
 
     internal unsafe static int dgz(int self) => VectorSize(self);
 
-    internal unsafe static void dhc(ImpLineArcItemList* self) => VectorClear((int)self);
+    internal unsafe static void DestructImpLineArcItemList(ImpLineArcItemList* self) => VectorClear((int)self);
 
     /// <summary>
     /// OLE colour, 0x00BBGGRR.
@@ -116,11 +116,11 @@ internal partial class Module1
         return ((ImpPolyData*)self)->m_iColor;
     }
 
-    internal unsafe static void dhh(ImpPolyData* self)
+    internal unsafe static void DestructImpPolyData(ImpPolyData* self)
     {
     }
 
-    internal unsafe static ImpPolyDataList* dhl(ImpPolyDataList* self)
+    internal unsafe static ImpPolyDataList* ConstructImpPolyDataList(ImpPolyDataList* self)
     {
         self->m_impPolyDataList = default;
         return self;
@@ -128,5 +128,5 @@ internal partial class Module1
 
     internal unsafe static int dhj(int self) => VectorSize(self);
 
-    internal unsafe static void dhm(ImpPolyDataList* self) => VectorClear((int)self);
+    internal unsafe static void DestructImpPolyDataList(ImpPolyDataList* self) => VectorClear((int)self);
 }

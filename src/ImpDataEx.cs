@@ -55,7 +55,7 @@ namespace NestBridge
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dgk(ptr);
+					ptr2 = Module1.ConstructImpData(ptr);
 					flag = true;
 				}
 				else
@@ -68,7 +68,8 @@ namespace NestBridge
 			{
 				if (!flag)
 				{
-					// This runs only when dgk throws, so the raw 48 bytes are not leaked.
+					// This runs only when ConstructImpData throws, so the raw 48 bytes are not
+					// leaked.
 					Module1.delete((void*)ptr, 48u);
 				}
 			}

@@ -51,14 +51,14 @@ namespace NestBridge
 			}
 			this.m_ppImpDataList = ptr3;
 			// The native list is 12 bytes. flag makes the finally delete the raw memory only if
-			// dgr throws.
+			// ConstructImpDataList throws.
 			ptr = (NestProfessor.ImpDataList*)Module1.@new(12u);
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dgr(ptr);
+					ptr2 = Module1.ConstructImpDataList(ptr);
 					flag = true;
 				}
 				else

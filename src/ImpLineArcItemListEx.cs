@@ -50,15 +50,15 @@ namespace NestBridge
 				ptr3 = null;
 			}
 			this.m_ppImpLineArcItemList = ptr3;
-			// Allocation and construction are separate steps. If dhb throws, flag stays false and
-			// the finally deletes the 12 bytes.
+			// Allocation and construction are separate steps. If ConstructImpLineArcItemList
+			// throws, flag stays false and the finally deletes the 12 bytes.
 			ptr = (NestProfessor.ImpLineArcItemList*)Module1.@new(12u);
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dhb(ptr);
+					ptr2 = Module1.ConstructImpLineArcItemList(ptr);
 					flag = true;
 				}
 				else

@@ -57,11 +57,11 @@ namespace NestBridge
 			bool flag = false;
 			try
 			{
-				// Only a throw from dhl leaves flag false. The finally then frees the 12 raw
-				// bytes.
+				// Only a throw from ConstructImpPolyDataList leaves flag false. The finally then
+				// frees the 12 raw bytes.
 				if (ptr != null)
 				{
-					ptr2 = Module1.dhl(ptr);
+					ptr2 = Module1.ConstructImpPolyDataList(ptr);
 					flag = true;
 				}
 				else

@@ -50,14 +50,15 @@ namespace NestBridge
 				ptr3 = null;
 			}
 			this.m_ppMatList = ptr3;
-			// Only a throw from dhu leaves flag false, which makes the finally free the 12 bytes.
+			// Only a throw from ConstructMatList leaves flag false, which makes the finally free
+			// the 12 bytes.
 			ptr = (NestProfessor.MatList*)Module1.@new(12u);
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dhu(ptr);
+					ptr2 = Module1.ConstructMatList(ptr);
 					flag = true;
 				}
 				else

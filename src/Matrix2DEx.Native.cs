@@ -25,7 +25,7 @@ namespace NestBridge
             return pMat;
         }
 
-        private static unsafe void SetSharedPtr(boost.ar* ppMat, NestProfessor.Matrix2D* pMat) { Module1.ResetHolder(ppMat, pMat, (void*)(delegate*<boost.detail.qe*, void>)&Module1.bui); }
+        private static unsafe void SetSharedPtr(boost.ar* ppMat, NestProfessor.Matrix2D* pMat) { Module1.ResetHolder(ppMat, pMat, (void*)(delegate*<boost.detail.qe*, void>)&Module1.DisposeMatrix2D); }
         private static void ReleaseRef(int lRef) { Module1.ReleaseCountBlock((uint)lRef); }
         private static unsafe void delete(boost.ar* ppMat) { Module1.delete(ppMat, 8u); }
         private static unsafe NestProfessor.Matrix2D* GetMat(boost.ar* ppMat) { return (NestProfessor.Matrix2D*)*(int*)ppMat; }

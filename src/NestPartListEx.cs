@@ -23,15 +23,15 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPartList = ppHolder;
-            // The finally block frees the raw block only if dku throws. A null allocation leaves
-            // the list null, and null still reaches ResetNestPartListHolder.
+            // The finally block frees the raw block only if ConstructNestPartList throws. A null
+            // allocation leaves the list null, and null still reaches ResetNestPartListHolder.
             NestProfessor.NestPartList* pMem = (NestProfessor.NestPartList*)Module1.@new(12u);
             NestProfessor.NestPartList* pNestPartList = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pNestPartList = Module1.dku(pMem);
+                    pNestPartList = Module1.ConstructNestPartList(pMem);
                 bConstructed = true;
             }
             finally

@@ -23,16 +23,16 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPriority = ppHolder;
-            // The try/finally frees the raw 4-byte block only if dla throws. After dla returns,
-            // this method does not free it. A null allocation sends null to
-            // ResetNestPriorityHolder.
+            // The try/finally frees the raw 4-byte block only if ConstructNestPriority throws.
+            // After ConstructNestPriority returns, this method does not free it. A null allocation
+            // sends null to ResetNestPriorityHolder.
             NestProfessor.NestPriority* pMem = (NestProfessor.NestPriority*)Module1.@new(4u);
             NestProfessor.NestPriority* pNestPriority = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pNestPriority = Module1.dla(pMem);
+                    pNestPriority = Module1.ConstructNestPriority(pMem);
                 bConstructed = true;
             }
             finally
@@ -52,16 +52,16 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppNestPriority = ppHolder;
-            // The wrapper holds a new 4-byte object that dla builds from the value dia reads out of
-            // nestPriority. ResetNestPriorityHolder receives that new object and never nestPriority
-            // itself.
+            // The wrapper holds a new 4-byte object that ConstructNestPriority builds from the
+            // value dia reads out of nestPriority. ResetNestPriorityHolder receives that new object
+            // and never nestPriority itself.
             NestProfessor.NestPriority* pMem = (NestProfessor.NestPriority*)Module1.@new(4u);
             NestProfessor.NestPriority* pNestPriority = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pNestPriority = Module1.dla(pMem, Module1.dia(nestPriority));
+                    pNestPriority = Module1.ConstructNestPriority(pMem, Module1.dia(nestPriority));
                 bConstructed = true;
             }
             finally
@@ -86,10 +86,10 @@ namespace NestBridge
             bool bConstructed = false;
             try
             {
-                // iNestPriority is passed to dla as given, with no range check in this wrapper.
-                // MinPriority and MaxPriority use 1 and 10.
+                // iNestPriority is passed to ConstructNestPriority as given, with no range check in
+                // this wrapper. MinPriority and MaxPriority use 1 and 10.
                 if (pMem != null)
-                    pNestPriority = Module1.dla(pMem, iNestPriority);
+                    pNestPriority = Module1.ConstructNestPriority(pMem, iNestPriority);
                 bConstructed = true;
             }
             finally

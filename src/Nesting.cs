@@ -108,14 +108,14 @@ namespace NestProfessor
 
 internal partial class Module1
 {
-    internal unsafe static NestPriority* dla(NestPriority* self)
+    internal unsafe static NestPriority* ConstructNestPriority(NestPriority* self)
     {
         // A new priority starts at 1, the value of MinPriority.
         self->m_iVal = 1;
         return self;
     }
 
-    internal unsafe static NestPriority* dla(NestPriority* self, int iVal)
+    internal unsafe static NestPriority* ConstructNestPriority(NestPriority* self, int iVal)
     {
         self->m_iVal = iVal;
         return self;
@@ -152,14 +152,14 @@ internal partial class Module1
     /// <summary>
     /// A new return info reports success until told otherwise.
     /// </summary>
-    internal unsafe static ReturnInfo* dqs(ReturnInfo* self)
+    internal unsafe static ReturnInfo* ConstructReturnInfo(ReturnInfo* self)
     {
         *self = default;
         self->m_bSuccess = true;
         return self;
     }
 
-    internal unsafe static ReturnInfo* dqs(ReturnInfo* self, ReturnInfo* other)
+    internal unsafe static ReturnInfo* ConstructReturnInfo(ReturnInfo* self, ReturnInfo* other)
     {
         *self = *other;
         return self;
@@ -176,7 +176,7 @@ internal partial class Module1
         ((ReturnInfo*)self)->m_bSuccess = bSuccess;
     }
 
-    internal unsafe static void dkc(ReturnInfo* self)
+    internal unsafe static void DestructReturnInfo(ReturnInfo* self)
     {
     }
 
@@ -193,7 +193,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static PartList* dlt(PartList* self)
+    internal unsafe static PartList* ConstructPartList(PartList* self)
     {
         *self = default;
         return self;
@@ -290,7 +290,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static PartPmtList* dnf(PartPmtList* self)
+    internal unsafe static PartPmtList* ConstructPartPmtList(PartPmtList* self)
     {
         *self = default;
         return self;
@@ -328,7 +328,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void dng(PartPmtList* self)
+    internal unsafe static void DestructPartPmtList(PartPmtList* self)
     {
         std.aag* v = (std.aag*)self;
         DestroyPartPmtHolders((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
@@ -336,7 +336,7 @@ internal partial class Module1
         *v = default;
     }
 
-    internal unsafe static PartTopItemList* doh(PartTopItemList* self)
+    internal unsafe static PartTopItemList* ConstructPartTopItemList(PartTopItemList* self)
     {
         *self = default;
         return self;
@@ -352,7 +352,7 @@ internal partial class Module1
         VectorClear(self);
     }
 
-    internal unsafe static void doi(PartTopItemList* self)
+    internal unsafe static void DestructPartTopItemList(PartTopItemList* self)
     {
         VectorClear((int)self);
     }
@@ -390,7 +390,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static NestPartList* dku(NestPartList* self)
+    internal unsafe static NestPartList* ConstructNestPartList(NestPartList* self)
     {
         *self = default;
         return self;

@@ -50,15 +50,15 @@ namespace NestBridge
 				ptr3 = null;
 			}
 			this.m_ppPartList = ptr3;
-			// The native list is 12 bytes. Only a throw from dlt leaves flag false, and then the
-			// finally frees the memory.
+			// The native list is 12 bytes. Only a throw from ConstructPartList leaves flag false,
+			// and then the finally frees the memory.
 			ptr = (NestProfessor.PartList*)Module1.@new(12u);
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dlt(ptr);
+					ptr2 = Module1.ConstructPartList(ptr);
 					flag = true;
 				}
 				else

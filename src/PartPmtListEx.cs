@@ -35,14 +35,14 @@ namespace NestBridge
             }
             m_ppPartPmtList = pHandle;
 
-            // If dnf throws, the finally block frees the 12-byte block so it does not leak; on
-            // success ownership passes to the handle through ResetPartPmtListHolder.
+            // If ConstructPartPmtList throws, the finally block frees the 12-byte block so it does
+            // not leak; on success ownership passes to the handle through ResetPartPmtListHolder.
             NestProfessor.PartPmtList* pClass = (NestProfessor.PartPmtList*)Module1.@new(12u);
             NestProfessor.PartPmtList* partPmtList;
             bool constructed = false;
             try
             {
-                partPmtList = pClass != null ? Module1.dnf(pClass) : null;
+                partPmtList = pClass != null ? Module1.ConstructPartPmtList(pClass) : null;
                 constructed = true;
             }
             finally

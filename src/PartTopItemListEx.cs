@@ -23,16 +23,16 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppPartTopItemList = ppHolder;
-            // If doh throws, the finally block frees the raw 12-byte block. Once doh returns, the
-            // block is no longer freed here. A null allocation leaves the list null, and null is
-            // passed to ResetPartTopItemListHolder.
+            // If ConstructPartTopItemList throws, the finally block frees the raw 12-byte block.
+            // Once ConstructPartTopItemList returns, the block is no longer freed here. A null
+            // allocation leaves the list null, and null is passed to ResetPartTopItemListHolder.
             NestProfessor.PartTopItemList* pMem = (NestProfessor.PartTopItemList*)Module1.@new(12u);
             NestProfessor.PartTopItemList* pPartTopItemList = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pPartTopItemList = Module1.doh(pMem);
+                    pPartTopItemList = Module1.ConstructPartTopItemList(pMem);
                 bConstructed = true;
             }
             finally

@@ -50,15 +50,15 @@ namespace NestBridge
 				ptr3 = null;
 			}
 			this.m_ppPoly2DList = ptr3;
-			// The native list is 12 bytes. If dpm throws, flag stays false and the finally frees
-			// the memory.
+			// The native list is 12 bytes. If ConstructPoly2DList throws, flag stays false and the
+			// finally frees the memory.
 			ptr = (NestProfessor.Poly2DList*)Module1.@new(12u);
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dpm(ptr);
+					ptr2 = Module1.ConstructPoly2DList(ptr);
 					flag = true;
 				}
 				else

@@ -36,11 +36,12 @@ namespace NestBridge
             try
             {
                 if (pRect2D != null)
-                    pCreated = Module1.dds(pRect2D, rect2D);
+                    pCreated = Module1.ConstructRect2D(pRect2D, rect2D);
                 else
                     pCreated = null;
-                // This is reached only if dds returns. If dds throws, bConstructed stays false and
-                // the finally frees the raw 32-byte block while the exception propagates.
+                // This is reached only if ConstructRect2D returns. If ConstructRect2D throws,
+                // bConstructed stays false and the finally frees the raw 32-byte block while the
+                // exception propagates.
                 bConstructed = true;
             }
             finally
@@ -91,7 +92,7 @@ namespace NestBridge
             try
             {
                 if (pRect2D != null)
-                    pCreated = Module1.dds(pRect2D, dXMin, dXMax, dYMin, dYMax);
+                    pCreated = Module1.ConstructRect2D(pRect2D, dXMin, dXMax, dYMin, dYMax);
                 else
                     pCreated = null;
                 bConstructed = true;
@@ -122,7 +123,7 @@ namespace NestBridge
             try
             {
                 if (pRect2D != null)
-                    pCreated = Module1.dds(pRect2D);
+                    pCreated = Module1.ConstructRect2D(pRect2D);
                 else
                     pCreated = null;
                 bConstructed = true;

@@ -33,7 +33,8 @@ namespace NestBridge
 		}
 
 		/// <summary>
-		/// This allocates its own 28-byte native object and passes returnInfo along to dqs.
+		/// This allocates its own 28-byte native object and passes returnInfo along to
+		/// ConstructReturnInfo.
 		/// </summary>
 		public unsafe ReturnInfoEx(NestProfessor.ReturnInfo* returnInfo)
 		{
@@ -58,7 +59,7 @@ namespace NestBridge
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dqs(ptr, returnInfo);
+					ptr2 = Module1.ConstructReturnInfo(ptr, returnInfo);
 					flag = true;
 				}
 				else
@@ -69,8 +70,8 @@ namespace NestBridge
 			}
 			finally
 			{
-				// Only a throw from dqs leaves flag false. The finally then frees the 28 raw
-				// bytes.
+				// Only a throw from ConstructReturnInfo leaves flag false. The finally then frees
+				// the 28 raw bytes.
 				if (!flag)
 				{
 					Module1.delete((void*)ptr, 28u);
@@ -102,7 +103,7 @@ namespace NestBridge
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.dqs(ptr);
+					ptr2 = Module1.ConstructReturnInfo(ptr);
 					flag = true;
 				}
 				else

@@ -148,7 +148,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static SheetList* drv(SheetList* self)
+    internal unsafe static SheetList* ConstructSheetList(SheetList* self)
     {
         *self = default;
         return self;
@@ -218,7 +218,7 @@ internal partial class Module1
         return iCount;
     }
 
-    internal unsafe static void drw(SheetList* self)
+    internal unsafe static void DestructSheetList(SheetList* self)
     {
         VectorClear((int)self);
     }
@@ -233,7 +233,7 @@ internal partial class Module1
         return ((Mat*)self)->m_iCount;
     }
 
-    internal unsafe static void ctq(PolyMat* x)
+    internal unsafe static void DeletePolyMat(PolyMat* x)
     {
         if (x != null)
         {
@@ -241,7 +241,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void cuq(RectMat* x)
+    internal unsafe static void DeleteRectMat(RectMat* x)
     {
         if (x != null)
         {
@@ -249,7 +249,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static MatList* dhu(MatList* self)
+    internal unsafe static MatList* ConstructMatList(MatList* self)
     {
         *self = default;
         return self;
@@ -272,7 +272,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void dhv(MatList* self)
+    internal unsafe static void DestructMatList(MatList* self)
     {
         VectorClear((int)self);
     }

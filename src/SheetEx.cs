@@ -43,7 +43,7 @@ namespace NestBridge
             NestProfessor.Sheet* pSheet = (NestProfessor.Sheet*)Module1.@new(40u);
             *pSheet = default;
             pSheet->m_iCount = 1;
-            Module1.ResetPartPmtListHolder(&pSheet->m_pPartPmtList, Module1.dnf((NestProfessor.PartPmtList*)Module1.@new(12u)));
+            Module1.ResetPartPmtListHolder(&pSheet->m_pPartPmtList, Module1.ConstructPartPmtList((NestProfessor.PartPmtList*)Module1.@new(12u)));
             Module1.ResetHolder(m_ppSheet, pSheet, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeSheet);
         }
 

@@ -23,16 +23,16 @@ namespace NestBridge
                 *(int*)((byte*)ppHolder + 4) = 0;
             }
             m_ppSheetList = ppHolder;
-            // The finally block frees the raw block only if drv throws, before the exception
-            // leaves. On success the block is not freed here. When @new returns null, null goes to
-            // ResetSheetListHolder.
+            // The finally block frees the raw block only if ConstructSheetList throws, before the
+            // exception leaves. On success the block is not freed here. When @new returns null,
+            // null goes to ResetSheetListHolder.
             NestProfessor.SheetList* pMem = (NestProfessor.SheetList*)Module1.@new(12u);
             NestProfessor.SheetList* pSheetList = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pSheetList = Module1.drv(pMem);
+                    pSheetList = Module1.ConstructSheetList(pMem);
                 bConstructed = true;
             }
             finally

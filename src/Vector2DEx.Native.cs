@@ -6,7 +6,7 @@ namespace NestBridge
     {
         private static unsafe boost.at* CreateSharedPtr() { return Module1.InitVector2DHolder((boost.at*)Module1.@new(8u)); }
         private static unsafe NestProfessor.Vector2D* CreateInst() { return (NestProfessor.Vector2D*)Module1.@new(16u); }
-        private static unsafe void Create(NestProfessor.Vector2D* pVec, double dPtX, double dPtY) { Module1.bas(pVec, dPtX, dPtY); }
+        private static unsafe void Create(NestProfessor.Vector2D* pVec, double dPtX, double dPtY) { Module1.ConstructVector2D(pVec, dPtX, dPtY); }
         private static unsafe void SetSharedPtr(boost.at* ppVect, NestProfessor.Vector2D* pVec) { Module1.ResetHolder(ppVect, pVec, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposeVector2D); }
         private static void ReleaseRef(int lRef) { Module1.ReleaseCountBlock((uint)lRef); }
         private static unsafe void delete(boost.at* ppVect) { Module1.delete(ppVect, 8u); }

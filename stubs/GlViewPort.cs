@@ -38,14 +38,14 @@ internal partial class Module1
     /// <summary>
     /// Constructor: no window, line width 1, everything else zero.
     /// </summary>
-    internal unsafe static GlViewPort* deu(GlViewPort* self)
+    internal unsafe static GlViewPort* ConstructGlViewPort(GlViewPort* self)
     {
         *self = default;
         self->m_fLineWidth = 1f;
         return self;
     }
 
-    internal unsafe static void dev(GlViewPort* self)
+    internal unsafe static void DestructGlViewPort(GlViewPort* self)
     {
     }
 

@@ -217,18 +217,18 @@ internal partial class Module1
     internal unsafe static void CopySheetListHolder(boost.qr* a, boost.qr* other) => CopyHolder(a, other);
 
     // Holder resets, each with its type's dispose function.
-    internal unsafe static void ResetGlViewPortHolder(boost.le* a, GlViewPort* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.lf*, void>)&bly);
-    internal unsafe static void ResetImpDataHolder(boost.lr* a, ImpData* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.ls*, void>)&bne);
-    internal unsafe static void ResetImpDataListHolder(boost.ma* a, ImpDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.mj*, void>)&bob);
-    internal unsafe static void ResetImpLineArcItemListHolder(boost.lq* a, ImpLineArcItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.nj*, void>)&bpr);
-    internal unsafe static void ResetImpPolyDataListHolder(boost.lo* a, ImpPolyDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.oi*, void>)&brh);
-    internal unsafe static void ResetMatListHolder(boost.pg* a, MatList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.pv*, void>)&btp);
-    internal unsafe static void ResetPartPmtListHolder(boost.qo* a, PartPmtList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vs*, void>)&cih);
-    internal unsafe static void ResetPartTopItemListHolder(boost.qp* a, PartTopItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.xr*, void>)&cmh);
-    internal unsafe static void ResetPoly2DListHolder(boost.pi* a, Poly2DList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.zv*, void>)&cqz);
-    internal unsafe static void ResetRect2DHolder(boost.av* a, Rect2D* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vr*, void>)&chp);
-    internal unsafe static void ResetReturnInfoHolder(boost.rl* a, ReturnInfo* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.abt*, void>)&cvi);
-    internal unsafe static void ResetSheetListHolder(boost.qr* a, SheetList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.adh*, void>)&cyp);
+    internal unsafe static void ResetGlViewPortHolder(boost.le* a, GlViewPort* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.lf*, void>)&DisposeGlViewPort);
+    internal unsafe static void ResetImpDataHolder(boost.lr* a, ImpData* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.ls*, void>)&DisposeImpData);
+    internal unsafe static void ResetImpDataListHolder(boost.ma* a, ImpDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.mj*, void>)&DisposeImpDataList);
+    internal unsafe static void ResetImpLineArcItemListHolder(boost.lq* a, ImpLineArcItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.nj*, void>)&DisposeImpLineArcItemList);
+    internal unsafe static void ResetImpPolyDataListHolder(boost.lo* a, ImpPolyDataList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.oi*, void>)&DisposeImpPolyDataList);
+    internal unsafe static void ResetMatListHolder(boost.pg* a, MatList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.pv*, void>)&DisposeMatList);
+    internal unsafe static void ResetPartPmtListHolder(boost.qo* a, PartPmtList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vs*, void>)&DisposePartPmtList);
+    internal unsafe static void ResetPartTopItemListHolder(boost.qp* a, PartTopItemList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.xr*, void>)&DisposePartTopItemList);
+    internal unsafe static void ResetPoly2DListHolder(boost.pi* a, Poly2DList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.zv*, void>)&DisposePoly2DList);
+    internal unsafe static void ResetRect2DHolder(boost.av* a, Rect2D* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.vr*, void>)&DisposeRect2D);
+    internal unsafe static void ResetReturnInfoHolder(boost.rl* a, ReturnInfo* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.abt*, void>)&DisposeReturnInfo);
+    internal unsafe static void ResetSheetListHolder(boost.qr* a, SheetList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.adh*, void>)&DisposeSheetList);
     internal unsafe static void ResetNestPartListHolder(boost.qu* a, NestPartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPartList);
     internal unsafe static void ResetNestPriorityHolder(boost.qs* a, NestPriority* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposeNestPriority);
     internal unsafe static void ResetPartListHolder(boost.rm* a, PartList* p) => ResetHolder(a, p, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&DisposePartList);

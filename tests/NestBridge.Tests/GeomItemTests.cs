@@ -45,7 +45,7 @@ namespace NestBridge.Tests
                 var pt = (Point2D*)Module1.@new(16u);
                 pt->m_dPtX = xy[i];
                 pt->m_dPtY = xy[i + 1];
-                var ppPt = Native.Holder<boost.au>(pt, (void*)(delegate*<boost.detail.zd*, void>)&Module1.cou);
+                var ppPt = Native.Holder<boost.au>(pt, (void*)(delegate*<boost.detail.zd*, void>)&Module1.DisposePoint2D);
                 Native.Push((int)&p->m_ptList, ppPt);
                 Native.Free(ppPt);
             }
@@ -196,7 +196,7 @@ namespace NestBridge.Tests
         /// </summary>
         private static void WithHandedInList(System.Action<Poly2DListEx, boost.ld*[]> job)
         {
-            var p = Module1.dpm((Poly2DList*)Module1.@new(12u));
+            var p = Module1.ConstructPoly2DList((Poly2DList*)Module1.@new(12u));
             var polys = new boost.ld*[3];
             double[] sides = { 1, 3, 2 };
             for (int i = 0; i < 3; i++)
@@ -205,7 +205,7 @@ namespace NestBridge.Tests
                 polys[i] = Polygon(i + 1, new double[] { 0, 0, s, 0, s, s, 0, s });
                 Native.Push((int)p, polys[i]);
             }
-            var pp = Native.Holder<boost.pi>(p, (void*)(delegate*<boost.detail.zv*, void>)&Module1.cqz);
+            var pp = Native.Holder<boost.pi>(p, (void*)(delegate*<boost.detail.zv*, void>)&Module1.DisposePoly2DList);
             using (var list = new Poly2DListEx(pp))
             {
                 job(list, polys);

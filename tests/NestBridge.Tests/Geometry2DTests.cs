@@ -152,14 +152,14 @@ namespace NestBridge.Tests
         [Fact]
         public void RectFromPointerCopiesButFromHolderShares()
         {
-            Rect2D* pRect = Module1.dds((Rect2D*)Module1.@new(32u), 1.0, 2.0, 3.0, 4.0);
+            Rect2D* pRect = Module1.ConstructRect2D((Rect2D*)Module1.@new(32u), 1.0, 2.0, 3.0, 4.0);
             using (var r = new Rect2DEx(pRect))
             {
                 pRect->m_dXMax = 9.0;
                 Assert.Equal(2.0, r.GetXMax());
                 Assert.Equal(4.0, r.GetYMax());
             }
-            var ppRect = Native.Holder<boost.av>(pRect, (void*)(delegate*<boost.detail.vr*, void>)&Module1.chp);
+            var ppRect = Native.Holder<boost.av>(pRect, (void*)(delegate*<boost.detail.vr*, void>)&Module1.DisposeRect2D);
             using (var r = new Rect2DEx(ppRect))
             {
                 Assert.Equal(9.0, r.GetXMax());

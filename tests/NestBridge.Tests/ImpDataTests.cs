@@ -10,21 +10,21 @@ namespace NestBridge.Tests
 
         private static boost.lr* NewImpData()
         {
-            return Native.Holder<boost.lr>(Module1.dgk((ImpData*)Module1.@new(48u)), (void*)(delegate*<boost.detail.ls*, void>)&Module1.bne);
+            return Native.Holder<boost.lr>(Module1.ConstructImpData((ImpData*)Module1.@new(48u)), (void*)(delegate*<boost.detail.ls*, void>)&Module1.DisposeImpData);
         }
 
         private static boost.lp* NewLineArcItem(int iColor)
         {
             var p = (ImpLineArcItem*)Module1.@new(36u);
             p->m_iColor = iColor;
-            return Native.Holder<boost.lp>(p, (void*)(delegate*<boost.detail.ms*, void>)&Module1.bow);
+            return Native.Holder<boost.lp>(p, (void*)(delegate*<boost.detail.ms*, void>)&Module1.DisposeImpLineArcItem);
         }
 
         private static boost.lc* NewPolyData(int iColor)
         {
             var p = (ImpPolyData*)Module1.@new(40u);
             p->m_iColor = iColor;
-            return Native.Holder<boost.lc>(p, (void*)(delegate*<boost.detail.ns*, void>)&Module1.bqm);
+            return Native.Holder<boost.lc>(p, (void*)(delegate*<boost.detail.ns*, void>)&Module1.DisposeImpPolyData);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace NestBridge.Tests
                 Assert.Equal(0, empty.Size());
             }
             nint[] items = { (nint)NewImpData(), (nint)NewImpData(), (nint)NewImpData() };
-            var pList = HandIn<boost.ma>(Module1.dgr((ImpDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.mj*, void>)&Module1.bob, items);
+            var pList = HandIn<boost.ma>(Module1.ConstructImpDataList((ImpDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.mj*, void>)&Module1.DisposeImpDataList, items);
             using (var list = new ImpDataListEx(pList))
             {
                 Assert.Equal(3, list.Size());
@@ -105,8 +105,8 @@ namespace NestBridge.Tests
             }
             nint[] lineItems = { (nint)NewLineArcItem(0), (nint)NewLineArcItem(0) };
             nint[] polyItems = { (nint)NewPolyData(0) };
-            var pLines = HandIn<boost.lq>(Module1.dhb((ImpLineArcItemList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.nj*, void>)&Module1.bpr, lineItems);
-            var pPolys = HandIn<boost.lo>(Module1.dhl((ImpPolyDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.oi*, void>)&Module1.brh, polyItems);
+            var pLines = HandIn<boost.lq>(Module1.ConstructImpLineArcItemList((ImpLineArcItemList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.nj*, void>)&Module1.DisposeImpLineArcItemList, lineItems);
+            var pPolys = HandIn<boost.lo>(Module1.ConstructImpPolyDataList((ImpPolyDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.oi*, void>)&Module1.DisposeImpPolyDataList, polyItems);
             using (var lines = new ImpLineArcItemListEx(pLines))
             using (var polys = new ImpPolyDataListEx(pPolys))
             {
@@ -123,7 +123,7 @@ namespace NestBridge.Tests
         public void DisposingTheLastReferenceToAListReleasesItsItems()
         {
             nint[] items = { (nint)NewImpData() };
-            var pList = HandIn<boost.ma>(Module1.dgr((ImpDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.mj*, void>)&Module1.bob, items);
+            var pList = HandIn<boost.ma>(Module1.ConstructImpDataList((ImpDataList*)Module1.@new(12u)), (void*)(delegate*<boost.detail.mj*, void>)&Module1.DisposeImpDataList, items);
             var list = new ImpDataListEx(pList);
             Native.Free(pList);
             Assert.Equal(2, Native.UseCount((void*)items[0]));

@@ -11,13 +11,13 @@ namespace NestBridge.Tests
         private static void CountingDispose(boost.detail.sp_counted_base* a)
         {
             s_iDisposed++;
-            Module1.chp((boost.detail.vr*)a);
+            Module1.DisposeRect2D((boost.detail.vr*)a);
         }
 
         [Fact]
         public void HandedInObjectLivesUntilEveryHolderIsDisposedThenGoesOnce()
         {
-            Rect2D* pRect = Module1.dds((Rect2D*)Module1.@new(32u), 2.0, 10.0, 0.0, 3.0);
+            Rect2D* pRect = Module1.ConstructRect2D((Rect2D*)Module1.@new(32u), 2.0, 10.0, 0.0, 3.0);
             var ppRect = Native.Holder<boost.av>(pRect, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&CountingDispose);
             using (var rect = new Rect2DEx(ppRect))
             {

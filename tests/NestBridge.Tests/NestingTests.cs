@@ -78,12 +78,12 @@ namespace NestBridge.Tests
                 Assert.False(r.IsSuccess());
             }
             // Built after r let its object go, so it reuses the freed block.
-            var n = Module1.dqs((ReturnInfo*)Module1.@new(28u));
+            var n = Module1.ConstructReturnInfo((ReturnInfo*)Module1.@new(28u));
             n->m_bSuccess = false;
             using var c = new ReturnInfoEx(n);
             n->m_bSuccess = true;
             Assert.False(c.IsSuccess());
-            Module1.cvm(n);
+            Module1.DeleteReturnInfo(n);
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace NestBridge.Tests
         [Fact]
         public void PartList_SizeAndExist()
         {
-            int list = (int)Module1.dlt((PartList*)Module1.@new(12u));
+            int list = (int)Module1.ConstructPartList((PartList*)Module1.@new(12u));
             var items = Items(list, 16u, Fn(&Module1.DisposePart), 1, 2, 3);
             var h = Native.Holder<boost.rm>((void*)list, Fn(&Module1.DisposePartList));
             using (var l = new PartListEx(h))
@@ -136,12 +136,12 @@ namespace NestBridge.Tests
         [Fact]
         public void PartPmtList_DeleteByIDAndClear()
         {
-            int list = (int)Module1.dnf((PartPmtList*)Module1.@new(12u));
+            int list = (int)Module1.ConstructPartPmtList((PartPmtList*)Module1.@new(12u));
             var items = Items(list, 48u, Fn(&Module1.DisposePartPmt), 1, 2, 3, 4);
             // Placement 2 holds a part; removing the placement lets the part go.
             var part = Native.Holder<boost.qm>(Module1.@new(16u), Fn(&Module1.DisposePart));
             Module1.CopyPartHolder(&((PartPmt*)*(int*)items[1])->m_pPart, part);
-            var h = Native.Holder<boost.qo>((void*)list, (void*)(delegate*<boost.detail.vs*, void>)&Module1.cih);
+            var h = Native.Holder<boost.qo>((void*)list, (void*)(delegate*<boost.detail.vs*, void>)&Module1.DisposePartPmtList);
             using (var l = new PartPmtListEx(h))
             {
                 l.DeletePartPmtByID(9);
@@ -162,9 +162,9 @@ namespace NestBridge.Tests
         [Fact]
         public void PartTopItemList_SizeAndClear()
         {
-            int list = (int)Module1.doh((PartTopItemList*)Module1.@new(12u));
+            int list = (int)Module1.ConstructPartTopItemList((PartTopItemList*)Module1.@new(12u));
             var items = Items(list, 4u, Fn(&DeleteTopItem), 0, 0);
-            var h = Native.Holder<boost.qp>((void*)list, (void*)(delegate*<boost.detail.xr*, void>)&Module1.cmh);
+            var h = Native.Holder<boost.qp>((void*)list, (void*)(delegate*<boost.detail.xr*, void>)&Module1.DisposePartTopItemList);
             using (var l = new PartTopItemListEx(h))
             {
                 Assert.Equal(2, l.Size());
@@ -201,7 +201,7 @@ namespace NestBridge.Tests
         [Fact]
         public void NestPartList_DeleteAndExist()
         {
-            int list = (int)Module1.dku((NestPartList*)Module1.@new(12u));
+            int list = (int)Module1.ConstructNestPartList((NestPartList*)Module1.@new(12u));
             var items = Items(list, 24u, Fn(&Module1.DisposeNestPart), 1, 2, 3);
             var h = Native.Holder<boost.qu>((void*)list, Fn(&Module1.DisposeNestPartList));
             using (var l = new NestPartListEx(h))

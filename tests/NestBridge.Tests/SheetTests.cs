@@ -28,7 +28,7 @@ namespace NestBridge.Tests
             PolyMat* p = (PolyMat*)Module1.@new(24u);
             *p = default;
             p->m_iID = iID;
-            return Native.Holder<boost.pj>(p, (void*)(delegate*<boost.detail.aaw*, void>)&Module1.ctm);
+            return Native.Holder<boost.pj>(p, (void*)(delegate*<boost.detail.aaw*, void>)&Module1.DisposePolyMat);
         }
 
         private static boost.ph* NewRectMat(long iID)
@@ -36,7 +36,7 @@ namespace NestBridge.Tests
             RectMat* p = (RectMat*)Module1.@new(24u);
             *p = default;
             p->m_iID = iID;
-            return Native.Holder<boost.ph>(p, (void*)(delegate*<boost.detail.abl*, void>)&Module1.cum);
+            return Native.Holder<boost.ph>(p, (void*)(delegate*<boost.detail.abl*, void>)&Module1.DisposeRectMat);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace NestBridge.Tests
             *p = default;
             p->m_iCount = iCount;
             Module1.CopyHolder(&p->m_pMat, ppMat);
-            Module1.ResetPartPmtListHolder(&p->m_pPartPmtList, Module1.dnf((PartPmtList*)Module1.@new(12u)));
+            Module1.ResetPartPmtListHolder(&p->m_pPartPmtList, Module1.ConstructPartPmtList((PartPmtList*)Module1.@new(12u)));
             foreach (nint pmt in pmts)
             {
                 Native.Push(*(int*)&p->m_pPartPmtList, (void*)pmt);
@@ -161,8 +161,8 @@ namespace NestBridge.Tests
             var ppSheetA = NewSheet(2, ppMat100, (nint)ppGrid);
             var ppSheetB = NewSheet(3, ppMat200, (nint)ppOne, (nint)ppSquare);
             var ppSheetC = NewSheet(4, ppMat100);
-            SheetList* pList = Module1.drv((SheetList*)Module1.@new(12u));
-            var ppList = Native.Holder<boost.qr>(pList, (void*)(delegate*<boost.detail.adh*, void>)&Module1.cyp);
+            SheetList* pList = Module1.ConstructSheetList((SheetList*)Module1.@new(12u));
+            var ppList = Native.Holder<boost.qr>(pList, (void*)(delegate*<boost.detail.adh*, void>)&Module1.DisposeSheetList);
             Native.Push((int)pList, ppSheetA);
             Native.Push((int)pList, ppSheetB);
             Native.Push((int)pList, ppSheetC);
@@ -189,8 +189,8 @@ namespace NestBridge.Tests
         {
             var ppPoly = NewPolyMat(1);
             var ppRect = NewRectMat(2);
-            MatList* pList = Module1.dhu((MatList*)Module1.@new(12u));
-            var ppList = Native.Holder<boost.pg>(pList, (void*)(delegate*<boost.detail.pv*, void>)&Module1.btp);
+            MatList* pList = Module1.ConstructMatList((MatList*)Module1.@new(12u));
+            var ppList = Native.Holder<boost.pg>(pList, (void*)(delegate*<boost.detail.pv*, void>)&Module1.DisposeMatList);
             Native.Push((int)pList, ppPoly);
             Native.Push((int)pList, ppRect);
             using (var list = new MatListEx(ppList))
