@@ -66,12 +66,12 @@ namespace NestBridge
 		[return: MarshalAs(UnmanagedType.I8)]
         unsafe public override Int64 GetID() 
         {
-            return Module1.dcm(*((int*)m_ppAncillaryData));
+            return Module1.DataGetID(*((int*)m_ppAncillaryData));
         }
 
         unsafe public override void SetID([MarshalAs(UnmanagedType.I8)] Int64 iID) 
         {
-            Module1.dcn(*((int*)m_ppAncillaryData), iID);
+            Module1.DataSetID(*((int*)m_ppAncillaryData), iID);
         }
         /// <summary>
         /// Count and Clear both act on the member 16 bytes past the start of the native object, not
@@ -79,12 +79,12 @@ namespace NestBridge
         /// </summary>
         unsafe public int Count() 
         {
-            return (int)Module1.dcr(*((int*)m_ppAncillaryData) + 16);
+            return (int)Module1.AncillaryDataCount(*((int*)m_ppAncillaryData) + 16);
         }
 
         unsafe public void Clear() 
         {
-            Module1.dco(*((int*)m_ppAncillaryData) + 16);
+            Module1.AncillaryDataClear(*((int*)m_ppAncillaryData) + 16);
         }
 
 

@@ -71,29 +71,29 @@ namespace NestBridge
 
         unsafe public double GetRadius() 
         {
-            return Module1.ddk(*((int*)m_ppArcItem));
+            return Module1.ArcItemGetRadius(*((int*)m_ppArcItem));
         }
 
         unsafe public void SetRadius(double dRadius) 
         {
-            Module1.ddp(*((int*)m_ppArcItem), dRadius);
+            Module1.ArcItemSetRadius(*((int*)m_ppArcItem), dRadius);
         }
         unsafe public void SetBaseAngle(double dAngle) 
         {
-            Module1.ddo(*((int*)m_ppArcItem), dAngle);
+            Module1.ArcItemSetBaseAngle(*((int*)m_ppArcItem), dAngle);
         }
         unsafe public double GetBaseAngle() 
         {
-            return Module1.ddj(*((int*)m_ppArcItem));
+            return Module1.ArcItemGetBaseAngle(*((int*)m_ppArcItem));
         }
 
         unsafe public double GetSweepAngle() 
         {
-            return Module1.ddq(*((int*)m_ppArcItem));
+            return Module1.ArcItemGetSweepAngle(*((int*)m_ppArcItem));
         }
         unsafe public void SetSweepAngle(double dAngle) 
         {
-            Module1.ddr(*((int*)m_ppArcItem), dAngle);
+            Module1.ArcItemSetSweepAngle(*((int*)m_ppArcItem), dAngle);
         }
 
         /// <summary>

@@ -31,12 +31,12 @@ namespace NestBridge
 /// </summary>
 internal partial class Module1
 {
-    internal unsafe static long dcm(int self)
+    internal unsafe static long DataGetID(int self)
     {
         return *(long*)(self + 8);
     }
 
-    internal unsafe static void dcn(int self, long iID)
+    internal unsafe static void DataSetID(int self, long iID)
     {
         *(long*)(self + 8) = iID;
     }
@@ -49,7 +49,7 @@ internal partial class Module1
         int iCount = VectorSize(vec);
         for (int i = 0; i < iCount; i++)
         {
-            if (dcm(*(int*)(((std.aag*)vec)->_Myfirst + i * 8)) == iID)
+            if (DataGetID(*(int*)(((std.aag*)vec)->_Myfirst + i * 8)) == iID)
             {
                 return i;
             }

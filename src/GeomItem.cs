@@ -72,7 +72,7 @@ internal partial class Module1
     /// <summary>
     /// Vertex count of a polygon's point vector.
     /// </summary>
-    internal unsafe static uint dok(int self)
+    internal unsafe static uint Polygon2DGetPtCount(int self)
     {
         return VectorSize((std.aag*)self);
     }
@@ -95,7 +95,7 @@ internal partial class Module1
         return dArea;
     }
 
-    internal unsafe static bool dpx(int self)
+    internal unsafe static bool Polygon2DIsCCW(int self)
     {
         return SignedArea2(self) > 0;
     }
@@ -103,61 +103,61 @@ internal partial class Module1
     /// <summary>
     /// Reverses the vertices when they run clockwise.
     /// </summary>
-    internal unsafe static void dpy(int self)
+    internal unsafe static void Polygon2DAdjustToCCW(int self)
     {
-        if (!dpx(self))
+        if (!Polygon2DIsCCW(self))
         {
             std.aag* pts = (std.aag*)(self + 16);
             ReversePolygon2DHolders((boost.ld*)pts->_Myfirst, (boost.ld*)pts->_Mylast);
         }
     }
 
-    internal unsafe static double ddu(int self)
+    internal unsafe static double LineItemGetLength(int self)
     {
         return *(double*)(self + 8);
     }
 
-    internal unsafe static void des(int self, double dLength)
+    internal unsafe static void LineItemSetLength(int self, double dLength)
     {
         *(double*)(self + 8) = dLength;
     }
 
-    internal unsafe static double ddv(int self)
+    internal unsafe static double LineItemGetBaseAngle(int self)
     {
         return *(double*)(self + 16);
     }
 
-    internal unsafe static void det(int self, double dAngle)
+    internal unsafe static void LineItemSetBaseAngle(int self, double dAngle)
     {
         *(double*)(self + 16) = dAngle;
     }
 
-    internal unsafe static double ddk(int self)
+    internal unsafe static double ArcItemGetRadius(int self)
     {
         return *(double*)(self + 8);
     }
 
-    internal unsafe static void ddp(int self, double dRadius)
+    internal unsafe static void ArcItemSetRadius(int self, double dRadius)
     {
         *(double*)(self + 8) = dRadius;
     }
 
-    internal unsafe static double ddj(int self)
+    internal unsafe static double ArcItemGetBaseAngle(int self)
     {
         return *(double*)(self + 16);
     }
 
-    internal unsafe static void ddo(int self, double dAngle)
+    internal unsafe static void ArcItemSetBaseAngle(int self, double dAngle)
     {
         *(double*)(self + 16) = dAngle;
     }
 
-    internal unsafe static double ddq(int self)
+    internal unsafe static double ArcItemGetSweepAngle(int self)
     {
         return *(double*)(self + 24);
     }
 
-    internal unsafe static void ddr(int self, double dAngle)
+    internal unsafe static void ArcItemSetSweepAngle(int self, double dAngle)
     {
         *(double*)(self + 24) = dAngle;
     }
@@ -165,7 +165,7 @@ internal partial class Module1
     /// <summary>
     /// Item count of an ancillary data's item vector.
     /// </summary>
-    internal unsafe static uint dcr(int self)
+    internal unsafe static uint AncillaryDataCount(int self)
     {
         return VectorSize((std.aag*)self);
     }
@@ -173,7 +173,7 @@ internal partial class Module1
     /// <summary>
     /// Releases every item of an ancillary data's item vector.
     /// </summary>
-    internal unsafe static void dco(int self)
+    internal unsafe static void AncillaryDataClear(int self)
     {
         VectorClear(self);
     }
@@ -189,7 +189,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dox(int self)
+    internal unsafe static int Poly2DListSize(int self)
     {
         return VectorSize(self);
     }
@@ -198,7 +198,7 @@ internal partial class Module1
     /// Index of the polygon with the largest area (the shoelace area's magnitude), or -1 when the
     /// list is empty. Of equal areas the first wins.
     /// </summary>
-    internal unsafe static int dpo(int self)
+    internal unsafe static int Poly2DListGetMaxAreaPoly(int self)
     {
         int iMax = -1;
         double dMaxArea = 0;
@@ -218,7 +218,7 @@ internal partial class Module1
     /// <summary>
     /// Removes the polygon with the ID; an unknown ID changes nothing.
     /// </summary>
-    internal unsafe static void dpr(int self, long iPolyID)
+    internal unsafe static void Poly2DListDelPolygonByID(int self, long iPolyID)
     {
         int i = FindByID(self, iPolyID);
         if (i != -1)
@@ -227,7 +227,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void dou(int self)
+    internal unsafe static void Poly2DListClear(int self)
     {
         VectorClear(self);
     }

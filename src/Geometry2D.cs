@@ -52,12 +52,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static double dcc(DoublePair* self)
+    internal unsafe static double DoublePairGetX(DoublePair* self)
     {
         return self->m_dPtX;
     }
 
-    internal unsafe static double dcd(DoublePair* self)
+    internal unsafe static double DoublePairGetY(DoublePair* self)
     {
         return self->m_dPtY;
     }
@@ -90,52 +90,52 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void dce(int self, double dXMin)
+    internal unsafe static void Rect2DSetXMin(int self, double dXMin)
     {
         ((Rect2D*)self)->m_dXMin = dXMin;
     }
 
-    internal unsafe static double dcf(int self)
+    internal unsafe static double Rect2DGetXMin(int self)
     {
-        return dcf((Rect2D*)self);
+        return Rect2DGetXMin((Rect2D*)self);
     }
 
-    internal unsafe static double dcf(Rect2D* self)
+    internal unsafe static double Rect2DGetXMin(Rect2D* self)
     {
         return self->m_dXMin;
     }
 
-    internal unsafe static void dcg(int self, double dXMax)
+    internal unsafe static void Rect2DSetXMax(int self, double dXMax)
     {
         ((Rect2D*)self)->m_dXMax = dXMax;
     }
 
-    internal unsafe static double dch(int self)
+    internal unsafe static double Rect2DGetXMax(int self)
     {
         return ((Rect2D*)self)->m_dXMax;
     }
 
-    internal unsafe static void dci(int self, double dYMin)
+    internal unsafe static void Rect2DSetYMin(int self, double dYMin)
     {
         ((Rect2D*)self)->m_dYMin = dYMin;
     }
 
-    internal unsafe static double dcj(int self)
+    internal unsafe static double Rect2DGetYMin(int self)
     {
-        return dcj((Rect2D*)self);
+        return Rect2DGetYMin((Rect2D*)self);
     }
 
-    internal unsafe static double dcj(Rect2D* self)
+    internal unsafe static double Rect2DGetYMin(Rect2D* self)
     {
         return self->m_dYMin;
     }
 
-    internal unsafe static void dck(int self, double dYMax)
+    internal unsafe static void Rect2DSetYMax(int self, double dYMax)
     {
         ((Rect2D*)self)->m_dYMax = dYMax;
     }
 
-    internal unsafe static double dcl(int self)
+    internal unsafe static double Rect2DGetYMax(int self)
     {
         return ((Rect2D*)self)->m_dYMax;
     }

@@ -7,7 +7,7 @@ namespace NestBridge
         /// </summary>
         unsafe private void DrawLineItem(LineItemEx lineItem)
         {
-            Module1.dfs(*((int*)m_ppGlViewPort), lineItem.GetLineItem());
+            Module1.GlViewPortDrawLineItem(*((int*)m_ppGlViewPort), lineItem.GetLineItem());
         }
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace NestBridge
         /// </summary>
         unsafe private void DrawArcItem(ArcItemEx arcItem)
         {
-            Module1.dft(*((int*)m_ppGlViewPort), arcItem.GetArcItem());
+            Module1.GlViewPortDrawArcItem(*((int*)m_ppGlViewPort), arcItem.GetArcItem());
         }
     }
 }

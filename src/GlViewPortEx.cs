@@ -78,31 +78,31 @@ namespace NestBridge
         unsafe public bool InitEnv(IntPtr hWnd, double dMinZoomRatio, double dMaxZoomRatio) 
         {
             HWND__* hWndNative = (HWND__*)hWnd.ToInt32();
-            return Module1.dew(*((int*)m_ppGlViewPort), hWndNative, dMinZoomRatio, dMaxZoomRatio);
+            return Module1.GlViewPortInitEnv(*((int*)m_ppGlViewPort), hWndNative, dMinZoomRatio, dMaxZoomRatio);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool BindRendContext() 
         {
-            return Module1.dex(*((int*)m_ppGlViewPort));
+            return Module1.GlViewPortBindRendContext(*((int*)m_ppGlViewPort));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool ZoomViewPort(double dZoomFactor, double dClientX, double dClientY) 
         {
-            return Module1.dfb(*((int*)m_ppGlViewPort), dZoomFactor, dClientX, dClientY);
+            return Module1.GlViewPortZoomViewPort(*((int*)m_ppGlViewPort), dZoomFactor, dClientX, dClientY);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool PanViewPort(double dXClientOffSet, double dYClientOffSet) 
         {
-            return Module1.dfc(*((int*)m_ppGlViewPort), dXClientOffSet, dYClientOffSet);
+            return Module1.GlViewPortPanViewPort(*((int*)m_ppGlViewPort), dXClientOffSet, dYClientOffSet);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool ClearScreen() 
         {
-            return Module1.dfd(*((int*)m_ppGlViewPort));
+            return Module1.GlViewPortClearScreen(*((int*)m_ppGlViewPort));
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool SetBackgroundColor(System.Drawing.Color color) 
@@ -110,7 +110,7 @@ namespace NestBridge
             // ToOle keeps only red, green and blue in 0x00BBGGRR order, so alpha is dropped. For
             // example, Color.Red becomes 0x0000FF.
             uint oleColor = (uint)System.Drawing.ColorTranslator.ToOle(color);
-            return Module1.dfe(*((int*)m_ppGlViewPort), oleColor);
+            return Module1.GlViewPortSetBackgroundColor(*((int*)m_ppGlViewPort), oleColor);
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool SetROP(ROP_MODE_EX ropMode) 
@@ -132,9 +132,9 @@ namespace NestBridge
                 nativeRopMode = NestProfessor.tagRopMode.ROP_XOR;
             }
             // The native bool is folded through an int, so the method returns true exactly when
-            // dfi returns true.
+            // GlViewPortSetROP returns true.
             result = 0;
-            if (Module1.dfi(*((int*)m_ppGlViewPort), nativeRopMode))
+            if (Module1.GlViewPortSetROP(*((int*)m_ppGlViewPort), nativeRopMode))
                 result = 1;
             return (result) != 0;
         }
@@ -143,18 +143,18 @@ namespace NestBridge
         unsafe public bool SetDrawColor(System.Drawing.Color color)
         {
             uint oleColor = (uint)System.Drawing.ColorTranslator.ToOle(color);
-            return Module1.dfk(*((int*)m_ppGlViewPort), oleColor);
+            return Module1.GlViewPortSetDrawColor(*((int*)m_ppGlViewPort), oleColor);
         }
 
         public unsafe int GetLineWidth() 
         {
-            return (int)Module1.dfl(*((int*)m_ppGlViewPort));
+            return (int)Module1.GlViewPortGetLineWidth(*((int*)m_ppGlViewPort));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetLineWidth(int iWidth) 
         {
-            return Module1.dfm(*((int*)m_ppGlViewPort), iWidth);
+            return Module1.GlViewPortSetLineWidth(*((int*)m_ppGlViewPort), iWidth);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace NestBridge
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool SetLineStipple([MarshalAs(UnmanagedType.U1)] bool bStipple, int iRepeat, [MarshalAs(UnmanagedType.U2)] UInt16 iPattern) 
         {
-            return Module1.dfo(*((int*)m_ppGlViewPort), bStipple, iRepeat, iPattern);
+            return Module1.GlViewPortSetLineStipple(*((int*)m_ppGlViewPort), bStipple, iRepeat, iPattern);
         }
         /// <summary>
         /// Dispatches on the GeomItemEx type query, not the runtime class. Items that are neither
@@ -185,23 +185,23 @@ namespace NestBridge
         }
         unsafe public void DrawCoordinate(double dOrgX, double dOrgY, double dAngle, [MarshalAs(UnmanagedType.U1)] bool bInverse) 
         {
-            Module1.dfu(*((int*)m_ppGlViewPort), dOrgX, dOrgY, dAngle, bInverse);
+            Module1.GlViewPortDrawCoordinate(*((int*)m_ppGlViewPort), dOrgX, dOrgY, dAngle, bInverse);
         }
 
         public unsafe void DrawCross(double dX, double dY, double dSize, double dAngle) 
         {
-            Module1.dfy(*((int*)m_ppGlViewPort), dX, dY, dSize, dAngle);
+            Module1.GlViewPortDrawCross(*((int*)m_ppGlViewPort), dX, dY, dSize, dAngle);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool SwapBuffers() 
         {
-            return Module1.dga(*((int*)m_ppGlViewPort));
+            return Module1.GlViewPortSwapBuffers(*((int*)m_ppGlViewPort));
         }
 
         unsafe public void ReleaseResource() 
         {
-            Module1.dgb(*((int*)m_ppGlViewPort));
+            Module1.GlViewPortReleaseResource(*((int*)m_ppGlViewPort));
         }
 
         unsafe private boost.le* m_ppGlViewPort;

@@ -862,8 +862,8 @@ internal partial class Module1
 
     internal unsafe static void cod(Point2D* a, Vector2D* vec)
     {
-        *(double*)a = dcc((DoublePair*)vec) + *(double*)a;
-        *(double*)((int)a + 8) = dcd((DoublePair*)vec) + *(double*)((int)a + 8);
+        *(double*)a = DoublePairGetX((DoublePair*)vec) + *(double*)a;
+        *(double*)((int)a + 8) = DoublePairGetY((DoublePair*)vec) + *(double*)((int)a + 8);
     }
 
     internal unsafe static void* coe(boost.au* a, uint A_0)

@@ -1115,7 +1115,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::System.Boolean cyy(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
 	{
-		return global::System.Math.Abs(dcc((global::NestProfessor.DoublePair*)vect) * *(double*)self + dcd((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
+		return global::System.Math.Abs(DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)self + DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
 	}
 
 	/// <summary>
@@ -1125,7 +1125,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::System.Boolean cyz(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
 	{
-		return global::System.Math.Abs(dcd((global::NestProfessor.DoublePair*)vect) * *(double*)self - dcc((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
+		return global::System.Math.Abs(DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)self - DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
 	}
 
 	internal static unsafe global::System.Double cza(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
@@ -1141,7 +1141,7 @@ internal partial class Module1
 	/// Scales the vector to unit length in place. A zero vector divides 0 by 0, so both components
 	/// become NaN; callers must not pass a zero-length vector.
 	/// </summary>
-	internal static unsafe void czb(global::NestProfessor.Vector2D* self)
+	internal static unsafe void Vector2DNormalize(global::NestProfessor.Vector2D* self)
 	{
 		// The local names are swapped relative to the fields: _x holds the second component and _y
 		// the first, and each is written back to the field it came from.
@@ -1157,7 +1157,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::System.Double czc(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
 	{
-		return dcc((global::NestProfessor.DoublePair*)vect) * *(double*)self + dcd((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
+		return DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)self + DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
 	}
 
 	/// <summary>
@@ -1166,7 +1166,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::System.Double czd(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
 	{
-		return dcd((global::NestProfessor.DoublePair*)vect) * *(double*)self - dcc((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
+		return DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)self - DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
 	}
 
 	internal static unsafe void* cze(global::boost.at* self, uint flags)

@@ -64,12 +64,12 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void dgg(int self, long iPartID)
+    internal unsafe static void ImpDataSetPartID(int self, long iPartID)
     {
         ((ImpData*)self)->m_iPartID = iPartID;
     }
 
-    internal unsafe static long dgh(int self)
+    internal unsafe static long ImpDataGetPartID(int self)
     {
         return ((ImpData*)self)->m_iPartID;
     }
@@ -80,16 +80,16 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dgp(int self) => VectorSize(self);
+    internal unsafe static int ImpDataListSize(int self) => VectorSize(self);
 
-    internal unsafe static void dgn(int self) => VectorClear(self);
+    internal unsafe static void ImpDataListClear(int self) => VectorClear(self);
 
     internal unsafe static void DestructImpDataList(ImpDataList* self) => VectorClear((int)self);
 
     /// <summary>
     /// OLE colour, 0x00BBGGRR.
     /// </summary>
-    internal unsafe static int dgv(int self)
+    internal unsafe static int ImpLineArcItemGetColor(int self)
     {
         return ((ImpLineArcItem*)self)->m_iColor;
     }
@@ -104,14 +104,14 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dgz(int self) => VectorSize(self);
+    internal unsafe static int ImpLineArcItemListSize(int self) => VectorSize(self);
 
     internal unsafe static void DestructImpLineArcItemList(ImpLineArcItemList* self) => VectorClear((int)self);
 
     /// <summary>
     /// OLE colour, 0x00BBGGRR.
     /// </summary>
-    internal unsafe static int dhf(int self)
+    internal unsafe static int ImpPolyDataGetColor(int self)
     {
         return ((ImpPolyData*)self)->m_iColor;
     }
@@ -126,7 +126,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dhj(int self) => VectorSize(self);
+    internal unsafe static int ImpPolyDataListSize(int self) => VectorSize(self);
 
     internal unsafe static void DestructImpPolyDataList(ImpPolyDataList* self) => VectorClear((int)self);
 }

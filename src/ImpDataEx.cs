@@ -100,12 +100,12 @@ namespace NestBridge
 
 		public unsafe void SetPartID(long iPartID)
 		{
-			Module1.dgg(*(int*)this.m_ppImpData, iPartID);
+			Module1.ImpDataSetPartID(*(int*)this.m_ppImpData, iPartID);
 		}
 
 		public unsafe long GetPartID()
 		{
-			return Module1.dgh(*(int*)this.m_ppImpData);
+			return Module1.ImpDataGetPartID(*(int*)this.m_ppImpData);
 		}
 
 		/// <summary>

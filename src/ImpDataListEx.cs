@@ -100,16 +100,16 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dgp(*(int*)this.m_ppImpDataList);
+			return Module1.ImpDataListSize(*(int*)this.m_ppImpDataList);
 		}
 
 		/// <summary>
-		/// Clear only calls dgn and leaves the handle block in place, so Size can still be called
-		/// afterwards.
+		/// Clear only calls ImpDataListClear and leaves the handle block in place, so Size can
+		/// still be called afterwards.
 		/// </summary>
 		public unsafe void Clear()
 		{
-			Module1.dgn(*(int*)this.m_ppImpDataList);
+			Module1.ImpDataListClear(*(int*)this.m_ppImpDataList);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

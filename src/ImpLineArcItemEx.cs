@@ -58,7 +58,7 @@ namespace NestBridge
 		/// </summary>
 		public unsafe Color GetColor()
 		{
-			return ColorTranslator.FromOle(Module1.dgv(*(int*)this.m_ppImpLineArcItem));
+			return ColorTranslator.FromOle(Module1.ImpLineArcItemGetColor(*(int*)this.m_ppImpLineArcItem));
 		}
 
 		[HandleProcessCorruptedStateExceptions]

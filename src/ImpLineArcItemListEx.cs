@@ -102,7 +102,7 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dgz(*(int*)this.m_ppImpLineArcItemList);
+			return Module1.ImpLineArcItemListSize(*(int*)this.m_ppImpLineArcItemList);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -70,7 +70,7 @@ namespace NestBridge
         /// </summary>
         unsafe public System.Drawing.Color GetColor() 
         {
-            return System.Drawing.ColorTranslator.FromOle((int)Module1.dhf(*((int*)m_ppImpPolyData)));
+            return System.Drawing.ColorTranslator.FromOle((int)Module1.ImpPolyDataGetColor(*((int*)m_ppImpPolyData)));
         }
 
 

@@ -103,7 +103,7 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dhj(*(int*)this.m_ppImpPolyDataList);
+			return Module1.ImpPolyDataListSize(*(int*)this.m_ppImpPolyDataList);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -79,22 +79,22 @@ namespace NestBridge
 
         unsafe public double GetLength() 
         {
-            return Module1.ddu(*((int*)m_ppLineItem));
+            return Module1.LineItemGetLength(*((int*)m_ppLineItem));
         }
 
         unsafe public void SetLength(double dLength) 
         {
-            Module1.des(*((int*)m_ppLineItem), dLength);
+            Module1.LineItemSetLength(*((int*)m_ppLineItem), dLength);
         }
 
         unsafe public double GetBaseAngle() 
         {
-            return Module1.ddv(*((int*)m_ppLineItem));
+            return Module1.LineItemGetBaseAngle(*((int*)m_ppLineItem));
         }
 
         unsafe public void SetBaseAngle(double dAngle) 
         {
-            Module1.det(*((int*)m_ppLineItem), dAngle);
+            Module1.LineItemSetBaseAngle(*((int*)m_ppLineItem), dAngle);
         }
 
         /// <summary>

@@ -10,8 +10,8 @@ namespace NestBridge
 	public class MatListEx : IDisposable
 	{
 		/// <summary>
-		/// The first handle word goes to dhs, dhx and the other accessors. On release, the second
-		/// word goes to ReleaseCountBlock if it is non-zero.
+		/// The first handle word goes to MatListSize, MatListDelMatByID and the other accessors. On
+		/// release, the second word goes to ReleaseCountBlock if it is non-zero.
 		/// </summary>
 		private unsafe boost.pg* m_ppMatList;
 
@@ -101,15 +101,16 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dhs(*(int*)this.m_ppMatList);
+			return Module1.MatListSize(*(int*)this.m_ppMatList);
 		}
 
 		/// <summary>
-		/// iID is forwarded unchanged, so dhx decides what happens with an unknown ID.
+		/// iID is forwarded unchanged, so MatListDelMatByID decides what happens with an unknown
+		/// ID.
 		/// </summary>
 		public unsafe void DelMatByID(long iID)
 		{
-			Module1.dhx(*(int*)this.m_ppMatList, iID);
+			Module1.MatListDelMatByID(*(int*)this.m_ppMatList, iID);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -72,12 +72,12 @@ namespace NestBridge
 
         public override unsafe Int64 GetID()
         {
-            return Module1.dcm(*(int*)m_ppNestPart);
+            return Module1.DataGetID(*(int*)m_ppNestPart);
         }
 
         public override unsafe void SetID(Int64 iID)
         {
-            Module1.dcn(*(int*)m_ppNestPart, iID);
+            Module1.DataSetID(*(int*)m_ppNestPart, iID);
         }
 
         /// <summary>
@@ -96,24 +96,24 @@ namespace NestBridge
 
         public unsafe void SetNestCount(int iNestCount)
         {
-            Module1.dkl(*(int*)m_ppNestPart, iNestCount);
+            Module1.NestPartSetNestCount(*(int*)m_ppNestPart, iNestCount);
         }
 
         public unsafe int GetNestCount()
         {
-            return Module1.dkm(*(int*)m_ppNestPart);
+            return Module1.NestPartGetNestCount(*(int*)m_ppNestPart);
         }
 
         public unsafe void SetRotStyle(PART_ROT_STYLE_EX iRotStyle)
         {
             // The cast passes the enum's underlying number, so PART_ROT_STYLE_EX members must keep
             // the same values as PART_ROT_STYLE.
-            Module1.dkn(*(int*)m_ppNestPart,(PART_ROT_STYLE)iRotStyle);
+            Module1.NestPartSetRotStyle(*(int*)m_ppNestPart,(PART_ROT_STYLE)iRotStyle);
         }
 
         public unsafe PART_ROT_STYLE_EX GetRotStyle()
         {
-            return (PART_ROT_STYLE_EX)Module1.dko(*(int*)m_ppNestPart);
+            return (PART_ROT_STYLE_EX)Module1.NestPartGetRotStyle(*(int*)m_ppNestPart);
         }
 
 #region 数据成员

@@ -104,17 +104,17 @@ namespace NestBridge
         public unsafe int Size()
         {
             // The (int) cast wraps counts above int.MaxValue to negative values.
-            return (int)Module1.dkt(*(int*)m_ppNestPartList);
+            return (int)Module1.NestPartListSize(*(int*)m_ppNestPartList);
         }
 
         public unsafe void DelNestPartByID(Int64 iID)
         {
-            Module1.dky(*(int*)m_ppNestPartList, iID);
+            Module1.NestPartListDelNestPartByID(*(int*)m_ppNestPartList, iID);
         }
 
         public unsafe bool NestPartExist(Int64 iPartID)
         {
-            return Module1.dkz(*(int*)m_ppNestPartList, iPartID);
+            return Module1.NestPartListNestPartExist(*(int*)m_ppNestPartList, iPartID);
         }
 
 #region 数据成员

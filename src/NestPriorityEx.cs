@@ -53,15 +53,15 @@ namespace NestBridge
             }
             m_ppNestPriority = ppHolder;
             // The wrapper holds a new 4-byte object that ConstructNestPriority builds from the
-            // value dia reads out of nestPriority. ResetNestPriorityHolder receives that new object
-            // and never nestPriority itself.
+            // value NestPriorityGetVal reads out of nestPriority. ResetNestPriorityHolder receives
+            // that new object and never nestPriority itself.
             NestProfessor.NestPriority* pMem = (NestProfessor.NestPriority*)Module1.@new(4u);
             NestProfessor.NestPriority* pNestPriority = null;
             bool bConstructed = false;
             try
             {
                 if (pMem != null)
-                    pNestPriority = Module1.ConstructNestPriority(pMem, Module1.dia(nestPriority));
+                    pNestPriority = Module1.ConstructNestPriority(pMem, Module1.NestPriorityGetVal(nestPriority));
                 bConstructed = true;
             }
             finally
@@ -171,12 +171,12 @@ namespace NestBridge
 
         public unsafe int GetVal()
         {
-            return Module1.dia(*(int*)m_ppNestPriority);
+            return Module1.NestPriorityGetVal(*(int*)m_ppNestPriority);
         }
 
         public unsafe void SetVal(int iVal)
         {
-            Module1.dib(*(int*)m_ppNestPriority, iVal);
+            Module1.NestPrioritySetVal(*(int*)m_ppNestPriority, iVal);
         }
 
 #region 数据成员

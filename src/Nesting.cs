@@ -121,17 +121,17 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dia(int self)
+    internal unsafe static int NestPriorityGetVal(int self)
     {
         return ((NestPriority*)self)->m_iVal;
     }
 
-    internal unsafe static int dia(NestPriority* self)
+    internal unsafe static int NestPriorityGetVal(NestPriority* self)
     {
         return self->m_iVal;
     }
 
-    internal unsafe static void dib(int self, int iVal)
+    internal unsafe static void NestPrioritySetVal(int self, int iVal)
     {
         ((NestPriority*)self)->m_iVal = iVal;
     }
@@ -166,12 +166,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool dqp(int self)
+    internal unsafe static bool ReturnInfoIsSuccess(int self)
     {
         return ((ReturnInfo*)self)->m_bSuccess;
     }
 
-    internal unsafe static void dqp(int self, [MarshalAs(UnmanagedType.U1)] bool bSuccess)
+    internal unsafe static void ReturnInfoIsSuccess(int self, [MarshalAs(UnmanagedType.U1)] bool bSuccess)
     {
         ((ReturnInfo*)self)->m_bSuccess = bSuccess;
     }
@@ -199,13 +199,13 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dls(int self)
+    internal unsafe static int PartListSize(int self)
     {
         return VectorSize(self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool dlv(int self, long iPartID)
+    internal unsafe static bool PartListPartExist(int self, long iPartID)
     {
         return FindByID(self, iPartID) != -1;
     }
@@ -224,42 +224,42 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static int dma(int self)
+    internal unsafe static int PartPmtGetRowCount(int self)
     {
         return ((PartPmt*)self)->m_iRowCount;
     }
 
-    internal unsafe static void dmb(int self, int iCount)
+    internal unsafe static void PartPmtSetRowCount(int self, int iCount)
     {
         ((PartPmt*)self)->m_iRowCount = iCount;
     }
 
-    internal unsafe static int dmc(int self)
+    internal unsafe static int PartPmtGetColCount(int self)
     {
         return ((PartPmt*)self)->m_iColumnCount;
     }
 
-    internal unsafe static void dmd(int self, int iCount)
+    internal unsafe static void PartPmtSetColCount(int self, int iCount)
     {
         ((PartPmt*)self)->m_iColumnCount = iCount;
     }
 
-    internal unsafe static double dme(int self)
+    internal unsafe static double PartPmtGetSpacingX(int self)
     {
         return ((PartPmt*)self)->m_dSpacingX;
     }
 
-    internal unsafe static void dmf(int self, double dSpacing)
+    internal unsafe static void PartPmtSetSpacingX(int self, double dSpacing)
     {
         ((PartPmt*)self)->m_dSpacingX = dSpacing;
     }
 
-    internal unsafe static double dmg(int self)
+    internal unsafe static double PartPmtGetSpacingY(int self)
     {
         return ((PartPmt*)self)->m_dSpacingY;
     }
 
-    internal unsafe static void dmh(int self, double dSpacing)
+    internal unsafe static void PartPmtSetSpacingY(int self, double dSpacing)
     {
         ((PartPmt*)self)->m_dSpacingY = dSpacing;
     }
@@ -268,7 +268,7 @@ internal partial class Module1
     /// A grid has more than one row or more than one column.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool dmn(int self)
+    internal unsafe static bool PartPmtIsGrid(int self)
     {
         return ((PartPmt*)self)->m_iRowCount > 1 || ((PartPmt*)self)->m_iColumnCount > 1;
     }
@@ -296,7 +296,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static uint dmq(int self)
+    internal unsafe static uint PartPmtListSize(int self)
     {
         return VectorSize((std.aag*)self);
     }
@@ -304,7 +304,7 @@ internal partial class Module1
     /// <summary>
     /// Releases every placement and keeps the storage.
     /// </summary>
-    internal unsafe static void dmo(int self)
+    internal unsafe static void PartPmtListClear(int self)
     {
         std.aag* v = (std.aag*)self;
         DestroyPartPmtHolders((boost.qn*)v->_Myfirst, (boost.qn*)v->_Mylast, null);
@@ -315,7 +315,7 @@ internal partial class Module1
     /// Turns the placement with the ID to the end of the vector and releases it there; an unknown
     /// ID changes nothing.
     /// </summary>
-    internal unsafe static void dnm(int self, long iPartPmtID)
+    internal unsafe static void PartPmtListDeletePartPmtByID(int self, long iPartPmtID)
     {
         int i = FindByID(self, iPartPmtID);
         if (i != -1)
@@ -342,12 +342,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static uint dof(int self)
+    internal unsafe static uint PartTopItemListSize(int self)
     {
         return VectorSize((std.aag*)self);
     }
 
-    internal unsafe static void dod(int self)
+    internal unsafe static void PartTopItemListClear(int self)
     {
         VectorClear(self);
     }
@@ -357,22 +357,22 @@ internal partial class Module1
         VectorClear((int)self);
     }
 
-    internal unsafe static void dkl(int self, int iNestCount)
+    internal unsafe static void NestPartSetNestCount(int self, int iNestCount)
     {
         ((NestPart*)self)->m_iNestCount = iNestCount;
     }
 
-    internal unsafe static int dkm(int self)
+    internal unsafe static int NestPartGetNestCount(int self)
     {
         return ((NestPart*)self)->m_iNestCount;
     }
 
-    internal unsafe static void dkn(int self, PART_ROT_STYLE iRotStyle)
+    internal unsafe static void NestPartSetRotStyle(int self, PART_ROT_STYLE iRotStyle)
     {
         ((NestPart*)self)->m_iRotStyle = iRotStyle;
     }
 
-    internal unsafe static PART_ROT_STYLE dko(int self)
+    internal unsafe static PART_ROT_STYLE NestPartGetRotStyle(int self)
     {
         return ((NestPart*)self)->m_iRotStyle;
     }
@@ -396,7 +396,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static uint dkt(int self)
+    internal unsafe static uint NestPartListSize(int self)
     {
         return VectorSize((std.aag*)self);
     }
@@ -404,7 +404,7 @@ internal partial class Module1
     /// <summary>
     /// Removes the nest part with the ID; an unknown ID changes nothing.
     /// </summary>
-    internal unsafe static void dky(int self, long iID)
+    internal unsafe static void NestPartListDelNestPartByID(int self, long iID)
     {
         int i = FindByID(self, iID);
         if (i != -1)
@@ -414,7 +414,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool dkz(int self, long iPartID)
+    internal unsafe static bool NestPartListNestPartExist(int self, long iPartID)
     {
         return FindByID(self, iPartID) != -1;
     }

@@ -84,12 +84,12 @@ namespace NestBridge
 
 		public override unsafe long GetID()
 		{
-			return Module1.dcm(*(int*)this.m_ppPart);
+			return Module1.DataGetID(*(int*)this.m_ppPart);
 		}
 
 		public override unsafe void SetID(long iID)
 		{
-			Module1.dcn(*(int*)this.m_ppPart, iID);
+			Module1.DataSetID(*(int*)this.m_ppPart, iID);
 		}
 
 		public override DataEx Clone()

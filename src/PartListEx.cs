@@ -100,7 +100,7 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dls(*(int*)this.m_ppPartList);
+			return Module1.PartListSize(*(int*)this.m_ppPartList);
 		}
 
 		/// <summary>
@@ -110,8 +110,8 @@ namespace NestBridge
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool PartExist(long iPartID)
 		{
-			// iPartID is forwarded unchanged; dlv decides whether the ID exists.
-			return Module1.dlv(*(int*)this.m_ppPartList, iPartID);
+			// iPartID is forwarded unchanged; PartListPartExist decides whether the ID exists.
+			return Module1.PartListPartExist(*(int*)this.m_ppPartList, iPartID);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -94,12 +94,12 @@ namespace NestBridge
 
         public override unsafe Int64 GetID()
         {
-            return Module1.dcm(*(int*)m_ppPartPmt);
+            return Module1.DataGetID(*(int*)m_ppPartPmt);
         }
 
         public override unsafe void SetID(Int64 iID)
         {
-            Module1.dcn(*(int*)m_ppPartPmt, iID);
+            Module1.DataSetID(*(int*)m_ppPartPmt, iID);
         }
 
         /// <summary>
@@ -116,47 +116,47 @@ namespace NestBridge
 
         public unsafe int GetRowCount()
         {
-            return Module1.dma(*(int*)m_ppPartPmt);
+            return Module1.PartPmtGetRowCount(*(int*)m_ppPartPmt);
         }
 
         public unsafe void SetRowCount(int iCount)
         {
-            Module1.dmb(*(int*)m_ppPartPmt, iCount);
+            Module1.PartPmtSetRowCount(*(int*)m_ppPartPmt, iCount);
         }
 
         public unsafe int GetColCount()
         {
-            return Module1.dmc(*(int*)m_ppPartPmt);
+            return Module1.PartPmtGetColCount(*(int*)m_ppPartPmt);
         }
 
         public unsafe void SetColCount(int iCount)
         {
-            Module1.dmd(*(int*)m_ppPartPmt, iCount);
+            Module1.PartPmtSetColCount(*(int*)m_ppPartPmt, iCount);
         }
 
         public unsafe double GetSpacingX()
         {
-            return Module1.dme(*(int*)m_ppPartPmt);
+            return Module1.PartPmtGetSpacingX(*(int*)m_ppPartPmt);
         }
 
         public unsafe void SetSpacingX(double dSpacing)
         {
-            Module1.dmf(*(int*)m_ppPartPmt, dSpacing);
+            Module1.PartPmtSetSpacingX(*(int*)m_ppPartPmt, dSpacing);
         }
 
         public unsafe double GetSpacingY()
         {
-            return Module1.dmg(*(int*)m_ppPartPmt);
+            return Module1.PartPmtGetSpacingY(*(int*)m_ppPartPmt);
         }
 
         public unsafe void SetSpacingY(double dSpacing)
         {
-            Module1.dmh(*(int*)m_ppPartPmt, dSpacing);
+            Module1.PartPmtSetSpacingY(*(int*)m_ppPartPmt, dSpacing);
         }
 
         public unsafe bool IsGrid()
         {
-            return Module1.dmn(*(int*)m_ppPartPmt);
+            return Module1.PartPmtIsGrid(*(int*)m_ppPartPmt);
         }
 
 #region 数据成员

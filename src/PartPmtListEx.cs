@@ -78,17 +78,17 @@ namespace NestBridge
         {
             // Every member reads the first int of the handle, so it must not run after Dispose has
             // nulled m_ppPartPmtList.
-            Module1.dnm(*(int*)this.m_ppPartPmtList, iPartPmtID);
+            Module1.PartPmtListDeletePartPmtByID(*(int*)this.m_ppPartPmtList, iPartPmtID);
         }
 
         unsafe public int Size()
         {
-            return (int)Module1.dmq(*(int*)this.m_ppPartPmtList);
+            return (int)Module1.PartPmtListSize(*(int*)this.m_ppPartPmtList);
         }
 
         unsafe public void Clear()
         {
-            Module1.dmo(*(int*)this.m_ppPartPmtList);
+            Module1.PartPmtListClear(*(int*)this.m_ppPartPmtList);
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -104,12 +104,12 @@ namespace NestBridge
         public unsafe int Size()
         {
             // The (int) cast wraps a size above int.MaxValue to a negative value.
-            return (int)Module1.dof(*(int*)m_ppPartTopItemList);
+            return (int)Module1.PartTopItemListSize(*(int*)m_ppPartTopItemList);
         }
 
         public unsafe void Clear()
         {
-            Module1.dod(*(int*)m_ppPartTopItemList);
+            Module1.PartTopItemListClear(*(int*)m_ppPartTopItemList);
         }
 
 #region 数据成员

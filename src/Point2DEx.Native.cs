@@ -10,8 +10,8 @@ namespace NestBridge
         private static unsafe void delete(boost.au* ppPt) { Module1.delete(ppPt, 8u); }
         private static unsafe NestProfessor.Point2D* GetPt(boost.au* ppPt) { return (NestProfessor.Point2D*)*(int*)ppPt; }
         private static unsafe void X(NestProfessor.Point2D* pPt, double dX) { pPt->m_dPtX = dX; }
-        private static unsafe double X(NestProfessor.Point2D* pPt) { return Module1.dcc((NestProfessor.DoublePair*)pPt); }
+        private static unsafe double X(NestProfessor.Point2D* pPt) { return Module1.DoublePairGetX((NestProfessor.DoublePair*)pPt); }
         private static unsafe void Y(NestProfessor.Point2D* pPt, double dY) { pPt->m_dPtY = dY; }
-        private static unsafe double Y(NestProfessor.Point2D* pPt) { return Module1.dcd((NestProfessor.DoublePair*)pPt); }
+        private static unsafe double Y(NestProfessor.Point2D* pPt) { return Module1.DoublePairGetY((NestProfessor.DoublePair*)pPt); }
     }
 }

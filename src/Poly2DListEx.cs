@@ -100,12 +100,12 @@ namespace NestBridge
 
 		public unsafe int Size()
 		{
-			return Module1.dox(*(int*)this.m_ppPoly2DList);
+			return Module1.Poly2DListSize(*(int*)this.m_ppPoly2DList);
 		}
 
 		public unsafe int GetMaxAreaPoly()
 		{
-			return Module1.dpo(*(int*)this.m_ppPoly2DList);
+			return Module1.Poly2DListGetMaxAreaPoly(*(int*)this.m_ppPoly2DList);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace NestBridge
 		/// </summary>
 		public unsafe void DelPolygonByID(long iPolyID)
 		{
-			Module1.dpr(*(int*)this.m_ppPoly2DList, iPolyID);
+			Module1.Poly2DListDelPolygonByID(*(int*)this.m_ppPoly2DList, iPolyID);
 		}
 
 		/// <summary>
@@ -121,7 +121,7 @@ namespace NestBridge
 		/// </summary>
 		public unsafe void Clear()
 		{
-			Module1.dou(*(int*)this.m_ppPoly2DList);
+			Module1.Poly2DListClear(*(int*)this.m_ppPoly2DList);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

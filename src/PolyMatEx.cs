@@ -60,17 +60,17 @@ namespace NestBridge
 		}
 
 		/// <summary>
-		/// RectMatEx uses the same dqe and dqf calls, so the count goes through the first handle
-		/// word in both classes.
+		/// RectMatEx uses the same MatSetCount and MatGetCount calls, so the count goes through the
+		/// first handle word in both classes.
 		/// </summary>
 		public virtual unsafe void SetCount(int iCount)
 		{
-			Module1.dqe(*(int*)this.m_ppPolyMat, iCount);
+			Module1.MatSetCount(*(int*)this.m_ppPolyMat, iCount);
 		}
 
 		public virtual unsafe int GetCount()
 		{
-			return Module1.dqf(*(int*)this.m_ppPolyMat);
+			return Module1.MatGetCount(*(int*)this.m_ppPolyMat);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -70,12 +70,12 @@ namespace NestBridge
 		[return: MarshalAs(UnmanagedType.I8)]
         unsafe public override Int64 GetID() 
         {
-            return Module1.dcm(*((int*)m_ppPolygon2D));
+            return Module1.DataGetID(*((int*)m_ppPolygon2D));
         }
 
         unsafe public override void SetID([MarshalAs(UnmanagedType.I8)] Int64 iID) 
         {
-            Module1.dcn(*((int*)m_ppPolygon2D), iID);
+            Module1.DataSetID(*((int*)m_ppPolygon2D), iID);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace NestBridge
         /// </summary>
         unsafe public int GetPtCount() 
         {
-            return (int)Module1.dok(*((int*)m_ppPolygon2D) + 16);
+            return (int)Module1.Polygon2DGetPtCount(*((int*)m_ppPolygon2D) + 16);
         }
 
         /// <summary>
@@ -93,12 +93,12 @@ namespace NestBridge
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool IsCCW() 
         {
-            return Module1.dpx(*((int*)m_ppPolygon2D));
+            return Module1.Polygon2DIsCCW(*((int*)m_ppPolygon2D));
         }
 
         unsafe public void AdjustToCCW() 
         {
-            Module1.dpy(*((int*)m_ppPolygon2D));
+            Module1.Polygon2DAdjustToCCW(*((int*)m_ppPolygon2D));
         }
 
 

@@ -184,42 +184,42 @@ namespace NestBridge
 
 		unsafe public void SetXMin(double dXMin) 
         {
-            Module1.dce(*((int*)m_ppRect2D), dXMin);
+            Module1.Rect2DSetXMin(*((int*)m_ppRect2D), dXMin);
         }
 
         unsafe public double GetXMin() 
         {
-            return Module1.dcf(*((int*)m_ppRect2D));
+            return Module1.Rect2DGetXMin(*((int*)m_ppRect2D));
         }
 
 		unsafe public void SetXMax(double dXMax) 
         {
-            Module1.dcg(*((int*)m_ppRect2D), dXMax);
+            Module1.Rect2DSetXMax(*((int*)m_ppRect2D), dXMax);
         }
 
         unsafe public double GetXMax() 
         {
-             return Module1.dch(*((int*)m_ppRect2D));
+             return Module1.Rect2DGetXMax(*((int*)m_ppRect2D));
         }
 
 		unsafe public void SetYMin(double dYMin) 
         {
-            Module1.dci(*((int*)m_ppRect2D), dYMin);
+            Module1.Rect2DSetYMin(*((int*)m_ppRect2D), dYMin);
         }
 
         unsafe public double GetYMin() 
         {
-            return Module1.dcj(*((int*)m_ppRect2D));
+            return Module1.Rect2DGetYMin(*((int*)m_ppRect2D));
         }
 
 		unsafe public void SetYMax(double dYMax) 
         {
-            Module1.dck(*((int*)m_ppRect2D), dYMax);
+            Module1.Rect2DSetYMax(*((int*)m_ppRect2D), dYMax);
         }
 
         unsafe public double GetYMax() 
         {
-            return Module1.dcl(*((int*)m_ppRect2D));
+            return Module1.Rect2DGetYMax(*((int*)m_ppRect2D));
         }
 
         /// <summary>
@@ -228,18 +228,18 @@ namespace NestBridge
         /// </summary>
         unsafe public double GetWidth() 
         {
-            double dXMax = Module1.dch(*((int*)m_ppRect2D));
+            double dXMax = Module1.Rect2DGetXMax(*((int*)m_ppRect2D));
             NestProfessor.Rect2D* pRect = (NestProfessor.Rect2D*)*((int*)m_ppRect2D);
-            return dXMax - Module1.dcf(pRect);
+            return dXMax - Module1.Rect2DGetXMin(pRect);
         }
 		/// <summary>
 		/// This mirrors GetWidth on the Y axis: YMin 1.5 and YMax 4 give 2.5.
 		/// </summary>
 		unsafe public double GetHeight() 
         {
-            double dYMax = Module1.dcl(*((int*)m_ppRect2D));
+            double dYMax = Module1.Rect2DGetYMax(*((int*)m_ppRect2D));
             NestProfessor.Rect2D* pRect = (NestProfessor.Rect2D*)*((int*)m_ppRect2D);
-            return dYMax - Module1.dcj(pRect);
+            return dYMax - Module1.Rect2DGetYMin(pRect);
         }
 
 

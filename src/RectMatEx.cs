@@ -61,17 +61,17 @@ namespace NestBridge
 		}
 
 		/// <summary>
-		/// PolyMatEx uses the same dqe and dqf calls, so both classes store the count through the
-		/// first handle word.
+		/// PolyMatEx uses the same MatSetCount and MatGetCount calls, so both classes store the
+		/// count through the first handle word.
 		/// </summary>
 		public virtual unsafe void SetCount(int iCount)
 		{
-			Module1.dqe(*(int*)this.m_ppRectMat, iCount);
+			Module1.MatSetCount(*(int*)this.m_ppRectMat, iCount);
 		}
 
 		public virtual unsafe int GetCount()
 		{
-			return Module1.dqf(*(int*)this.m_ppRectMat);
+			return Module1.MatGetCount(*(int*)this.m_ppRectMat);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

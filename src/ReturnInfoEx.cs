@@ -149,16 +149,16 @@ namespace NestBridge
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsSuccess()
 		{
-			return Module1.dqp(*(int*)this.m_ppReturnInfo);
+			return Module1.ReturnInfoIsSuccess(*(int*)this.m_ppReturnInfo);
 		}
 
 		/// <summary>
-		/// This setter overload shares its name with the getter. Both call dqp and are told apart
-		/// by the bool argument.
+		/// This setter overload shares its name with the getter. Both call ReturnInfoIsSuccess and
+		/// are told apart by the bool argument.
 		/// </summary>
 		public unsafe void IsSuccess([MarshalAs(UnmanagedType.U1)] bool bSuccess)
 		{
-			Module1.dqp(*(int*)this.m_ppReturnInfo, bSuccess);
+			Module1.ReturnInfoIsSuccess(*(int*)this.m_ppReturnInfo, bSuccess);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -76,23 +76,23 @@ namespace NestProfessor
 
 internal partial class Module1
 {
-    internal unsafe static void drl(int self, int iCount)
+    internal unsafe static void SheetSetCount(int self, int iCount)
     {
         ((Sheet*)self)->m_iCount = iCount;
     }
 
-    internal unsafe static int drm(int self)
+    internal unsafe static int SheetGetCount(int self)
     {
         return ((Sheet*)self)->m_iCount;
     }
 
-    internal unsafe static void drn(int self, [MarshalAs(UnmanagedType.U1)] bool bChangedSheetManually)
+    internal unsafe static void SheetSetIsChangedSheetManually(int self, [MarshalAs(UnmanagedType.U1)] bool bChangedSheetManually)
     {
         ((Sheet*)self)->m_bChangedSheetManually = bChangedSheetManually;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool dro(int self)
+    internal unsafe static bool SheetGetIsChangedSheetManually(int self)
     {
         return ((Sheet*)self)->m_bChangedSheetManually;
     }
@@ -100,7 +100,7 @@ internal partial class Module1
     /// <summary>
     /// Part instances on one sheet: rows × columns of every placement.
     /// </summary>
-    internal unsafe static int drr(int self)
+    internal unsafe static int SheetGetPartInstTotalCount(int self)
     {
         std.aag* v = (std.aag*)*(int*)&((Sheet*)self)->m_pPartPmtList;
         int iCount = 0;
@@ -115,14 +115,14 @@ internal partial class Module1
     /// <summary>
     /// Part instances on one sheet from the placements of the part with the ID.
     /// </summary>
-    internal unsafe static int drs(int self, long iPartID)
+    internal unsafe static int SheetGetPartInstCount(int self, long iPartID)
     {
         std.aag* v = (std.aag*)*(int*)&((Sheet*)self)->m_pPartPmtList;
         int iCount = 0;
         for (int p = v->_Myfirst; p != v->_Mylast; p += 8)
         {
             PartPmt* pPartPmt = (PartPmt*)*(int*)p;
-            if (dcm(*(int*)&pPartPmt->m_pPart) == iPartID)
+            if (DataGetID(*(int*)&pPartPmt->m_pPart) == iPartID)
             {
                 iCount += pPartPmt->m_iRowCount * pPartPmt->m_iColumnCount;
             }
@@ -154,7 +154,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static uint dru(int self)
+    internal unsafe static uint SheetListSize(int self)
     {
         return VectorSize((std.aag*)self);
     }
@@ -162,13 +162,13 @@ internal partial class Module1
     /// <summary>
     /// Sum of the sheets' counts.
     /// </summary>
-    internal unsafe static int dry(int self)
+    internal unsafe static int SheetListGetSheetTotalCount(int self)
     {
         std.aag* v = (std.aag*)self;
         int iCount = 0;
         for (int p = v->_Myfirst; p != v->_Mylast; p += 8)
         {
-            iCount += drm(*(int*)p);
+            iCount += SheetGetCount(*(int*)p);
         }
         return iCount;
     }
@@ -176,13 +176,13 @@ internal partial class Module1
     /// <summary>
     /// Instances of the part over all sheets, each sheet weighed by its count.
     /// </summary>
-    internal unsafe static int drz(int self, long iPartID)
+    internal unsafe static int SheetListGetPartInstCount(int self, long iPartID)
     {
         std.aag* v = (std.aag*)self;
         int iCount = 0;
         for (int p = v->_Myfirst; p != v->_Mylast; p += 8)
         {
-            iCount += drm(*(int*)p) * drs(*(int*)p, iPartID);
+            iCount += SheetGetCount(*(int*)p) * SheetGetPartInstCount(*(int*)p, iPartID);
         }
         return iCount;
     }
@@ -190,15 +190,15 @@ internal partial class Module1
     /// <summary>
     /// Sum of the counts of the sheets of the material with the ID.
     /// </summary>
-    internal unsafe static int dsa(int self, long iMatID)
+    internal unsafe static int SheetListGetSheetCount(int self, long iMatID)
     {
         std.aag* v = (std.aag*)self;
         int iCount = 0;
         for (int p = v->_Myfirst; p != v->_Mylast; p += 8)
         {
-            if (dcm(*(int*)&((Sheet*)*(int*)p)->m_pMat) == iMatID)
+            if (DataGetID(*(int*)&((Sheet*)*(int*)p)->m_pMat) == iMatID)
             {
-                iCount += drm(*(int*)p);
+                iCount += SheetGetCount(*(int*)p);
             }
         }
         return iCount;
@@ -207,13 +207,13 @@ internal partial class Module1
     /// <summary>
     /// Part instances over all sheets, each sheet weighed by its count.
     /// </summary>
-    internal unsafe static int dsb(int self)
+    internal unsafe static int SheetListGetPartInstTotalCount(int self)
     {
         std.aag* v = (std.aag*)self;
         int iCount = 0;
         for (int p = v->_Myfirst; p != v->_Mylast; p += 8)
         {
-            iCount += drm(*(int*)p) * drr(*(int*)p);
+            iCount += SheetGetCount(*(int*)p) * SheetGetPartInstTotalCount(*(int*)p);
         }
         return iCount;
     }
@@ -223,12 +223,12 @@ internal partial class Module1
         VectorClear((int)self);
     }
 
-    internal unsafe static void dqe(int self, int iCount)
+    internal unsafe static void MatSetCount(int self, int iCount)
     {
         ((Mat*)self)->m_iCount = iCount;
     }
 
-    internal unsafe static int dqf(int self)
+    internal unsafe static int MatGetCount(int self)
     {
         return ((Mat*)self)->m_iCount;
     }
@@ -255,7 +255,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static int dhs(int self)
+    internal unsafe static int MatListSize(int self)
     {
         return VectorSize(self);
     }
@@ -263,7 +263,7 @@ internal partial class Module1
     /// <summary>
     /// Removes the material with the ID; an unknown ID changes nothing.
     /// </summary>
-    internal unsafe static void dhx(int self, long iID)
+    internal unsafe static void MatListDelMatByID(int self, long iID)
     {
         int i = FindByID(self, iID);
         if (i != -1)

@@ -94,12 +94,12 @@ namespace NestBridge
 
         public override unsafe Int64 GetID()
         {
-            return Module1.dcm(*(int*)m_ppSheet);
+            return Module1.DataGetID(*(int*)m_ppSheet);
         }
 
         public override unsafe void SetID(Int64 iID)
         {
-            Module1.dcn(*(int*)m_ppSheet, iID);
+            Module1.DataSetID(*(int*)m_ppSheet, iID);
         }
 
         /// <summary>
@@ -120,32 +120,32 @@ namespace NestBridge
 
         public unsafe void SetCount(int iCount)
         {
-            Module1.drl(*(int*)m_ppSheet, iCount);
+            Module1.SheetSetCount(*(int*)m_ppSheet, iCount);
         }
 
         public unsafe int GetCount()
         {
-            return Module1.drm(*(int*)m_ppSheet);
+            return Module1.SheetGetCount(*(int*)m_ppSheet);
         }
 
         public unsafe void SetIsChangedSheetManually(bool bChangedSheetManually)
         {
-            Module1.drn(*(int*)m_ppSheet, bChangedSheetManually);
+            Module1.SheetSetIsChangedSheetManually(*(int*)m_ppSheet, bChangedSheetManually);
         }
 
         public unsafe bool GetIsChangedSheetManually()
         {
-            return Module1.dro(*(int*)m_ppSheet);
+            return Module1.SheetGetIsChangedSheetManually(*(int*)m_ppSheet);
         }
 
         public unsafe int GetPartInstTotalCount()
         {
-            return Module1.drr(*(int*)m_ppSheet);
+            return Module1.SheetGetPartInstTotalCount(*(int*)m_ppSheet);
         }
 
         public unsafe int GetPartInstCount(Int64 iPartID)
         {
-            return Module1.drs(*(int*)m_ppSheet, iPartID);
+            return Module1.SheetGetPartInstCount(*(int*)m_ppSheet, iPartID);
         }
 
 #region 数据成员

@@ -105,27 +105,27 @@ namespace NestBridge
         public unsafe int Size()
         {
             // The (int) cast wraps sizes above int.MaxValue to negative values.
-            return (int)Module1.dru(*(int*)m_ppSheetList);
+            return (int)Module1.SheetListSize(*(int*)m_ppSheetList);
         }
 
         public unsafe int GetSheetTotalCount()
         {
-            return Module1.dry(*(int*)m_ppSheetList);
+            return Module1.SheetListGetSheetTotalCount(*(int*)m_ppSheetList);
         }
 
         public unsafe int GetPartInstCount(Int64 iPartID)
         {
-            return Module1.drz(*(int*)m_ppSheetList, iPartID);
+            return Module1.SheetListGetPartInstCount(*(int*)m_ppSheetList, iPartID);
         }
 
         public unsafe int GetSheetCount(Int64 iMatID)
         {
-            return Module1.dsa(*(int*)m_ppSheetList,iMatID);
+            return Module1.SheetListGetSheetCount(*(int*)m_ppSheetList,iMatID);
         }
 
         public unsafe int GetPartInstTotalCount()
         {
-            return Module1.dsb(*(int*)m_ppSheetList);
+            return Module1.SheetListGetPartInstTotalCount(*(int*)m_ppSheetList);
         }
 
 #region 数据成员

@@ -12,9 +12,9 @@ namespace NestBridge
         private static unsafe void delete(boost.at* ppVect) { Module1.delete(ppVect, 8u); }
         private static unsafe NestProfessor.Vector2D* GetVect(boost.at* ppVect) { return (NestProfessor.Vector2D*)*(int*)ppVect; }
         private static unsafe void X(NestProfessor.Vector2D* pVec, double dX) { pVec->m_dPtX = dX; }
-        private static unsafe double X(NestProfessor.Vector2D* pVec) { return Module1.dcc((NestProfessor.DoublePair*)pVec); }
+        private static unsafe double X(NestProfessor.Vector2D* pVec) { return Module1.DoublePairGetX((NestProfessor.DoublePair*)pVec); }
         private static unsafe void Y(NestProfessor.Vector2D* pVec, double dY) { pVec->m_dPtY = dY; }
-        private static unsafe double Y(NestProfessor.Vector2D* pVec) { return Module1.dcd((NestProfessor.DoublePair*)pVec); }
+        private static unsafe double Y(NestProfessor.Vector2D* pVec) { return Module1.DoublePairGetY((NestProfessor.DoublePair*)pVec); }
 
         /// <summary>
         /// Keeps the length and turns the vector to dVal radians from the positive X axis.
@@ -26,6 +26,6 @@ namespace NestBridge
             pVec->m_dPtY = dLength * Math.Sin(dVal);
         }
 
-        private static unsafe void Normalize(NestProfessor.Vector2D* pVec) { Module1.czb(pVec); }
+        private static unsafe void Normalize(NestProfessor.Vector2D* pVec) { Module1.Vector2DNormalize(pVec); }
     }
 }

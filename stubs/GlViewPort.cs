@@ -52,7 +52,7 @@ internal partial class Module1
     /// <summary>
     /// InitEnv: keeps the window and the zoom range; answers whether a window was given.
     /// </summary>
-    internal unsafe static bool dew(int self, HWND__* hWnd, double dMinZoomRatio, double dMaxZoomRatio)
+    internal unsafe static bool GlViewPortInitEnv(int self, HWND__* hWnd, double dMinZoomRatio, double dMaxZoomRatio)
     {
         GlViewPort* p = (GlViewPort*)self;
         p->m_hWnd = (int)hWnd;
@@ -61,56 +61,56 @@ internal partial class Module1
         return hWnd != null;
     }
 
-    internal unsafe static bool dex(int self)
+    internal unsafe static bool GlViewPortBindRendContext(int self)
     {
         return true;
     }
 
-    internal unsafe static bool dfb(int self, double dZoomFactor, double dClientX, double dClientY)
+    internal unsafe static bool GlViewPortZoomViewPort(int self, double dZoomFactor, double dClientX, double dClientY)
     {
         return true;
     }
 
-    internal unsafe static bool dfc(int self, double dXClientOffSet, double dYClientOffSet)
+    internal unsafe static bool GlViewPortPanViewPort(int self, double dXClientOffSet, double dYClientOffSet)
     {
         return true;
     }
 
-    internal unsafe static bool dfd(int self)
+    internal unsafe static bool GlViewPortClearScreen(int self)
     {
         return true;
     }
 
-    internal unsafe static bool dfe(int self, uint color)
+    internal unsafe static bool GlViewPortSetBackgroundColor(int self, uint color)
     {
         ((GlViewPort*)self)->m_iBackgroundColor = color;
         return true;
     }
 
-    internal unsafe static bool dfi(int self, tagRopMode ropMode)
+    internal unsafe static bool GlViewPortSetROP(int self, tagRopMode ropMode)
     {
         ((GlViewPort*)self)->m_ropMode = ropMode;
         return true;
     }
 
-    internal unsafe static bool dfk(int self, uint color)
+    internal unsafe static bool GlViewPortSetDrawColor(int self, uint color)
     {
         ((GlViewPort*)self)->m_iDrawColor = color;
         return true;
     }
 
-    internal unsafe static float dfl(int self)
+    internal unsafe static float GlViewPortGetLineWidth(int self)
     {
         return ((GlViewPort*)self)->m_fLineWidth;
     }
 
-    internal unsafe static bool dfm(int self, int iWidth)
+    internal unsafe static bool GlViewPortSetLineWidth(int self, int iWidth)
     {
         ((GlViewPort*)self)->m_fLineWidth = iWidth;
         return true;
     }
 
-    internal unsafe static bool dfo(int self, bool bStipple, int iRepeat, ushort iPattern)
+    internal unsafe static bool GlViewPortSetLineStipple(int self, bool bStipple, int iRepeat, ushort iPattern)
     {
         GlViewPort* p = (GlViewPort*)self;
         p->m_bStipple = bStipple;
@@ -122,7 +122,7 @@ internal partial class Module1
     /// <summary>
     /// Draws a line item (given as its native object): only records it.
     /// </summary>
-    internal unsafe static void dfs(int self, int lineItem)
+    internal unsafe static void GlViewPortDrawLineItem(int self, int lineItem)
     {
         ((GlViewPort*)self)->m_iDrawnLine = lineItem;
     }
@@ -130,25 +130,25 @@ internal partial class Module1
     /// <summary>
     /// Draws an arc item (given as its native object): only records it.
     /// </summary>
-    internal unsafe static void dft(int self, int arcItem)
+    internal unsafe static void GlViewPortDrawArcItem(int self, int arcItem)
     {
         ((GlViewPort*)self)->m_iDrawnArc = arcItem;
     }
 
-    internal unsafe static void dfu(int self, double dOrgX, double dOrgY, double dAngle, bool bInverse)
+    internal unsafe static void GlViewPortDrawCoordinate(int self, double dOrgX, double dOrgY, double dAngle, bool bInverse)
     {
     }
 
-    internal unsafe static void dfy(int self, double dX, double dY, double dSize, double dAngle)
+    internal unsafe static void GlViewPortDrawCross(int self, double dX, double dY, double dSize, double dAngle)
     {
     }
 
-    internal unsafe static bool dga(int self)
+    internal unsafe static bool GlViewPortSwapBuffers(int self)
     {
         return true;
     }
 
-    internal unsafe static void dgb(int self)
+    internal unsafe static void GlViewPortReleaseResource(int self)
     {
     }
 }

@@ -36,7 +36,7 @@ namespace NestBridge.Tests
         private static long[] IDs(int list)
         {
             var v = (std.aag*)list;
-            return Enumerable.Range(0, (v->_Mylast - v->_Myfirst) / 8).Select(i => Module1.dcm(*(int*)(v->_Myfirst + i * 8))).ToArray();
+            return Enumerable.Range(0, (v->_Mylast - v->_Myfirst) / 8).Select(i => Module1.DataGetID(*(int*)(v->_Myfirst + i * 8))).ToArray();
         }
 
         private static void Free(void* list, nint[] items)
