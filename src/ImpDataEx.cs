@@ -12,20 +12,14 @@ namespace NestBridge
 
 		public unsafe ImpDataEx(boost.lr* ppImpData)
 		{
-			boost.lr* intPtr = (boost.lr*)Module1.@new(8u);
-			boost.lr* ptr;
-			if (intPtr != null)
+			boost.lr* ppHolder = (boost.lr*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppImpData = ptr;
-			Module1.CopyImpDataHolder(ptr, ppImpData);
+			this.m_ppImpData = ppHolder;
+			Module1.CopyImpDataHolder(ppHolder, ppImpData);
 		}
 
 		/// <summary>
@@ -34,46 +28,40 @@ namespace NestBridge
 		/// </summary>
 		public unsafe ImpDataEx()
 		{
-			boost.lr* intPtr = (boost.lr*)Module1.@new(8u);
-			NestProfessor.ImpData* ptr;
-			NestProfessor.ImpData* ptr2;
-			boost.lr* ptr3;
-			if (intPtr != null)
+			boost.lr* ppHolder = (boost.lr*)Module1.@new(8u);
+			NestProfessor.ImpData* pMem;
+			NestProfessor.ImpData* pImpData;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppImpData = ptr3;
-			ptr = (NestProfessor.ImpData*)Module1.@new(48u);
-			bool flag = false;
+			this.m_ppImpData = ppHolder;
+			pMem = (NestProfessor.ImpData*)Module1.@new(48u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructImpData(ptr);
-					flag = true;
+					pImpData = Module1.ConstructImpData(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pImpData = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
 					// This runs only when ConstructImpData throws, so the raw 48 bytes are not
 					// leaked.
-					Module1.delete((void*)ptr, 48u);
+					Module1.delete((void*)pMem, 48u);
 				}
 			}
-			Module1.ResetImpDataHolder(this.m_ppImpData, ptr2);
+			Module1.ResetImpDataHolder(this.m_ppImpData, pImpData);
 		}
 
 		private void Destroy()
@@ -83,17 +71,16 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.lr* ptr = this.m_ppImpData;
-			if (ptr != null)
+			boost.lr* ppImpData = this.m_ppImpData;
+			if (ppImpData != null)
 			{
-				boost.lr* ptr2 = ptr;
 				// Release deletes the 8-byte block even when this word is zero.
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppImpData + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppImpData, 8u);
 				this.m_ppImpData = null;
 			}
 		}

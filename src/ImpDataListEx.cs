@@ -17,64 +17,52 @@ namespace NestBridge
 
 		public unsafe ImpDataListEx(boost.ma* ppImpDataList)
 		{
-			boost.ma* intPtr = (boost.ma*)Module1.@new(8u);
-			boost.ma* ptr;
-			if (intPtr != null)
+			boost.ma* ppHolder = (boost.ma*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppImpDataList = ptr;
-			Module1.CopyImpDataListHolder(ptr, ppImpDataList);
+			this.m_ppImpDataList = ppHolder;
+			Module1.CopyImpDataListHolder(ppHolder, ppImpDataList);
 		}
 
 		public unsafe ImpDataListEx()
 		{
-			boost.ma* intPtr = (boost.ma*)Module1.@new(8u);
-			NestProfessor.ImpDataList* ptr;
-			NestProfessor.ImpDataList* ptr2;
-			boost.ma* ptr3;
-			if (intPtr != null)
+			boost.ma* ppHolder = (boost.ma*)Module1.@new(8u);
+			NestProfessor.ImpDataList* pMem;
+			NestProfessor.ImpDataList* pImpDataList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppImpDataList = ptr3;
-			// The native list is 12 bytes. flag makes the finally delete the raw memory only if
-			// ConstructImpDataList throws.
-			ptr = (NestProfessor.ImpDataList*)Module1.@new(12u);
-			bool flag = false;
+			this.m_ppImpDataList = ppHolder;
+			// The native list is 12 bytes. bConstructed makes the finally delete the raw memory
+			// only if ConstructImpDataList throws.
+			pMem = (NestProfessor.ImpDataList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructImpDataList(ptr);
-					flag = true;
+					pImpDataList = Module1.ConstructImpDataList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pImpDataList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetImpDataListHolder(this.m_ppImpDataList, ptr2);
+			Module1.ResetImpDataListHolder(this.m_ppImpDataList, pImpDataList);
 		}
 
 		private void Destroy()
@@ -84,16 +72,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.ma* ptr = this.m_ppImpDataList;
-			if (ptr != null)
+			boost.ma* ppImpDataList = this.m_ppImpDataList;
+			if (ppImpDataList != null)
 			{
-				boost.ma* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppImpDataList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppImpDataList, 8u);
 				this.m_ppImpDataList = null;
 			}
 		}

@@ -13,20 +13,14 @@ namespace NestBridge
 
 		public unsafe ImpLineArcItemEx(boost.lp* ppImpLineArcItem)
 		{
-			boost.lp* intPtr = (boost.lp*)Module1.@new(8u);
-			boost.lp* ptr;
-			if (intPtr != null)
+			boost.lp* ppHolder = (boost.lp*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppImpLineArcItem = ptr;
-			Module1.CopyImpLineArcItemHolder(ptr, ppImpLineArcItem);
+			this.m_ppImpLineArcItem = ppHolder;
+			Module1.CopyImpLineArcItemHolder(ppHolder, ppImpLineArcItem);
 		}
 
 		private void Destroy()
@@ -36,18 +30,17 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.lp* ptr = this.m_ppImpLineArcItem;
-			if (ptr != null)
+			boost.lp* ppImpLineArcItem = this.m_ppImpLineArcItem;
+			if (ppImpLineArcItem != null)
 			{
-				boost.lp* ptr2 = ptr;
 				// The second handle word goes to ReleaseCountBlock only when it is non-zero. The
 				// 8-byte block is deleted either way.
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppImpLineArcItem + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppImpLineArcItem, 8u);
 				this.m_ppImpLineArcItem = null;
 			}
 		}

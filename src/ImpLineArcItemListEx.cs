@@ -17,66 +17,54 @@ namespace NestBridge
 
 		public unsafe ImpLineArcItemListEx(boost.lq* ppImpLineArcItemList)
 		{
-			boost.lq* intPtr = (boost.lq*)Module1.@new(8u);
-			boost.lq* ptr;
-			if (intPtr != null)
+			boost.lq* ppHolder = (boost.lq*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppImpLineArcItemList = ptr;
-			Module1.CopyImpLineArcItemListHolder(ptr, ppImpLineArcItemList);
+			this.m_ppImpLineArcItemList = ppHolder;
+			Module1.CopyImpLineArcItemListHolder(ppHolder, ppImpLineArcItemList);
 		}
 
 		public unsafe ImpLineArcItemListEx()
 		{
-			boost.lq* intPtr = (boost.lq*)Module1.@new(8u);
-			NestProfessor.ImpLineArcItemList* ptr;
-			NestProfessor.ImpLineArcItemList* ptr2;
-			boost.lq* ptr3;
-			if (intPtr != null)
+			boost.lq* ppHolder = (boost.lq*)Module1.@new(8u);
+			NestProfessor.ImpLineArcItemList* pMem;
+			NestProfessor.ImpLineArcItemList* pImpLineArcItemList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppImpLineArcItemList = ptr3;
+			this.m_ppImpLineArcItemList = ppHolder;
 			// Allocation and construction are separate steps. If ConstructImpLineArcItemList
-			// throws, flag stays false and the finally deletes the 12 bytes.
-			ptr = (NestProfessor.ImpLineArcItemList*)Module1.@new(12u);
-			bool flag = false;
+			// throws, bConstructed stays false and the finally deletes the 12 bytes.
+			pMem = (NestProfessor.ImpLineArcItemList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructImpLineArcItemList(ptr);
-					flag = true;
+					pImpLineArcItemList = Module1.ConstructImpLineArcItemList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
 					// A null allocation is still passed to ResetImpLineArcItemListHolder, as a null
 					// pointer.
-					ptr2 = null;
-					flag = true;
+					pImpLineArcItemList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetImpLineArcItemListHolder(this.m_ppImpLineArcItemList, ptr2);
+			Module1.ResetImpLineArcItemListHolder(this.m_ppImpLineArcItemList, pImpLineArcItemList);
 		}
 
 		private void Destroy()
@@ -86,16 +74,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.lq* ptr = this.m_ppImpLineArcItemList;
-			if (ptr != null)
+			boost.lq* ppImpLineArcItemList = this.m_ppImpLineArcItemList;
+			if (ppImpLineArcItemList != null)
 			{
-				boost.lq* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppImpLineArcItemList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppImpLineArcItemList, 8u);
 				this.m_ppImpLineArcItemList = null;
 			}
 		}

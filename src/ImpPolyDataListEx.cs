@@ -20,64 +20,52 @@ namespace NestBridge
 		{
 			// Both words of the 8-byte handle block start at zero. If allocation returns null, the
 			// field stays null and Release skips it.
-			boost.lo* intPtr = (boost.lo*)Module1.@new(8u);
-			boost.lo* ptr;
-			if (intPtr != null)
+			boost.lo* ppHolder = (boost.lo*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppImpPolyDataList = ptr;
-			Module1.CopyImpPolyDataListHolder(ptr, ppImpPolyDataList);
+			this.m_ppImpPolyDataList = ppHolder;
+			Module1.CopyImpPolyDataListHolder(ppHolder, ppImpPolyDataList);
 		}
 
 		public unsafe ImpPolyDataListEx()
 		{
-			boost.lo* intPtr = (boost.lo*)Module1.@new(8u);
-			NestProfessor.ImpPolyDataList* ptr;
-			NestProfessor.ImpPolyDataList* ptr2;
-			boost.lo* ptr3;
-			if (intPtr != null)
+			boost.lo* ppHolder = (boost.lo*)Module1.@new(8u);
+			NestProfessor.ImpPolyDataList* pMem;
+			NestProfessor.ImpPolyDataList* pImpPolyDataList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppImpPolyDataList = ptr3;
-			ptr = (NestProfessor.ImpPolyDataList*)Module1.@new(12u);
-			bool flag = false;
+			this.m_ppImpPolyDataList = ppHolder;
+			pMem = (NestProfessor.ImpPolyDataList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				// Only a throw from ConstructImpPolyDataList leaves flag false. The finally then
-				// frees the 12 raw bytes.
-				if (ptr != null)
+				// Only a throw from ConstructImpPolyDataList leaves bConstructed false. The finally
+				// then frees the 12 raw bytes.
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructImpPolyDataList(ptr);
-					flag = true;
+					pImpPolyDataList = Module1.ConstructImpPolyDataList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pImpPolyDataList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetImpPolyDataListHolder(this.m_ppImpPolyDataList, ptr2);
+			Module1.ResetImpPolyDataListHolder(this.m_ppImpPolyDataList, pImpPolyDataList);
 		}
 
 		private void Destroy()
@@ -87,16 +75,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.lo* ptr = this.m_ppImpPolyDataList;
-			if (ptr != null)
+			boost.lo* ppImpPolyDataList = this.m_ppImpPolyDataList;
+			if (ppImpPolyDataList != null)
 			{
-				boost.lo* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppImpPolyDataList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppImpPolyDataList, 8u);
 				this.m_ppImpPolyDataList = null;
 			}
 		}

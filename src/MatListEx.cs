@@ -17,64 +17,52 @@ namespace NestBridge
 
 		public unsafe MatListEx(boost.pg* ppMatList)
 		{
-			boost.pg* intPtr = (boost.pg*)Module1.@new(8u);
-			boost.pg* ptr;
-			if (intPtr != null)
+			boost.pg* ppHolder = (boost.pg*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppMatList = ptr;
-			Module1.CopyMatListHolder(ptr, ppMatList);
+			this.m_ppMatList = ppHolder;
+			Module1.CopyMatListHolder(ppHolder, ppMatList);
 		}
 
 		public unsafe MatListEx()
 		{
-			boost.pg* intPtr = (boost.pg*)Module1.@new(8u);
-			NestProfessor.MatList* ptr;
-			NestProfessor.MatList* ptr2;
-			boost.pg* ptr3;
-			if (intPtr != null)
+			boost.pg* ppHolder = (boost.pg*)Module1.@new(8u);
+			NestProfessor.MatList* pMem;
+			NestProfessor.MatList* pMatList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppMatList = ptr3;
-			// Only a throw from ConstructMatList leaves flag false, which makes the finally free
-			// the 12 bytes.
-			ptr = (NestProfessor.MatList*)Module1.@new(12u);
-			bool flag = false;
+			this.m_ppMatList = ppHolder;
+			// Only a throw from ConstructMatList leaves bConstructed false, which makes the finally
+			// free the 12 bytes.
+			pMem = (NestProfessor.MatList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructMatList(ptr);
-					flag = true;
+					pMatList = Module1.ConstructMatList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pMatList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetMatListHolder(this.m_ppMatList, ptr2);
+			Module1.ResetMatListHolder(this.m_ppMatList, pMatList);
 		}
 
 		private void Destroy()
@@ -84,17 +72,16 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.pg* ptr = this.m_ppMatList;
-			if (ptr != null)
+			boost.pg* ppMatList = this.m_ppMatList;
+			if (ppMatList != null)
 			{
-				boost.pg* ptr2 = ptr;
 				// The 8-byte block is deleted whether or not this word is zero.
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppMatList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppMatList, 8u);
 				this.m_ppMatList = null;
 			}
 		}

@@ -20,20 +20,14 @@ namespace NestBridge
 		/// </summary>
 		public unsafe PartEx(boost.qm* ppPart)
 		{
-			boost.qm* intPtr = (boost.qm*)Module1.@new(8u);
-			boost.qm* ptr;
-			if (intPtr != null)
+			boost.qm* ppHolder = (boost.qm*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppPart = ptr;
-			Module1.CopyPartHolder(ptr, ppPart);
+			this.m_ppPart = ppHolder;
+			Module1.CopyPartHolder(ppHolder, ppPart);
 		}
 
 		/// <summary>
@@ -41,22 +35,16 @@ namespace NestBridge
 		/// </summary>
 		public unsafe PartEx()
 		{
-			boost.qm* intPtr = (boost.qm*)Module1.@new(8u);
-			boost.qm* ptr;
-			if (intPtr != null)
+			boost.qm* ppHolder = (boost.qm*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppPart = ptr;
-			NestProfessor.Part* ptr2 = (NestProfessor.Part*)Module1.@new(16u);
-			*ptr2 = default;
-			Module1.ResetHolder(this.m_ppPart, ptr2, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposePart);
+			this.m_ppPart = ppHolder;
+			NestProfessor.Part* pPart = (NestProfessor.Part*)Module1.@new(16u);
+			*pPart = default;
+			Module1.ResetHolder(this.m_ppPart, pPart, (void*)(delegate*<boost.detail.sp_counted_base*, void>)&Module1.DisposePart);
 		}
 
 		private void Destroy()
@@ -66,18 +54,17 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.qm* ptr = this.m_ppPart;
-			if (ptr != null)
+			boost.qm* ppPart = this.m_ppPart;
+			if (ppPart != null)
 			{
-				boost.qm* ptr2 = ptr;
 				// ReleaseCountBlock runs only for a non-zero second word. The block itself is
 				// deleted regardless.
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppPart + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppPart, 8u);
 				this.m_ppPart = null;
 			}
 		}

@@ -17,64 +17,52 @@ namespace NestBridge
 
 		public unsafe PartListEx(boost.rm* ppPartList)
 		{
-			boost.rm* intPtr = (boost.rm*)Module1.@new(8u);
-			boost.rm* ptr;
-			if (intPtr != null)
+			boost.rm* ppHolder = (boost.rm*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppPartList = ptr;
-			Module1.CopyPartListHolder(ptr, ppPartList);
+			this.m_ppPartList = ppHolder;
+			Module1.CopyPartListHolder(ppHolder, ppPartList);
 		}
 
 		public unsafe PartListEx()
 		{
-			boost.rm* intPtr = (boost.rm*)Module1.@new(8u);
-			NestProfessor.PartList* ptr;
-			NestProfessor.PartList* ptr2;
-			boost.rm* ptr3;
-			if (intPtr != null)
+			boost.rm* ppHolder = (boost.rm*)Module1.@new(8u);
+			NestProfessor.PartList* pMem;
+			NestProfessor.PartList* pPartList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppPartList = ptr3;
-			// The native list is 12 bytes. Only a throw from ConstructPartList leaves flag false,
-			// and then the finally frees the memory.
-			ptr = (NestProfessor.PartList*)Module1.@new(12u);
-			bool flag = false;
+			this.m_ppPartList = ppHolder;
+			// The native list is 12 bytes. Only a throw from ConstructPartList leaves bConstructed
+			// false, and then the finally frees the memory.
+			pMem = (NestProfessor.PartList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructPartList(ptr);
-					flag = true;
+					pPartList = Module1.ConstructPartList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pPartList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetPartListHolder(this.m_ppPartList, ptr2);
+			Module1.ResetPartListHolder(this.m_ppPartList, pPartList);
 		}
 
 		private void Destroy()
@@ -84,16 +72,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.rm* ptr = this.m_ppPartList;
-			if (ptr != null)
+			boost.rm* ppPartList = this.m_ppPartList;
+			if (ppPartList != null)
 			{
-				boost.rm* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppPartList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppPartList, 8u);
 				this.m_ppPartList = null;
 			}
 		}

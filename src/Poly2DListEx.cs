@@ -17,64 +17,52 @@ namespace NestBridge
 
 		public unsafe Poly2DListEx(boost.pi* ppPoly2DList)
 		{
-			boost.pi* intPtr = (boost.pi*)Module1.@new(8u);
-			boost.pi* ptr;
-			if (intPtr != null)
+			boost.pi* ppHolder = (boost.pi*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppPoly2DList = ptr;
-			Module1.CopyPoly2DListHolder(ptr, ppPoly2DList);
+			this.m_ppPoly2DList = ppHolder;
+			Module1.CopyPoly2DListHolder(ppHolder, ppPoly2DList);
 		}
 
 		public unsafe Poly2DListEx()
 		{
-			boost.pi* intPtr = (boost.pi*)Module1.@new(8u);
-			NestProfessor.Poly2DList* ptr;
-			NestProfessor.Poly2DList* ptr2;
-			boost.pi* ptr3;
-			if (intPtr != null)
+			boost.pi* ppHolder = (boost.pi*)Module1.@new(8u);
+			NestProfessor.Poly2DList* pMem;
+			NestProfessor.Poly2DList* pPoly2DList;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppPoly2DList = ptr3;
-			// The native list is 12 bytes. If ConstructPoly2DList throws, flag stays false and the
-			// finally frees the memory.
-			ptr = (NestProfessor.Poly2DList*)Module1.@new(12u);
-			bool flag = false;
+			this.m_ppPoly2DList = ppHolder;
+			// The native list is 12 bytes. If ConstructPoly2DList throws, bConstructed stays false
+			// and the finally frees the memory.
+			pMem = (NestProfessor.Poly2DList*)Module1.@new(12u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructPoly2DList(ptr);
-					flag = true;
+					pPoly2DList = Module1.ConstructPoly2DList(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pPoly2DList = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 12u);
+					Module1.delete((void*)pMem, 12u);
 				}
 			}
-			Module1.ResetPoly2DListHolder(this.m_ppPoly2DList, ptr2);
+			Module1.ResetPoly2DListHolder(this.m_ppPoly2DList, pPoly2DList);
 		}
 
 		private void Destroy()
@@ -84,16 +72,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.pi* ptr = this.m_ppPoly2DList;
-			if (ptr != null)
+			boost.pi* ppPoly2DList = this.m_ppPoly2DList;
+			if (ppPoly2DList != null)
 			{
-				boost.pi* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppPoly2DList + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppPoly2DList, 8u);
 				this.m_ppPoly2DList = null;
 			}
 		}

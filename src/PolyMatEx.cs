@@ -12,22 +12,16 @@ namespace NestBridge
 
 		public unsafe PolyMatEx(boost.pj* ppPolyMat)
 		{
-			boost.pj* intPtr = (boost.pj*)Module1.@new(8u);
-			boost.pj* ptr;
-			if (intPtr != null)
+			boost.pj* ppHolder = (boost.pj*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppPolyMat = ptr;
+			this.m_ppPolyMat = ppHolder;
 			// CopyPolyMatHolder receives both the new handle block and ppPolyMat. This constructor
 			// does not release ppPolyMat.
-			Module1.CopyPolyMatHolder(ptr, ppPolyMat);
+			Module1.CopyPolyMatHolder(ppHolder, ppPolyMat);
 		}
 
 		private void Destroy()
@@ -37,16 +31,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.pj* ptr = this.m_ppPolyMat;
-			if (ptr != null)
+			boost.pj* ppPolyMat = this.m_ppPolyMat;
+			if (ppPolyMat != null)
 			{
-				boost.pj* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppPolyMat + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppPolyMat, 8u);
 				this.m_ppPolyMat = null;
 			}
 		}

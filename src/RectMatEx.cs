@@ -12,22 +12,16 @@ namespace NestBridge
 
 		public unsafe RectMatEx(boost.ph* ppRectMat)
 		{
-			boost.ph* intPtr = (boost.ph*)Module1.@new(8u);
-			boost.ph* ptr;
-			if (intPtr != null)
+			boost.ph* ppHolder = (boost.ph*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppRectMat = ptr;
+			this.m_ppRectMat = ppHolder;
 			// CopyRectMatHolder receives both the new handle block and the caller's handle. This
 			// constructor does not release the caller's handle.
-			Module1.CopyRectMatHolder(ptr, ppRectMat);
+			Module1.CopyRectMatHolder(ppHolder, ppRectMat);
 		}
 
 		private void Destroy()
@@ -37,16 +31,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.ph* ptr = this.m_ppRectMat;
-			if (ptr != null)
+			boost.ph* ppRectMat = this.m_ppRectMat;
+			if (ppRectMat != null)
 			{
-				boost.ph* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppRectMat + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppRectMat, 8u);
 				this.m_ppRectMat = null;
 			}
 		}

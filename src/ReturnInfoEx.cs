@@ -16,20 +16,14 @@ namespace NestBridge
 		/// </summary>
 		public unsafe ReturnInfoEx(boost.rl* ppReturnInfo)
 		{
-			boost.rl* intPtr = (boost.rl*)Module1.@new(8u);
-			boost.rl* ptr;
-			if (intPtr != null)
+			boost.rl* ppHolder = (boost.rl*)Module1.@new(8u);
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr = null;
-			}
-			this.m_ppReturnInfo = ptr;
-			Module1.CopyReturnInfoHolder(ptr, ppReturnInfo);
+			this.m_ppReturnInfo = ppHolder;
+			Module1.CopyReturnInfoHolder(ppHolder, ppReturnInfo);
 		}
 
 		/// <summary>
@@ -38,88 +32,76 @@ namespace NestBridge
 		/// </summary>
 		public unsafe ReturnInfoEx(NestProfessor.ReturnInfo* returnInfo)
 		{
-			boost.rl* intPtr = (boost.rl*)Module1.@new(8u);
-			NestProfessor.ReturnInfo* ptr;
-			NestProfessor.ReturnInfo* ptr2;
-			boost.rl* ptr3;
-			if (intPtr != null)
+			boost.rl* ppHolder = (boost.rl*)Module1.@new(8u);
+			NestProfessor.ReturnInfo* pMem;
+			NestProfessor.ReturnInfo* pReturnInfo;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppReturnInfo = ptr3;
-			ptr = (NestProfessor.ReturnInfo*)Module1.@new(28u);
-			bool flag = false;
+			this.m_ppReturnInfo = ppHolder;
+			pMem = (NestProfessor.ReturnInfo*)Module1.@new(28u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructReturnInfo(ptr, returnInfo);
-					flag = true;
+					pReturnInfo = Module1.ConstructReturnInfo(pMem, returnInfo);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pReturnInfo = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				// Only a throw from ConstructReturnInfo leaves flag false. The finally then frees
-				// the 28 raw bytes.
-				if (!flag)
+				// Only a throw from ConstructReturnInfo leaves bConstructed false. The finally then
+				// frees the 28 raw bytes.
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 28u);
+					Module1.delete((void*)pMem, 28u);
 				}
 			}
-			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, ptr2);
+			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, pReturnInfo);
 		}
 
 		public unsafe ReturnInfoEx()
 		{
-			boost.rl* intPtr = (boost.rl*)Module1.@new(8u);
-			NestProfessor.ReturnInfo* ptr;
-			NestProfessor.ReturnInfo* ptr2;
-			boost.rl* ptr3;
-			if (intPtr != null)
+			boost.rl* ppHolder = (boost.rl*)Module1.@new(8u);
+			NestProfessor.ReturnInfo* pMem;
+			NestProfessor.ReturnInfo* pReturnInfo;
+			if (ppHolder != null)
 			{
-				*(int*)intPtr = 0;
-				*(int*)((byte*)intPtr + 4) = 0;
-				ptr3 = intPtr;
+				*(int*)ppHolder = 0;
+				*(int*)((byte*)ppHolder + 4) = 0;
 			}
-			else
-			{
-				ptr3 = null;
-			}
-			this.m_ppReturnInfo = ptr3;
-			ptr = (NestProfessor.ReturnInfo*)Module1.@new(28u);
-			bool flag = false;
+			this.m_ppReturnInfo = ppHolder;
+			pMem = (NestProfessor.ReturnInfo*)Module1.@new(28u);
+			bool bConstructed = false;
 			try
 			{
-				if (ptr != null)
+				if (pMem != null)
 				{
-					ptr2 = Module1.ConstructReturnInfo(ptr);
-					flag = true;
+					pReturnInfo = Module1.ConstructReturnInfo(pMem);
+					bConstructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					pReturnInfo = null;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
-					Module1.delete((void*)ptr, 28u);
+					Module1.delete((void*)pMem, 28u);
 				}
 			}
-			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, ptr2);
+			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, pReturnInfo);
 		}
 
 		private void Destroy()
@@ -129,16 +111,15 @@ namespace NestBridge
 
 		private unsafe void Release()
 		{
-			boost.rl* ptr = this.m_ppReturnInfo;
-			if (ptr != null)
+			boost.rl* ppReturnInfo = this.m_ppReturnInfo;
+			if (ppReturnInfo != null)
 			{
-				boost.rl* ptr2 = ptr;
-				uint num = (uint)(*(int*)((byte*)ptr2 + 4));
-				if (num != 0u)
+				uint iCounter = (uint)(*(int*)((byte*)ppReturnInfo + 4));
+				if (iCounter != 0u)
 				{
-					Module1.ReleaseCountBlock(num);
+					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ptr2, 8u);
+				Module1.delete((void*)ppReturnInfo, 8u);
 				this.m_ppReturnInfo = null;
 			}
 		}
