@@ -34,10 +34,10 @@ namespace NestBridge
         }
 
         [HandleProcessCorruptedStateExceptions]
-        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Explicit disposal and finalization run the same native release.
-            if (A_0)
+            if (disposing)
             {
                 Release();
                 return;

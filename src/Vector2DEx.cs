@@ -29,10 +29,10 @@ namespace NestBridge
         }
 
         [HandleProcessCorruptedStateExceptions]
-        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both disposal paths run the same native release.
-            if (A_0)
+            if (disposing)
             {
                 Release();
                 return;
