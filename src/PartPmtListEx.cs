@@ -37,18 +37,18 @@ namespace NestBridge
 
             // If ConstructPartPmtList throws, the finally block frees the 12-byte block so it does
             // not leak; on success ownership passes to the handle through ResetPartPmtListHolder.
-            NestProfessor.PartPmtList* pClass = (NestProfessor.PartPmtList*)Module1.@new(12u);
+            NestProfessor.PartPmtList* pMem = (NestProfessor.PartPmtList*)Module1.@new(12u);
             NestProfessor.PartPmtList* partPmtList;
             bool constructed = false;
             try
             {
-                partPmtList = pClass != null ? Module1.ConstructPartPmtList(pClass) : null;
+                partPmtList = pMem != null ? Module1.ConstructPartPmtList(pMem) : null;
                 constructed = true;
             }
             finally
             {
                 if (!constructed)
-                    Module1.delete((void*)pClass, 12u);
+                    Module1.delete((void*)pMem, 12u);
             }
             Module1.ResetPartPmtListHolder(m_ppPartPmtList, partPmtList);
         }
@@ -65,9 +65,9 @@ namespace NestBridge
             {
                 // The second int of the handle is passed to Module1.ReleaseCountBlock when nonzero;
                 // a handle still zeroed from construction skips that call.
-                uint refCount = (uint)((int*)pHandle)[1];
-                if (refCount != 0u)
-                    Module1.ReleaseCountBlock(refCount);
+                uint iCounter = (uint)((int*)pHandle)[1];
+                if (iCounter != 0u)
+                    Module1.ReleaseCountBlock(iCounter);
                 Module1.delete((void*)pHandle, 8u);
                 // Nulling the field makes a second Dispose call a no-op.
                 m_ppPartPmtList = null;
