@@ -48,15 +48,13 @@ namespace NestBridge
 
         private unsafe void destruct()
         {
-            boost.ax* pShared;
             boost.ax* pHolder = m_ppAncillaryData;
             if (pHolder == null)
                 return;
-            pShared = pHolder;
-            uint counter = (uint)*((int*)pShared + 1);
-            if ((int)counter != 0)
+            uint counter = (uint)*((int*)pHolder + 1);
+            if (counter != 0)
                 Module1.ReleaseCountBlock(counter);
-            Module1.delete((void*)pShared, 8);
+            Module1.delete(pHolder, 8);
             m_ppAncillaryData = null;
         }
 

@@ -45,7 +45,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pViewPort, 88);
+                    Module1.delete(pViewPort, 88);
             }
             Module1.ResetGlViewPortHolder(m_ppGlViewPort, pCreated);
         }
@@ -65,9 +65,9 @@ namespace NestBridge
             if (pHolder == null)
                 return;
             uint counter = (uint)*((int*)pHolder + 1);
-            if ((int)counter != 0)
+            if (counter != 0)
                 Module1.ReleaseCountBlock(counter);
-            Module1.delete((void*)pHolder, 8);
+            Module1.delete(pHolder, 8);
         }
 
         /// <summary>
@@ -117,7 +117,6 @@ namespace NestBridge
         {
             // Maps the COM-facing enum onto the native one. Any value other than the three listed
             // is passed as default(tagRopMode).
-            int result;
             NestProfessor.tagRopMode nativeRopMode = default(NestProfessor.tagRopMode);
             if (ropMode == ROP_MODE_EX.ROP_EX_COPY)
             {
@@ -131,12 +130,7 @@ namespace NestBridge
             {
                 nativeRopMode = NestProfessor.tagRopMode.ROP_XOR;
             }
-            // The native bool is folded through an int, so the method returns true exactly when
-            // GlViewPortSetROP returns true.
-            result = 0;
-            if (Module1.GlViewPortSetROP(*((int*)m_ppGlViewPort), nativeRopMode))
-                result = 1;
-            return (result) != 0;
+            return Module1.GlViewPortSetROP(*((int*)m_ppGlViewPort), nativeRopMode);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -58,7 +58,7 @@ namespace NestBridge
 				{
 					// This runs only when ConstructImpData throws, so the raw 48 bytes are not
 					// leaked.
-					Module1.delete((void*)pMem, 48u);
+					Module1.delete(pMem, 48u);
 				}
 			}
 			Module1.ResetImpDataHolder(this.m_ppImpData, pImpData);
@@ -80,7 +80,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppImpData, 8u);
+				Module1.delete(ppImpData, 8u);
 				this.m_ppImpData = null;
 			}
 		}

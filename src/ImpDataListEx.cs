@@ -59,7 +59,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetImpDataListHolder(this.m_ppImpDataList, pImpDataList);
@@ -80,7 +80,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppImpDataList, 8u);
+				Module1.delete(ppImpDataList, 8u);
 				this.m_ppImpDataList = null;
 			}
 		}

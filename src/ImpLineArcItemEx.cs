@@ -40,7 +40,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppImpLineArcItem, 8u);
+				Module1.delete(ppImpLineArcItem, 8u);
 				this.m_ppImpLineArcItem = null;
 			}
 		}

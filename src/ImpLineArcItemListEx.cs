@@ -61,7 +61,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetImpLineArcItemListHolder(this.m_ppImpLineArcItemList, pImpLineArcItemList);
@@ -82,7 +82,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppImpLineArcItemList, 8u);
+				Module1.delete(ppImpLineArcItemList, 8u);
 				this.m_ppImpLineArcItemList = null;
 			}
 		}

@@ -52,15 +52,13 @@ namespace NestBridge
 
         private unsafe void destruct()
         {
-            boost.lc* pShared;
             boost.lc* pHolder = m_ppImpPolyData;
             if (pHolder == null)
                 return;
-            pShared = pHolder;
-            uint counter = (uint)*((int*)pShared + 1);
-            if ((int)counter != 0)
+            uint counter = (uint)*((int*)pHolder + 1);
+            if (counter != 0)
                 Module1.ReleaseCountBlock(counter);
-            Module1.delete((void*)pShared, 8);
+            Module1.delete(pHolder, 8);
             m_ppImpPolyData = null;
         }
 
@@ -70,7 +68,7 @@ namespace NestBridge
         /// </summary>
         unsafe public System.Drawing.Color GetColor() 
         {
-            return System.Drawing.ColorTranslator.FromOle((int)Module1.ImpPolyDataGetColor(*((int*)m_ppImpPolyData)));
+            return System.Drawing.ColorTranslator.FromOle(Module1.ImpPolyDataGetColor(*((int*)m_ppImpPolyData)));
         }
 
 

@@ -62,7 +62,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetImpPolyDataListHolder(this.m_ppImpPolyDataList, pImpPolyDataList);
@@ -83,7 +83,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppImpPolyDataList, 8u);
+				Module1.delete(ppImpPolyDataList, 8u);
 				this.m_ppImpPolyDataList = null;
 			}
 		}

@@ -56,15 +56,13 @@ namespace NestBridge
 
         private unsafe void destruct()
         {
-            boost.kf* pShared;
             boost.kf* pHolder = m_ppLineItem;
             if (pHolder == null)
                 return;
-            pShared = pHolder;
-            uint counter = (uint)*((int*)pShared + 1);
-            if ((int)counter != 0)
+            uint counter = (uint)*((int*)pHolder + 1);
+            if (counter != 0)
                 Module1.ReleaseCountBlock(counter);
-            Module1.delete((void*)pShared, 8);
+            Module1.delete(pHolder, 8);
             m_ppLineItem = null;
         }
 

@@ -59,7 +59,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetMatListHolder(this.m_ppMatList, pMatList);
@@ -81,7 +81,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppMatList, 8u);
+				Module1.delete(ppMatList, 8u);
 				this.m_ppMatList = null;
 			}
 		}

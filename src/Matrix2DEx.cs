@@ -54,10 +54,9 @@ namespace NestBridge
 
         private unsafe void Release()
         {
-            var iSharedPtr = m_ppMat;
-            if (iSharedPtr != null)
+            boost.ar* lSharedPtr = m_ppMat;
+            if (lSharedPtr != null)
             {
-                boost.ar* lSharedPtr = iSharedPtr;
                 // ReleaseRef runs only when this field is non-zero; the holder is deleted either
                 // way.
                 var lRef = lSharedPtr->com;

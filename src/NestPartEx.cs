@@ -65,7 +65,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPart + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppNestPart, 8u);
+                Module1.delete(ppNestPart, 8u);
                 m_ppNestPart = null;
             }
         }

@@ -37,7 +37,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 12u);
+                    Module1.delete(pMem, 12u);
             }
             Module1.ResetNestPartListHolder(m_ppNestPartList, pNestPartList);
         }
@@ -96,7 +96,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPartList + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppNestPartList, 8u);
+                Module1.delete(ppNestPartList, 8u);
                 m_ppNestPartList = null;
             }
         }

@@ -38,7 +38,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 4u);
+                    Module1.delete(pMem, 4u);
             }
             Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
@@ -67,7 +67,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 4u);
+                    Module1.delete(pMem, 4u);
             }
             Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
@@ -95,7 +95,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 4u);
+                    Module1.delete(pMem, 4u);
             }
             Module1.ResetNestPriorityHolder(m_ppNestPriority, pNestPriority);
         }
@@ -150,7 +150,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppNestPriority + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppNestPriority, 8u);
+                Module1.delete(ppNestPriority, 8u);
                 m_ppNestPriority = null;
             }
         }

@@ -64,7 +64,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppPart, 8u);
+				Module1.delete(ppPart, 8u);
 				this.m_ppPart = null;
 			}
 		}

@@ -59,7 +59,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetPartListHolder(this.m_ppPartList, pPartList);
@@ -80,7 +80,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppPartList, 8u);
+				Module1.delete(ppPartList, 8u);
 				this.m_ppPartList = null;
 			}
 		}

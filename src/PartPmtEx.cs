@@ -87,7 +87,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppPartPmt + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppPartPmt, 8u);
+                Module1.delete(ppPartPmt, 8u);
                 m_ppPartPmt = null;
             }
         }

@@ -48,7 +48,7 @@ namespace NestBridge
             finally
             {
                 if (!constructed)
-                    Module1.delete((void*)pMem, 12u);
+                    Module1.delete(pMem, 12u);
             }
             Module1.ResetPartPmtListHolder(m_ppPartPmtList, partPmtList);
         }
@@ -68,7 +68,7 @@ namespace NestBridge
                 uint iCounter = (uint)((int*)pHandle)[1];
                 if (iCounter != 0u)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)pHandle, 8u);
+                Module1.delete(pHandle, 8u);
                 // Nulling the field makes a second Dispose call a no-op.
                 m_ppPartPmtList = null;
             }

@@ -38,7 +38,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 12u);
+                    Module1.delete(pMem, 12u);
             }
             Module1.ResetPartTopItemListHolder(m_ppPartTopItemList, pPartTopItemList);
         }
@@ -96,7 +96,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppPartTopItemList + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppPartTopItemList, 8u);
+                Module1.delete(ppPartTopItemList, 8u);
                 m_ppPartTopItemList = null;
             }
         }

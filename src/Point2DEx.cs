@@ -57,10 +57,9 @@ namespace NestBridge
 
         private unsafe void Release()
         {
-            var iSharedPtr = m_ppPt;
-            if (iSharedPtr != null)
+            boost.au* lSharedPtr = m_ppPt;
+            if (lSharedPtr != null)
             {
-                boost.au* lSharedPtr = iSharedPtr;
                 // ReleaseRef runs only on a non-zero field; the holder is deleted either way.
                 var lRef = lSharedPtr->com;
 

@@ -59,7 +59,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 12u);
+					Module1.delete(pMem, 12u);
 				}
 			}
 			Module1.ResetPoly2DListHolder(this.m_ppPoly2DList, pPoly2DList);
@@ -80,7 +80,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppPoly2DList, 8u);
+				Module1.delete(ppPoly2DList, 8u);
 				this.m_ppPoly2DList = null;
 			}
 		}

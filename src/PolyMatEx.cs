@@ -39,7 +39,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppPolyMat, 8u);
+				Module1.delete(ppPolyMat, 8u);
 				this.m_ppPolyMat = null;
 			}
 		}

@@ -47,7 +47,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pRect2D, 32);
+                    Module1.delete(pRect2D, 32);
             }
             // When the 32-byte allocation returned null, pCreated is null and that null is what
             // ResetRect2DHolder receives.
@@ -100,7 +100,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pRect2D, 32);
+                    Module1.delete(pRect2D, 32);
             }
             Module1.ResetRect2DHolder(m_ppRect2D, pCreated);
         }
@@ -131,7 +131,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pRect2D, 32);
+                    Module1.delete(pRect2D, 32);
             }
             Module1.ResetRect2DHolder(m_ppRect2D, pCreated);
         }
@@ -170,15 +170,13 @@ namespace NestBridge
         /// </summary>
         private unsafe void destruct()
         {
-            boost.av* pShared;
             boost.av* pHolder = m_ppRect2D;
             if (pHolder == null)
                 return;
-            pShared = pHolder;
-            uint counter = (uint)*((int*)pShared + 1);
-            if ((int)counter != 0)
+            uint counter = (uint)*((int*)pHolder + 1);
+            if (counter != 0)
                 Module1.ReleaseCountBlock(counter);
-            Module1.delete((void*)pShared, 8);
+            Module1.delete(pHolder, 8);
             m_ppRect2D = null;
         }
 

@@ -39,7 +39,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppRectMat, 8u);
+				Module1.delete(ppRectMat, 8u);
 				this.m_ppRectMat = null;
 			}
 		}

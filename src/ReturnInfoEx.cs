@@ -62,7 +62,7 @@ namespace NestBridge
 				// frees the 28 raw bytes.
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 28u);
+					Module1.delete(pMem, 28u);
 				}
 			}
 			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, pReturnInfo);
@@ -98,7 +98,7 @@ namespace NestBridge
 			{
 				if (!bConstructed)
 				{
-					Module1.delete((void*)pMem, 28u);
+					Module1.delete(pMem, 28u);
 				}
 			}
 			Module1.ResetReturnInfoHolder(this.m_ppReturnInfo, pReturnInfo);
@@ -119,7 +119,7 @@ namespace NestBridge
 				{
 					Module1.ReleaseCountBlock(iCounter);
 				}
-				Module1.delete((void*)ppReturnInfo, 8u);
+				Module1.delete(ppReturnInfo, 8u);
 				this.m_ppReturnInfo = null;
 			}
 		}

@@ -87,7 +87,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppSheet + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppSheet, 8u);
+                Module1.delete(ppSheet, 8u);
                 m_ppSheet = null;
             }
         }

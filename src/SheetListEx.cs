@@ -38,7 +38,7 @@ namespace NestBridge
             finally
             {
                 if (!bConstructed)
-                    Module1.delete((void*)pMem, 12u);
+                    Module1.delete(pMem, 12u);
             }
             Module1.ResetSheetListHolder(m_ppSheetList, pSheetList);
         }
@@ -97,7 +97,7 @@ namespace NestBridge
                 uint iCounter = (uint)(*(int*)((byte*)ppSheetList + 4));
                 if (iCounter != 0)
                     Module1.ReleaseCountBlock(iCounter);
-                Module1.delete((void*)ppSheetList, 8u);
+                Module1.delete(ppSheetList, 8u);
                 m_ppSheetList = null;
             }
         }

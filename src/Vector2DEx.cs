@@ -49,10 +49,9 @@ namespace NestBridge
 
         private unsafe void Release()
         {
-            var iSharedPtr = m_ppVect;
-            if (iSharedPtr != null)
+            boost.at* lSharedPtr = m_ppVect;
+            if (lSharedPtr != null)
             {
-                boost.at* lSharedPtr = iSharedPtr;
                 var lRef = lSharedPtr->com;
 
                 if (lRef != 0)
