@@ -81,7 +81,7 @@ internal partial class Module1
     /// Twice the signed shoelace area of a polygon's vertices: positive when they run
     /// counter-clockwise.
     /// </summary>
-    internal unsafe static double SignedArea2(int self)
+    internal unsafe static double TwiceSignedArea(int self)
     {
         std.aag* pts = (std.aag*)(self + 16);
         int iCount = (int)VectorSize(pts);
@@ -97,7 +97,7 @@ internal partial class Module1
 
     internal unsafe static bool Polygon2DIsCCW(int self)
     {
-        return SignedArea2(self) > 0;
+        return TwiceSignedArea(self) > 0;
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ internal partial class Module1
         int iCount = VectorSize(self);
         for (int i = 0; i < iCount; i++)
         {
-            double dArea = System.Math.Abs(SignedArea2(*(int*)(((std.aag*)self)->_Myfirst + i * 8)));
+            double dArea = System.Math.Abs(TwiceSignedArea(*(int*)(((std.aag*)self)->_Myfirst + i * 8)));
             if (iMax == -1 || dArea > dMaxArea)
             {
                 iMax = i;
