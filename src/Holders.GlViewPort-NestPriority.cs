@@ -7,7 +7,7 @@ internal partial class Module1
     /// pointer at offset 4; both halves must move together, or a handle would point at one object
     /// while counting references for another.
     /// </summary>
-    internal unsafe static void bln(boost.le* self, boost.le* other)
+    internal unsafe static void SwapGlViewPortHolders(boost.le* self, boost.le* other)
     {
         boost.detail.sp_counted_base* counter;
         NestProfessor.GlViewPort* pointer = *(NestProfessor.GlViewPort**)self;
@@ -28,7 +28,7 @@ internal partial class Module1
     /// <summary>
     /// Swaps only the raw pointers; no control block is involved, so no count changes.
     /// </summary>
-    internal unsafe static void blp(NestProfessor.GlViewPort** _Left, NestProfessor.GlViewPort** _Right)
+    internal unsafe static void SwapGlViewPortPointers(NestProfessor.GlViewPort** _Left, NestProfessor.GlViewPort** _Right)
     {
         NestProfessor.GlViewPort* x;
         x = *_Left;
@@ -36,17 +36,17 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.GlViewPort** blr(NestProfessor.GlViewPort** _Arg)
+    internal unsafe static NestProfessor.GlViewPort** MoveGlViewPortPointer(NestProfessor.GlViewPort** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* blt(boost.detail.sp_any_pointer* self, boost.le* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.le* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* blu(boost.detail.sp_any_pointer* self, NestProfessor.GlViewPort* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.GlViewPort* pointee)
     {
         return self;
     }
@@ -54,7 +54,7 @@ internal partial class Module1
     /// <summary>
     /// Always returns null, whatever the control block holds.
     /// </summary>
-    internal unsafe static void* blv(boost.detail.lf* self)
+    internal unsafe static void* GetGlViewPortUntypedDeleter(boost.detail.lf* self)
     {
         return null;
     }
@@ -62,12 +62,12 @@ internal partial class Module1
     /// <summary>
     /// Always returns null for any requested type.
     /// </summary>
-    internal unsafe static void* blw(boost.detail.lf* self, type_info* typeInfo)
+    internal unsafe static void* GetGlViewPortDeleter(boost.detail.lf* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* blx(boost.detail.lf* self, type_info* typeInfo)
+    internal unsafe static void* GetGlViewPortLocalDeleter(boost.detail.lf* self, type_info* typeInfo)
     {
         return null;
     }
@@ -99,7 +99,7 @@ internal partial class Module1
     /// flags is set; the pointer is returned in both cases, though after freeing it must not be
     /// used.
     /// </summary>
-    internal unsafe static void* bmd(NestProfessor.GlViewPort* self, uint flags)
+    internal unsafe static void* DestroyGlViewPort(NestProfessor.GlViewPort* self, uint flags)
     {
         DestructGlViewPort(self);
         if ((flags & 1) != 0)
@@ -114,7 +114,7 @@ internal partial class Module1
     /// Releases the handle's reference: the control block word at offset 4 is passed to
     /// ReleaseCountBlock only when it is nonzero, so an empty handle releases nothing.
     /// </summary>
-    internal unsafe static void bme(boost.lo* self)
+    internal unsafe static void ReleaseImpPolyDataListHolder(boost.lo* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -126,7 +126,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bmf(boost.lp* self)
+    internal unsafe static void ReleaseImpLineArcItemHolder(boost.lp* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -136,7 +136,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bmg(boost.lq* self)
+    internal unsafe static void ReleaseImpLineArcItemListHolder(boost.lq* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -146,7 +146,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bmh(boost.lr* self)
+    internal unsafe static void ReleaseImpDataHolder(boost.lr* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -160,7 +160,7 @@ internal partial class Module1
     /// Releases the held reference, then frees the 8-byte handle itself only when bit 0 of flags is
     /// set; with the bit clear, only the release happens and the storage stays with the caller.
     /// </summary>
-    internal unsafe static void* bmi(boost.lr* self, uint flags)
+    internal unsafe static void* DestroyImpDataHolder(boost.lr* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -183,7 +183,7 @@ internal partial class Module1
     /// Returns the raw ImpData pointer without touching the count; it stays valid only while some
     /// handle still holds a reference.
     /// </summary>
-    internal unsafe static NestProfessor.ImpData* bmj(boost.lr* self)
+    internal unsafe static NestProfessor.ImpData* GetImpData(boost.lr* self)
     {
         return *(NestProfessor.ImpData**)self;
     }
@@ -192,7 +192,7 @@ internal partial class Module1
     /// Resets the handle to empty by zeroing both fields; it does not release the old reference, so
     /// call it only on storage that holds no live reference, or that reference is never released.
     /// </summary>
-    internal unsafe static boost.lr* bml(boost.lr* self)
+    internal unsafe static boost.lr* InitImpDataHolder(boost.lr* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -203,13 +203,13 @@ internal partial class Module1
     /// A handle counts as empty when its object pointer is zero; the control block is not checked.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bmm(boost.lq* self)
+    internal unsafe static bool IsImpLineArcItemListHolderEmpty(boost.lq* self)
     {
         return *(int*)self == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bmp(boost.lo* self)
+    internal unsafe static bool IsImpPolyDataListHolderEmpty(boost.lo* self)
     {
         return *(int*)self == 0;
     }
@@ -218,7 +218,7 @@ internal partial class Module1
     /// Same two-field swap for ImpData handles; no reference count changes because ownership is
     /// exchanged rather than copied.
     /// </summary>
-    internal unsafe static void bms(boost.lr* self, boost.lr* other)
+    internal unsafe static void SwapImpDataHolders(boost.lr* self, boost.lr* other)
     {
         NestProfessor.ImpData* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -230,7 +230,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bmu(NestProfessor.ImpData** _Left, NestProfessor.ImpData** _Right)
+    internal unsafe static void SwapImpDataPointers(NestProfessor.ImpData** _Left, NestProfessor.ImpData** _Right)
     {
         NestProfessor.ImpData* x;
         x = *_Left;
@@ -238,32 +238,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpData** bmw(NestProfessor.ImpData** _Arg)
+    internal unsafe static NestProfessor.ImpData** MoveImpDataPointer(NestProfessor.ImpData** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bmz(boost.detail.sp_any_pointer* self, boost.lr* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.lr* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bna(boost.detail.sp_any_pointer* self, NestProfessor.ImpData* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpData* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bnb(boost.detail.ls* self)
+    internal unsafe static void* GetImpDataUntypedDeleter(boost.detail.ls* self)
     {
         return null;
     }
 
-    internal unsafe static void* bnc(boost.detail.ls* self, type_info* typeInfo)
+    internal unsafe static void* GetImpDataDeleter(boost.detail.ls* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bnd(boost.detail.ls* self, type_info* typeInfo)
+    internal unsafe static void* GetImpDataLocalDeleter(boost.detail.ls* self, type_info* typeInfo)
     {
         return null;
     }
@@ -288,7 +288,7 @@ internal partial class Module1
     /// <summary>
     /// DestructImpData always runs; the 48-byte block is freed only when bit 0 of flags is set.
     /// </summary>
-    internal unsafe static void* bnj(NestProfessor.ImpData* self, uint flags)
+    internal unsafe static void* DestroyImpData(NestProfessor.ImpData* self, uint flags)
     {
         DestructImpData(self);
         if ((flags & 1) != 0)
@@ -299,7 +299,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void bnk(boost.ma* self)
+    internal unsafe static void ReleaseImpDataListHolder(boost.ma* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -309,7 +309,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bnl(boost.ma* self, uint flags)
+    internal unsafe static void* DestroyImpDataListHolder(boost.ma* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -326,12 +326,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static NestProfessor.ImpDataList* bnm(boost.ma* self)
+    internal unsafe static NestProfessor.ImpDataList* GetImpDataList(boost.ma* self)
     {
         return *(NestProfessor.ImpDataList**)self;
     }
 
-    internal unsafe static boost.ma* bno(boost.ma* self)
+    internal unsafe static boost.ma* InitImpDataListHolder(boost.ma* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -342,7 +342,7 @@ internal partial class Module1
     /// Same two-field swap for ImpDataList handles; the object pointer and the control block at
     /// offset 4 are exchanged as a pair.
     /// </summary>
-    internal unsafe static void bnp(boost.ma* self, boost.ma* other)
+    internal unsafe static void SwapImpDataListHolders(boost.ma* self, boost.ma* other)
     {
         NestProfessor.ImpDataList* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -354,7 +354,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bnr(NestProfessor.ImpDataList** _Left, NestProfessor.ImpDataList** _Right)
+    internal unsafe static void SwapImpDataListPointers(NestProfessor.ImpDataList** _Left, NestProfessor.ImpDataList** _Right)
     {
         NestProfessor.ImpDataList* x;
         x = *_Left;
@@ -362,32 +362,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpDataList** bnt(NestProfessor.ImpDataList** _Arg)
+    internal unsafe static NestProfessor.ImpDataList** MoveImpDataListPointer(NestProfessor.ImpDataList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bnw(boost.detail.sp_any_pointer* self, boost.ma* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.ma* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bnx(boost.detail.sp_any_pointer* self, NestProfessor.ImpDataList* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpDataList* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bny(boost.detail.mj* self)
+    internal unsafe static void* GetImpDataListUntypedDeleter(boost.detail.mj* self)
     {
         return null;
     }
 
-    internal unsafe static void* bnz(boost.detail.mj* self, type_info* typeInfo)
+    internal unsafe static void* GetImpDataListDeleter(boost.detail.mj* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* boa(boost.detail.mj* self, type_info* typeInfo)
+    internal unsafe static void* GetImpDataListLocalDeleter(boost.detail.mj* self, type_info* typeInfo)
     {
         return null;
     }
@@ -409,7 +409,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bog(NestProfessor.ImpDataList* self, uint flags)
+    internal unsafe static void* DestroyImpDataList(NestProfessor.ImpDataList* self, uint flags)
     {
         DestructImpDataList(self);
         if ((flags & 1) != 0)
@@ -420,7 +420,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void* boh(boost.lp* self, uint flags)
+    internal unsafe static void* DestroyImpLineArcItemHolder(boost.lp* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -437,12 +437,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static NestProfessor.ImpLineArcItem* boi(boost.lp* self)
+    internal unsafe static NestProfessor.ImpLineArcItem* GetImpLineArcItem(boost.lp* self)
     {
         return *(NestProfessor.ImpLineArcItem**)self;
     }
 
-    internal unsafe static boost.lp* bmo(boost.lp* self)
+    internal unsafe static boost.lp* InitImpLineArcItemHolder(boost.lp* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -452,7 +452,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for ImpLineArcItem handles.
     /// </summary>
-    internal unsafe static void bok(boost.lp* self, boost.lp* other)
+    internal unsafe static void SwapImpLineArcItemHolders(boost.lp* self, boost.lp* other)
     {
         NestProfessor.ImpLineArcItem* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -464,7 +464,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bom(NestProfessor.ImpLineArcItem** _Left, NestProfessor.ImpLineArcItem** _Right)
+    internal unsafe static void SwapImpLineArcItemPointers(NestProfessor.ImpLineArcItem** _Left, NestProfessor.ImpLineArcItem** _Right)
     {
         NestProfessor.ImpLineArcItem* x;
         x = *_Left;
@@ -472,32 +472,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpLineArcItem** boo(NestProfessor.ImpLineArcItem** _Arg)
+    internal unsafe static NestProfessor.ImpLineArcItem** MoveImpLineArcItemPointer(NestProfessor.ImpLineArcItem** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bor(boost.detail.sp_any_pointer* self, boost.lp* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.lp* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bos(boost.detail.sp_any_pointer* self, NestProfessor.ImpLineArcItem* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpLineArcItem* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bot(boost.detail.ms* self)
+    internal unsafe static void* GetImpLineArcItemUntypedDeleter(boost.detail.ms* self)
     {
         return null;
     }
 
-    internal unsafe static void* bou(boost.detail.ms* self, type_info* typeInfo)
+    internal unsafe static void* GetImpLineArcItemDeleter(boost.detail.ms* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bov(boost.detail.ms* self, type_info* typeInfo)
+    internal unsafe static void* GetImpLineArcItemLocalDeleter(boost.detail.ms* self, type_info* typeInfo)
     {
         return null;
     }
@@ -519,7 +519,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bpb(NestProfessor.ImpLineArcItem* self, uint flags)
+    internal unsafe static void* DestroyImpLineArcItem(NestProfessor.ImpLineArcItem* self, uint flags)
     {
         DestructImpLineArcItem(self);
         if ((flags & 1) != 0)
@@ -530,7 +530,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void* bpc(boost.lq* self, uint flags)
+    internal unsafe static void* DestroyImpLineArcItemListHolder(boost.lq* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -547,12 +547,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static NestProfessor.ImpLineArcItemList* bpd(boost.lq* self)
+    internal unsafe static NestProfessor.ImpLineArcItemList* GetImpLineArcItemList(boost.lq* self)
     {
         return *(NestProfessor.ImpLineArcItemList**)self;
     }
 
-    internal unsafe static boost.lq* bmn(boost.lq* self)
+    internal unsafe static boost.lq* InitImpLineArcItemListHolder(boost.lq* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -562,7 +562,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for ImpLineArcItemList handles.
     /// </summary>
-    internal unsafe static void bpf(boost.lq* self, boost.lq* other)
+    internal unsafe static void SwapImpLineArcItemListHolders(boost.lq* self, boost.lq* other)
     {
         NestProfessor.ImpLineArcItemList* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -574,7 +574,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bph(NestProfessor.ImpLineArcItemList** _Left, NestProfessor.ImpLineArcItemList** _Right)
+    internal unsafe static void SwapImpLineArcItemListPointers(NestProfessor.ImpLineArcItemList** _Left, NestProfessor.ImpLineArcItemList** _Right)
     {
         NestProfessor.ImpLineArcItemList* x;
         x = *_Left;
@@ -582,32 +582,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpLineArcItemList** bpj(NestProfessor.ImpLineArcItemList** _Arg)
+    internal unsafe static NestProfessor.ImpLineArcItemList** MoveImpLineArcItemListPointer(NestProfessor.ImpLineArcItemList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bpm(boost.detail.sp_any_pointer* self, boost.lq* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.lq* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bpn(boost.detail.sp_any_pointer* self, NestProfessor.ImpLineArcItemList* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpLineArcItemList* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bpo(boost.detail.nj* self)
+    internal unsafe static void* GetImpLineArcItemListUntypedDeleter(boost.detail.nj* self)
     {
         return null;
     }
 
-    internal unsafe static void* bpp(boost.detail.nj* self, type_info* typeInfo)
+    internal unsafe static void* GetImpLineArcItemListDeleter(boost.detail.nj* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bpq(boost.detail.nj* self, type_info* typeInfo)
+    internal unsafe static void* GetImpLineArcItemListLocalDeleter(boost.detail.nj* self, type_info* typeInfo)
     {
         return null;
     }
@@ -630,7 +630,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bpw(NestProfessor.ImpLineArcItemList* self, uint flags)
+    internal unsafe static void* DestroyImpLineArcItemList(NestProfessor.ImpLineArcItemList* self, uint flags)
     {
         DestructImpLineArcItemList(self);
         if ((flags & 1) != 0)
@@ -641,7 +641,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void* bpx(boost.lc* self, uint flags)
+    internal unsafe static void* DestroyImpPolyDataHolder(boost.lc* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -658,12 +658,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static NestProfessor.ImpPolyData* bpy(boost.lc* self)
+    internal unsafe static NestProfessor.ImpPolyData* GetImpPolyData(boost.lc* self)
     {
         return *(NestProfessor.ImpPolyData**)self;
     }
 
-    internal unsafe static boost.lc* bkz(boost.lc* self)
+    internal unsafe static boost.lc* InitImpPolyDataHolder(boost.lc* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -673,7 +673,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for ImpPolyData handles.
     /// </summary>
-    internal unsafe static void bqa(boost.lc* self, boost.lc* other)
+    internal unsafe static void SwapImpPolyDataHolders(boost.lc* self, boost.lc* other)
     {
         NestProfessor.ImpPolyData* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -685,7 +685,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bqc(NestProfessor.ImpPolyData** _Left, NestProfessor.ImpPolyData** _Right)
+    internal unsafe static void SwapImpPolyDataPointers(NestProfessor.ImpPolyData** _Left, NestProfessor.ImpPolyData** _Right)
     {
         NestProfessor.ImpPolyData* x;
         x = *_Left;
@@ -693,32 +693,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpPolyData** bqe(NestProfessor.ImpPolyData** _Arg)
+    internal unsafe static NestProfessor.ImpPolyData** MoveImpPolyDataPointer(NestProfessor.ImpPolyData** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bqh(boost.detail.sp_any_pointer* self, boost.lc* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.lc* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bqi(boost.detail.sp_any_pointer* self, NestProfessor.ImpPolyData* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpPolyData* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bqj(boost.detail.ns* self)
+    internal unsafe static void* GetImpPolyDataUntypedDeleter(boost.detail.ns* self)
     {
         return null;
     }
 
-    internal unsafe static void* bqk(boost.detail.ns* self, type_info* typeInfo)
+    internal unsafe static void* GetImpPolyDataDeleter(boost.detail.ns* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bql(boost.detail.ns* self, type_info* typeInfo)
+    internal unsafe static void* GetImpPolyDataLocalDeleter(boost.detail.ns* self, type_info* typeInfo)
     {
         return null;
     }
@@ -740,7 +740,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bqr(NestProfessor.ImpPolyData* self, uint flags)
+    internal unsafe static void* DestroyImpPolyData(NestProfessor.ImpPolyData* self, uint flags)
     {
         DestructImpPolyData(self);
         if ((flags & 1) != 0)
@@ -751,7 +751,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void* bqs(boost.lo* self, uint flags)
+    internal unsafe static void* DestroyImpPolyDataListHolder(boost.lo* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -768,12 +768,12 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static NestProfessor.ImpPolyDataList* bqt(boost.lo* self)
+    internal unsafe static NestProfessor.ImpPolyDataList* GetImpPolyDataList(boost.lo* self)
     {
         return *(NestProfessor.ImpPolyDataList**)self;
     }
 
-    internal unsafe static boost.lo* bmq(boost.lo* self)
+    internal unsafe static boost.lo* InitImpPolyDataListHolder(boost.lo* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -783,7 +783,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for ImpPolyDataList handles.
     /// </summary>
-    internal unsafe static void bqv(boost.lo* self, boost.lo* other)
+    internal unsafe static void SwapImpPolyDataListHolders(boost.lo* self, boost.lo* other)
     {
         NestProfessor.ImpPolyDataList* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -795,7 +795,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bqx(NestProfessor.ImpPolyDataList** _Left, NestProfessor.ImpPolyDataList** _Right)
+    internal unsafe static void SwapImpPolyDataListPointers(NestProfessor.ImpPolyDataList** _Left, NestProfessor.ImpPolyDataList** _Right)
     {
         NestProfessor.ImpPolyDataList* x;
         x = *_Left;
@@ -803,32 +803,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.ImpPolyDataList** bqz(NestProfessor.ImpPolyDataList** _Arg)
+    internal unsafe static NestProfessor.ImpPolyDataList** MoveImpPolyDataListPointer(NestProfessor.ImpPolyDataList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* brc(boost.detail.sp_any_pointer* self, boost.lo* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.lo* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* brd(boost.detail.sp_any_pointer* self, NestProfessor.ImpPolyDataList* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.ImpPolyDataList* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bre(boost.detail.oi* self)
+    internal unsafe static void* GetImpPolyDataListUntypedDeleter(boost.detail.oi* self)
     {
         return null;
     }
 
-    internal unsafe static void* brf(boost.detail.oi* self, type_info* typeInfo)
+    internal unsafe static void* GetImpPolyDataListDeleter(boost.detail.oi* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* brg(boost.detail.oi* self, type_info* typeInfo)
+    internal unsafe static void* GetImpPolyDataListLocalDeleter(boost.detail.oi* self, type_info* typeInfo)
     {
         return null;
     }
@@ -851,7 +851,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* brm(NestProfessor.ImpPolyDataList* self, uint flags)
+    internal unsafe static void* DestroyImpPolyDataList(NestProfessor.ImpPolyDataList* self, uint flags)
     {
         DestructImpPolyDataList(self);
         if ((flags & 1) != 0)
@@ -862,7 +862,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void* brn(boost.kf* self, uint flags)
+    internal unsafe static void* DestroyLineItemHolder(boost.kf* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -882,7 +882,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for LineItem handles.
     /// </summary>
-    internal unsafe static void brp(boost.kf* self, boost.kf* other)
+    internal unsafe static void SwapLineItemHolders(boost.kf* self, boost.kf* other)
     {
         NestProfessor.LineItem* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -894,7 +894,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void brs(NestProfessor.LineItem** _Left, NestProfessor.LineItem** _Right)
+    internal unsafe static void SwapLineItemPointers(NestProfessor.LineItem** _Left, NestProfessor.LineItem** _Right)
     {
         NestProfessor.LineItem* x;
         x = *_Left;
@@ -902,37 +902,37 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.LineItem** bru(NestProfessor.LineItem** _Arg)
+    internal unsafe static NestProfessor.LineItem** MoveLineItemPointer(NestProfessor.LineItem** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* brw(boost.detail.sp_any_pointer* self, boost.kf* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.kf* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* brx(boost.detail.sp_any_pointer* self, NestProfessor.LineItem* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.LineItem* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* bry(boost.detail.kr* self)
+    internal unsafe static void* GetLineItemUntypedDeleter(boost.detail.kr* self)
     {
         return null;
     }
 
-    internal unsafe static void* brz(boost.detail.kr* self, type_info* typeInfo)
+    internal unsafe static void* GetLineItemDeleter(boost.detail.kr* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bsa(boost.detail.kr* self, type_info* typeInfo)
+    internal unsafe static void* GetLineItemLocalDeleter(boost.detail.kr* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void bsg(boost.pg* self)
+    internal unsafe static void ReleaseMatListHolder(boost.pg* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -942,7 +942,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bsh(boost.pi* self)
+    internal unsafe static void ReleasePoly2DListHolder(boost.pi* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -952,7 +952,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bsi(boost.ph* self)
+    internal unsafe static void ReleaseRectMatHolder(boost.ph* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -962,7 +962,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bsj(boost.pj* self)
+    internal unsafe static void ReleasePolyMatHolder(boost.pj* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -972,7 +972,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* bsk(boost.pg* self, uint flags)
+    internal unsafe static void* DestroyMatListHolder(boost.pg* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -999,12 +999,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static NestProfessor.MatList* bsp(boost.pg* self)
+    internal unsafe static NestProfessor.MatList* GetMatList(boost.pg* self)
     {
         return *(NestProfessor.MatList**)self;
     }
 
-    internal unsafe static boost.pg* bsr(boost.pg* self)
+    internal unsafe static boost.pg* InitMatListHolder(boost.pg* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -1019,7 +1019,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for MatList handles.
     /// </summary>
-    internal unsafe static void bsu(boost.pg* self, boost.pg* other)
+    internal unsafe static void SwapMatListHolders(boost.pg* self, boost.pg* other)
     {
         NestProfessor.MatList* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -1031,7 +1031,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void bta(NestProfessor.MatList** _Left, NestProfessor.MatList** _Right)
+    internal unsafe static void SwapMatListPointers(NestProfessor.MatList** _Left, NestProfessor.MatList** _Right)
     {
         NestProfessor.MatList* x;
         x = *_Left;
@@ -1039,14 +1039,14 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static boost.ph* bsm(boost.ph* self)
+    internal unsafe static boost.ph* InitRectMatHolder(boost.ph* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
         return self;
     }
 
-    internal unsafe static boost.pj* bsn(boost.pj* self)
+    internal unsafe static boost.pj* InitPolyMatHolder(boost.pj* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -1066,32 +1066,32 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static NestProfessor.MatList** bth(NestProfessor.MatList** _Arg)
+    internal unsafe static NestProfessor.MatList** MoveMatListPointer(NestProfessor.MatList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* btk(boost.detail.sp_any_pointer* self, boost.pg* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.pg* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* btl(boost.detail.sp_any_pointer* self, NestProfessor.MatList* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.MatList* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* btm(boost.detail.pv* self)
+    internal unsafe static void* GetMatListUntypedDeleter(boost.detail.pv* self)
     {
         return null;
     }
 
-    internal unsafe static void* btn(boost.detail.pv* self, type_info* typeInfo)
+    internal unsafe static void* GetMatListDeleter(boost.detail.pv* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* bto(boost.detail.pv* self, type_info* typeInfo)
+    internal unsafe static void* GetMatListLocalDeleter(boost.detail.pv* self, type_info* typeInfo)
     {
         return null;
     }
@@ -1113,7 +1113,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* btu(NestProfessor.MatList* self, uint flags)
+    internal unsafe static void* DestroyMatList(NestProfessor.MatList* self, uint flags)
     {
         DestructMatList(self);
         if ((flags & 1) != 0)
@@ -1127,7 +1127,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the Matrix2D handle's reference and frees its 8 bytes when bit 0 of flags is set.
     /// </summary>
-    internal unsafe static void* btv(boost.ar* self, uint flags)
+    internal unsafe static void* DestroyMatrix2DHolder(boost.ar* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1158,7 +1158,7 @@ internal partial class Module1
     /// <summary>
     /// Same two-field swap for Matrix2D handles.
     /// </summary>
-    internal unsafe static void btx(boost.ar* self, boost.ar* other)
+    internal unsafe static void SwapMatrix2DHolders(boost.ar* self, boost.ar* other)
     {
         NestProfessor.Matrix2D* _Left;
         boost.detail.sp_counted_base* _Right;
@@ -1170,7 +1170,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((byte*)self + 4) = _Right;
     }
 
-    internal unsafe static void btz(NestProfessor.Matrix2D** _Left, NestProfessor.Matrix2D** _Right)
+    internal unsafe static void SwapMatrix2DPointers(NestProfessor.Matrix2D** _Left, NestProfessor.Matrix2D** _Right)
     {
         NestProfessor.Matrix2D* x;
         x = *_Left;
@@ -1178,32 +1178,32 @@ internal partial class Module1
         *_Right = x;
     }
 
-    internal unsafe static NestProfessor.Matrix2D** bub(NestProfessor.Matrix2D** _Arg)
+    internal unsafe static NestProfessor.Matrix2D** MoveMatrix2DPointer(NestProfessor.Matrix2D** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bud(boost.detail.sp_any_pointer* self, boost.ar* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, boost.ar* pointee)
     {
         return self;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* bue(boost.detail.sp_any_pointer* self, NestProfessor.Matrix2D* pointee)
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* self, NestProfessor.Matrix2D* pointee)
     {
         return self;
     }
 
-    internal unsafe static void* buf(boost.detail.qe* self)
+    internal unsafe static void* GetMatrix2DUntypedDeleter(boost.detail.qe* self)
     {
         return null;
     }
 
-    internal unsafe static void* bug(boost.detail.qe* self, type_info* typeInfo)
+    internal unsafe static void* GetMatrix2DDeleter(boost.detail.qe* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void* buh(boost.detail.qe* self, type_info* typeInfo)
+    internal unsafe static void* GetMatrix2DLocalDeleter(boost.detail.qe* self, type_info* typeInfo)
     {
         return null;
     }
@@ -1228,7 +1228,7 @@ internal partial class Module1
     /// <summary>
     /// DestructMatrix2D always runs; the 72 bytes are freed only when bit 0 of flags is set.
     /// </summary>
-    internal unsafe static void* bun(NestProfessor.Matrix2D* self, uint flags)
+    internal unsafe static void* DestroyMatrix2D(NestProfessor.Matrix2D* self, uint flags)
     {
         DestructMatrix2D(self);
         if ((flags & 1) != 0)
@@ -1249,7 +1249,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bup(boost.qn* self)
+    internal unsafe static void ReleasePartPmtHolder(boost.qn* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1269,7 +1269,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bur(boost.qp* self)
+    internal unsafe static void ReleasePartTopItemListHolder(boost.qp* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1279,7 +1279,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bus(boost.qq* self)
+    internal unsafe static void ReleaseSheetHolder(boost.qq* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1289,7 +1289,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void but(boost.qr* self)
+    internal unsafe static void ReleaseSheetListHolder(boost.qr* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1299,7 +1299,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void buu(boost.qs* self)
+    internal unsafe static void ReleaseNestPriorityHolder(boost.qs* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1319,7 +1319,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void buw(boost.qu* self)
+    internal unsafe static void ReleaseNestPartListHolder(boost.qu* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1329,7 +1329,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bux(boost.qv* self)
+    internal unsafe static void ReleaseNestParamHolder(boost.qv* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1349,7 +1349,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void buz(boost.qz* self)
+    internal unsafe static void ReleasePath2DHolder(boost.qz* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1359,7 +1359,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bva(boost.ra* self)
+    internal unsafe static void ReleasePath2DListHolder(boost.ra* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1369,7 +1369,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bvb(boost.rc* self)
+    internal unsafe static void ReleasePartPmtRectHolder(boost.rc* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1379,7 +1379,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bvc(boost.rd* self)
+    internal unsafe static void ReleasePartPmtRectListHolder(boost.rd* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1415,7 +1415,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void bve(boost.rb* self)
+    internal unsafe static void ReleaseReturnInfo_of_CheckClosedBoundaryHolder(boost.rb* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1425,7 +1425,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void bvf(boost.qy* self)
+    internal unsafe static void ReleaseReturnInfo_of_BuildRemnantMatHolder(boost.qy* self)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);
@@ -1457,7 +1457,7 @@ internal partial class Module1
     /// <summary>
     /// Returns the raw NestParam pointer; the reference count is unchanged.
     /// </summary>
-    internal unsafe static NestProfessor.NestParam* bvn(boost.qv* self)
+    internal unsafe static NestProfessor.NestParam* GetNestParam(boost.qv* self)
     {
         return *(NestProfessor.NestParam**)self;
     }
@@ -1465,13 +1465,13 @@ internal partial class Module1
     /// <summary>
     /// Returns the raw NestPriority pointer; the reference count is unchanged.
     /// </summary>
-    internal unsafe static NestProfessor.NestPriority* bvr(boost.qs* self)
+    internal unsafe static NestProfessor.NestPriority* GetNestPriority(boost.qs* self)
     {
         return *(NestProfessor.NestPriority**)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bvx(boost.qn* self)
+    internal unsafe static bool IsPartPmtHolderEmpty(boost.qn* self)
     {
         return *(int*)self == 0;
     }
@@ -1480,7 +1480,7 @@ internal partial class Module1
     /// Releases the NestParam handle's reference, then frees its 8 bytes only when bit 0 of flags
     /// is set.
     /// </summary>
-    internal unsafe static void* bwa(boost.qv* self, uint flags)
+    internal unsafe static void* DestroyNestParamHolder(boost.qv* self, uint flags)
     {
         uint num;
         num = *(uint*)((byte*)self + 4);

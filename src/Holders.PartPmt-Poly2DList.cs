@@ -3,17 +3,17 @@ using NestProfessor;
 
 internal partial class Module1
 {
-    internal unsafe static boost.detail.sp_any_pointer* cfp(boost.detail.sp_any_pointer* a, boost.qn* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.qn* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* cfq(boost.detail.sp_any_pointer* a, PartPmt* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartPmt* A_0) => a;
 
-    internal unsafe static void* cfr(boost.detail.uz* a) => default;
+    internal unsafe static void* GetPartPmtUntypedDeleter(boost.detail.uz* a) => default;
 
-    internal unsafe static void* cfs(boost.detail.uz* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtDeleter(boost.detail.uz* a, type_info* A_0) => default;
 
-    internal unsafe static void* cft(boost.detail.uz* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtLocalDeleter(boost.detail.uz* a, type_info* A_0) => default;
 
-    internal unsafe static void* cfz(boost.qo* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtListHolder(boost.qo* a, uint A_0)
     {
         // Second word is the count block; it is released only when not null, so an empty or reset
         // holder releases nothing.
@@ -31,7 +31,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static PartPmtList* cga(boost.qo* a)
+    internal unsafe static PartPmtList* GetPartPmtList(boost.qo* a)
     {
         return *(PartPmtList**)a;
     }
@@ -40,14 +40,14 @@ internal partial class Module1
     /// Empty state is both words zero; the release helpers depend on a zero count word to skip
     /// releasing.
     /// </summary>
-    internal unsafe static boost.qo* bvw(boost.qo* a)
+    internal unsafe static boost.qo* InitPartPmtListHolder(boost.qo* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
         return a;
     }
 
-    internal unsafe static void cgc(boost.qo* a, boost.qo* other)
+    internal unsafe static void SwapPartPmtListHolders(boost.qo* a, boost.qo* other)
     {
         // Swaps the object words and then the count words, keeping each object with its own count;
         // no count changes because ownership only moves.
@@ -66,14 +66,14 @@ internal partial class Module1
         Deallocate(_Ptr, _Count, 8u);
     }
 
-    internal unsafe static boost.qn* cge(std.vm* a, uint _Count)
+    internal unsafe static boost.qn* AllocatePartPmtHolders(std.vm* a, uint _Count)
     {
         // Allocates raw space for _Count 8-byte holders without building them; the caller fills
         // each slot.
         return (boost.qn*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
-    internal unsafe static boost.qn* cgf(std.vq* a, uint _Count)
+    internal unsafe static boost.qn* AllocatePartPmtHolders(std.vq* a, uint _Count)
     {
         return (boost.qn*)Allocate(_Count, 8u, _0_Newsize: true);
     }
@@ -112,7 +112,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void cgo(PartPmtList** _Left, PartPmtList** _Right)
+    internal unsafe static void SwapPartPmtListPointers(PartPmtList** _Left, PartPmtList** _Right)
     {
         // Swaps only the raw pointers; no counts are touched.
         var partPmtList = *(PartPmtList**)_Left;
@@ -153,7 +153,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static PartPmtList** cgy(PartPmtList** _Arg)
+    internal unsafe static PartPmtList** MovePartPmtListPointer(PartPmtList** _Arg)
     {
         return _Arg;
     }
@@ -168,11 +168,11 @@ internal partial class Module1
         return RotatePartPmtHolders(_First, _Mid, _Last);
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* chf(boost.detail.sp_any_pointer* a, boost.av* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.av* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* chg(boost.detail.sp_any_pointer* a, Rect2D* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, Rect2D* A_0) => a;
 
-    internal unsafe static void chi(std.vm* a, boost.qn* _Ptr)
+    internal unsafe static void ReleasePartPmtHolder(std.vm* a, boost.qn* _Ptr)
     {
         var num = *(int*)((int)_Ptr + 4);
         if (num != 0)
@@ -192,11 +192,11 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static void* chm(boost.detail.vr* a) => default;
+    internal unsafe static void* GetRect2DUntypedDeleter(boost.detail.vr* a) => default;
 
-    internal unsafe static void* chn(boost.detail.vr* a, type_info* A_0) => default;
+    internal unsafe static void* GetRect2DDeleter(boost.detail.vr* a, type_info* A_0) => default;
 
-    internal unsafe static void* cho(boost.detail.vr* a, type_info* A_0) => default;
+    internal unsafe static void* GetRect2DLocalDeleter(boost.detail.vr* a, type_info* A_0) => default;
 
     internal unsafe static void DisposeRect2D(boost.detail.vr* a)
     {
@@ -205,9 +205,9 @@ internal partial class Module1
         DeleteRect2D((Rect2D*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* chu(boost.detail.sp_any_pointer* a, boost.qo* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.qo* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* chv(boost.detail.sp_any_pointer* a, PartPmtList* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartPmtList* A_0) => a;
 
     internal unsafe static boost.qn* RotatePartPmtHolders(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
     {
@@ -254,7 +254,7 @@ internal partial class Module1
     /// <summary>
     /// Always runs the teardown; the 32 bytes are freed only when the low bit of A_0 is set.
     /// </summary>
-    internal unsafe static void* cid(Rect2D* a, uint A_0)
+    internal unsafe static void* DestroyRect2D(Rect2D* a, uint A_0)
     {
         DestructRect2D(a);
         if ((A_0 & 1u) != 0)
@@ -264,11 +264,11 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void* cie(boost.detail.vs* a) => default;
+    internal unsafe static void* GetPartPmtListUntypedDeleter(boost.detail.vs* a) => default;
 
-    internal unsafe static void* cif(boost.detail.vs* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtListDeleter(boost.detail.vs* a, type_info* A_0) => default;
 
-    internal unsafe static void* cig(boost.detail.vs* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtListLocalDeleter(boost.detail.vs* a, type_info* A_0) => default;
 
     internal unsafe static void DisposePartPmtList(boost.detail.vs* a)
     {
@@ -325,7 +325,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* ciu(PartPmtList* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtList(PartPmtList* a, uint A_0)
     {
         DestructPartPmtList(a);
         if ((A_0 & 1u) != 0)
@@ -392,7 +392,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void* cjf(boost.rc* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtRectHolder(boost.rc* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -406,19 +406,19 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static PartPmtRect* cjg(boost.rc* a)
+    internal unsafe static PartPmtRect* GetPartPmtRect(boost.rc* a)
     {
         return *(PartPmtRect**)a;
     }
 
-    internal unsafe static boost.rc* bvi(boost.rc* a)
+    internal unsafe static boost.rc* InitPartPmtRectHolder(boost.rc* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
         return a;
     }
 
-    internal unsafe static void cji(boost.rc* a, boost.rc* other)
+    internal unsafe static void SwapPartPmtRectHolders(boost.rc* a, boost.rc* other)
     {
         var partPmtRect = *(PartPmtRect**)a;
         *(int*)a = *(int*)other;
@@ -428,34 +428,34 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void cjk(PartPmtRect** _Left, PartPmtRect** _Right)
+    internal unsafe static void SwapPartPmtRectPointers(PartPmtRect** _Left, PartPmtRect** _Right)
     {
         var partPmtRect = *(PartPmtRect**)_Left;
         *(PartPmtRect**)_Left = *(PartPmtRect**)_Right;
         *(PartPmtRect**)_Right = partPmtRect;
     }
 
-    internal unsafe static PartPmtRect** cjm(PartPmtRect** _Arg)
+    internal unsafe static PartPmtRect** MovePartPmtRectPointer(PartPmtRect** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cjp(boost.detail.sp_any_pointer* a, boost.rc* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.rc* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* cjq(boost.detail.sp_any_pointer* a, PartPmtRect* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartPmtRect* A_0) => a;
 
-    internal unsafe static void* cjr(boost.detail.wb* a) => default;
+    internal unsafe static void* GetPartPmtRectUntypedDeleter(boost.detail.wb* a) => default;
 
-    internal unsafe static void* cjs(boost.detail.wb* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtRectDeleter(boost.detail.wb* a, type_info* A_0) => default;
 
-    internal unsafe static void* cjt(boost.detail.wb* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtRectLocalDeleter(boost.detail.wb* a, type_info* A_0) => default;
 
-    internal unsafe static void cju(boost.detail.wb* a)
+    internal unsafe static void DisposePartPmtRect(boost.detail.wb* a)
     {
-        cjy((PartPmtRect*)(*(int*)((int)a + 12)));
+        DeletePartPmtRect((PartPmtRect*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static void cjy(PartPmtRect* x)
+    internal unsafe static void DeletePartPmtRect(PartPmtRect* x)
     {
         if (x != null)
         {
@@ -465,7 +465,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* cjz(PartPmtRect* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtRect(PartPmtRect* a, uint A_0)
     {
         dnq(a);
         if ((A_0 & 1u) != 0)
@@ -475,7 +475,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void* cka(boost.rd* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtRectListHolder(boost.rd* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -489,12 +489,12 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static PartPmtRectList* ckb(boost.rd* a)
+    internal unsafe static PartPmtRectList* GetPartPmtRectList(boost.rd* a)
     {
         return *(PartPmtRectList**)a;
     }
 
-    internal unsafe static boost.rd* bvh(boost.rd* a)
+    internal unsafe static boost.rd* InitPartPmtRectListHolder(boost.rd* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
@@ -502,14 +502,14 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool ckd(boost.rc* a)
+    internal unsafe static bool IsPartPmtRectHolderEmpty(boost.rc* a)
     {
         // True when the holder's object word is zero, meaning it holds nothing; the count word is
         // not checked.
         return *(int*)a == 0;
     }
 
-    internal unsafe static void cke(boost.rd* a, boost.rd* other)
+    internal unsafe static void SwapPartPmtRectListHolders(boost.rd* a, boost.rd* other)
     {
         var partPmtRectList = *(PartPmtRectList**)a;
         *(int*)a = *(int*)other;
@@ -519,34 +519,34 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void ckg(PartPmtRectList** _Left, PartPmtRectList** _Right)
+    internal unsafe static void SwapPartPmtRectListPointers(PartPmtRectList** _Left, PartPmtRectList** _Right)
     {
         var partPmtRectList = *(PartPmtRectList**)_Left;
         *(PartPmtRectList**)_Left = *(PartPmtRectList**)_Right;
         *(PartPmtRectList**)_Right = partPmtRectList;
     }
 
-    internal unsafe static PartPmtRectList** cki(PartPmtRectList** _Arg)
+    internal unsafe static PartPmtRectList** MovePartPmtRectListPointer(PartPmtRectList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* ckl(boost.detail.sp_any_pointer* a, boost.rd* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.rd* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* ckm(boost.detail.sp_any_pointer* a, PartPmtRectList* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartPmtRectList* A_0) => a;
 
-    internal unsafe static void* ckn(boost.detail.wr* a) => default;
+    internal unsafe static void* GetPartPmtRectListUntypedDeleter(boost.detail.wr* a) => default;
 
-    internal unsafe static void* cko(boost.detail.wr* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtRectListDeleter(boost.detail.wr* a, type_info* A_0) => default;
 
-    internal unsafe static void* ckp(boost.detail.wr* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartPmtRectListLocalDeleter(boost.detail.wr* a, type_info* A_0) => default;
 
-    internal unsafe static void ckq(boost.detail.wr* a)
+    internal unsafe static void DisposePartPmtRectList(boost.detail.wr* a)
     {
-        cku((PartPmtRectList*)(*(int*)((int)a + 12)));
+        DeletePartPmtRectList((PartPmtRectList*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static void cku(PartPmtRectList* x)
+    internal unsafe static void DeletePartPmtRectList(PartPmtRectList* x)
     {
         if (x != null)
         {
@@ -555,7 +555,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* ckv(PartPmtRectList* a, uint A_0)
+    internal unsafe static void* DestroyPartPmtRectList(PartPmtRectList* a, uint A_0)
     {
         dnw(a);
         if ((A_0 & 1u) != 0)
@@ -565,7 +565,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void ckw(boost.wz* a)
+    internal unsafe static void ReleasePartTopItemHolder(boost.wz* a)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -574,7 +574,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* ckx(boost.wz* a, uint A_0)
+    internal unsafe static void* DestroyPartTopItemHolder(boost.wz* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -588,19 +588,19 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static PartTopItem* cky(boost.wz* a)
+    internal unsafe static PartTopItem* GetPartTopItem(boost.wz* a)
     {
         return *(PartTopItem**)a;
     }
 
-    internal unsafe static boost.wz* cla(boost.wz* a)
+    internal unsafe static boost.wz* InitPartTopItemHolder(boost.wz* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
         return a;
     }
 
-    internal unsafe static void clb(boost.wz* a, boost.wz* other)
+    internal unsafe static void SwapPartTopItemHolders(boost.wz* a, boost.wz* other)
     {
         var partTopItem = *(PartTopItem**)a;
         *(int*)a = *(int*)other;
@@ -610,29 +610,29 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void cld(PartTopItem** _Left, PartTopItem** _Right)
+    internal unsafe static void SwapPartTopItemPointers(PartTopItem** _Left, PartTopItem** _Right)
     {
         var partTopItem = *(PartTopItem**)_Left;
         *(PartTopItem**)_Left = *(PartTopItem**)_Right;
         *(PartTopItem**)_Right = partTopItem;
     }
 
-    internal unsafe static PartTopItem** clf(PartTopItem** _Arg)
+    internal unsafe static PartTopItem** MovePartTopItemPointer(PartTopItem** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cli(boost.detail.sp_any_pointer* a, boost.wz* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.wz* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* clj(boost.detail.sp_any_pointer* a, PartTopItem* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartTopItem* A_0) => a;
 
-    internal unsafe static void* clk(boost.detail.xa* a) => default;
+    internal unsafe static void* GetPartTopItemUntypedDeleter(boost.detail.xa* a) => default;
 
-    internal unsafe static void* cll(boost.detail.xa* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartTopItemDeleter(boost.detail.xa* a, type_info* A_0) => default;
 
-    internal unsafe static void* clm(boost.detail.xa* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartTopItemLocalDeleter(boost.detail.xa* a, type_info* A_0) => default;
 
-    internal unsafe static void* cls(boost.qp* a, uint A_0)
+    internal unsafe static void* DestroyPartTopItemListHolder(boost.qp* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -646,19 +646,19 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static PartTopItemList* clt(boost.qp* a)
+    internal unsafe static PartTopItemList* GetPartTopItemList(boost.qp* a)
     {
         return *(PartTopItemList**)a;
     }
 
-    internal unsafe static boost.qp* bvv(boost.qp* a)
+    internal unsafe static boost.qp* InitPartTopItemListHolder(boost.qp* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
         return a;
     }
 
-    internal unsafe static void clv(boost.qp* a, boost.qp* other)
+    internal unsafe static void SwapPartTopItemListHolders(boost.qp* a, boost.qp* other)
     {
         var partTopItemList = *(PartTopItemList**)a;
         *(int*)a = *(int*)other;
@@ -668,27 +668,27 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void clx(PartTopItemList** _Left, PartTopItemList** _Right)
+    internal unsafe static void SwapPartTopItemListPointers(PartTopItemList** _Left, PartTopItemList** _Right)
     {
         var partTopItemList = *(PartTopItemList**)_Left;
         *(PartTopItemList**)_Left = *(PartTopItemList**)_Right;
         *(PartTopItemList**)_Right = partTopItemList;
     }
 
-    internal unsafe static PartTopItemList** clz(PartTopItemList** _Arg)
+    internal unsafe static PartTopItemList** MovePartTopItemListPointer(PartTopItemList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cmc(boost.detail.sp_any_pointer* a, boost.qp* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.qp* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* cmd(boost.detail.sp_any_pointer* a, PartTopItemList* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, PartTopItemList* A_0) => a;
 
-    internal unsafe static void* cme(boost.detail.xr* a) => default;
+    internal unsafe static void* GetPartTopItemListUntypedDeleter(boost.detail.xr* a) => default;
 
-    internal unsafe static void* cmf(boost.detail.xr* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartTopItemListDeleter(boost.detail.xr* a, type_info* A_0) => default;
 
-    internal unsafe static void* cmg(boost.detail.xr* a, type_info* A_0) => default;
+    internal unsafe static void* GetPartTopItemListLocalDeleter(boost.detail.xr* a, type_info* A_0) => default;
 
     internal unsafe static void DisposePartTopItemList(boost.detail.xr* a)
     {
@@ -704,7 +704,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* cmm(PartTopItemList* a, uint A_0)
+    internal unsafe static void* DestroyPartTopItemList(PartTopItemList* a, uint A_0)
     {
         DestructPartTopItemList(a);
         if ((A_0 & 1u) != 0)
@@ -714,7 +714,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void* cmn(boost.qz* a, uint A_0)
+    internal unsafe static void* DestroyPath2DHolder(boost.qz* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -728,19 +728,19 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static Path2D* cmo(boost.qz* a)
+    internal unsafe static Path2D* GetPath2D(boost.qz* a)
     {
         return *(Path2D**)a;
     }
 
-    internal unsafe static boost.qz* bvk(boost.qz* a)
+    internal unsafe static boost.qz* InitPath2DHolder(boost.qz* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
         return a;
     }
 
-    internal unsafe static void cmq(boost.qz* a, boost.qz* other)
+    internal unsafe static void SwapPath2DHolders(boost.qz* a, boost.qz* other)
     {
         var path2D = *(Path2D**)a;
         *(int*)a = *(int*)other;
@@ -750,29 +750,29 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void cms(Path2D** _Left, Path2D** _Right)
+    internal unsafe static void SwapPath2DPointers(Path2D** _Left, Path2D** _Right)
     {
         var path2D = *(Path2D**)_Left;
         *(Path2D**)_Left = *(Path2D**)_Right;
         *(Path2D**)_Right = path2D;
     }
 
-    internal unsafe static Path2D** cmu(Path2D** _Arg)
+    internal unsafe static Path2D** MovePath2DPointer(Path2D** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cmx(boost.detail.sp_any_pointer* a, boost.qz* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.qz* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* cmy(boost.detail.sp_any_pointer* a, Path2D* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, Path2D* A_0) => a;
 
-    internal unsafe static void* cmz(boost.detail.yd* a) => default;
+    internal unsafe static void* GetPath2DUntypedDeleter(boost.detail.yd* a) => default;
 
-    internal unsafe static void* cna(boost.detail.yd* a, type_info* A_0) => default;
+    internal unsafe static void* GetPath2DDeleter(boost.detail.yd* a, type_info* A_0) => default;
 
-    internal unsafe static void* cnb(boost.detail.yd* a, type_info* A_0) => default;
+    internal unsafe static void* GetPath2DLocalDeleter(boost.detail.yd* a, type_info* A_0) => default;
 
-    internal unsafe static void* cnh(boost.ra* a, uint A_0)
+    internal unsafe static void* DestroyPath2DListHolder(boost.ra* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -786,12 +786,12 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static Path2DList* cni(boost.ra* a)
+    internal unsafe static Path2DList* GetPath2DList(boost.ra* a)
     {
         return *(Path2DList**)a;
     }
 
-    internal unsafe static boost.ra* bvj(boost.ra* a)
+    internal unsafe static boost.ra* InitPath2DListHolder(boost.ra* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
@@ -799,12 +799,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cnk(boost.qz* a)
+    internal unsafe static bool IsPath2DHolderEmpty(boost.qz* a)
     {
         return *(int*)a == 0;
     }
 
-    internal unsafe static void cnl(boost.ra* a, boost.ra* other)
+    internal unsafe static void SwapPath2DListHolders(boost.ra* a, boost.ra* other)
     {
         var path2DList = *(Path2DList**)a;
         *(int*)a = *(int*)other;
@@ -814,34 +814,34 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void cnn(Path2DList** _Left, Path2DList** _Right)
+    internal unsafe static void SwapPath2DListPointers(Path2DList** _Left, Path2DList** _Right)
     {
         var path2DList = *(Path2DList**)_Left;
         *(Path2DList**)_Left = *(Path2DList**)_Right;
         *(Path2DList**)_Right = path2DList;
     }
 
-    internal unsafe static Path2DList** cnp(Path2DList** _Arg)
+    internal unsafe static Path2DList** MovePath2DListPointer(Path2DList** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cns(boost.detail.sp_any_pointer* a, boost.ra* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.ra* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* cnt(boost.detail.sp_any_pointer* a, Path2DList* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, Path2DList* A_0) => a;
 
-    internal unsafe static void* cnu(boost.detail.yv* a) => default;
+    internal unsafe static void* GetPath2DListUntypedDeleter(boost.detail.yv* a) => default;
 
-    internal unsafe static void* cnv(boost.detail.yv* a, type_info* A_0) => default;
+    internal unsafe static void* GetPath2DListDeleter(boost.detail.yv* a, type_info* A_0) => default;
 
-    internal unsafe static void* cnw(boost.detail.yv* a, type_info* A_0) => default;
+    internal unsafe static void* GetPath2DListLocalDeleter(boost.detail.yv* a, type_info* A_0) => default;
 
-    internal unsafe static void cnx(boost.detail.yv* a)
+    internal unsafe static void DisposePath2DList(boost.detail.yv* a)
     {
-        cob((Path2DList*)(*(int*)((int)a + 12)));
+        DeletePath2DList((Path2DList*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static void cob(Path2DList* x)
+    internal unsafe static void DeletePath2DList(Path2DList* x)
     {
         if (x != null)
         {
@@ -850,7 +850,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* coc(Path2DList* a, uint A_0)
+    internal unsafe static void* DestroyPath2DList(Path2DList* a, uint A_0)
     {
         dos(a);
         if ((A_0 & 1u) != 0)
@@ -866,7 +866,7 @@ internal partial class Module1
         *(double*)((int)a + 8) = DoublePairGetY((DoublePair*)vec) + *(double*)((int)a + 8);
     }
 
-    internal unsafe static void* coe(boost.au* a, uint A_0)
+    internal unsafe static void* DestroyPoint2DHolder(boost.au* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -880,7 +880,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void cof(boost.au* a)
+    internal unsafe static void ReleasePoint2DHolder(boost.au* a)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -896,13 +896,13 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static Vector2D* coh(boost.at* a)
+    internal unsafe static Vector2D* GetVector2D(boost.at* a)
     {
         // Reads only the object word; the caller gets a plain pointer without adding a reference.
         return *(Vector2D**)a;
     }
 
-    internal unsafe static void coj(boost.au* a, boost.au* other)
+    internal unsafe static void SwapPoint2DHolders(boost.au* a, boost.au* other)
     {
         var point2D = *(Point2D**)a;
         *(int*)a = *(int*)other;
@@ -912,27 +912,27 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static void col(Point2D** _Left, Point2D** _Right)
+    internal unsafe static void SwapPoint2DPointers(Point2D** _Left, Point2D** _Right)
     {
         var point2D = *(Point2D**)_Left;
         *(Point2D**)_Left = *(Point2D**)_Right;
         *(Point2D**)_Right = point2D;
     }
 
-    internal unsafe static Point2D** con(Point2D** _Arg)
+    internal unsafe static Point2D** MovePoint2DPointer(Point2D** _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static boost.detail.sp_any_pointer* cop(boost.detail.sp_any_pointer* a, boost.au* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, boost.au* A_0) => a;
 
-    internal unsafe static boost.detail.sp_any_pointer* coq(boost.detail.sp_any_pointer* a, Point2D* A_0) => a;
+    internal unsafe static boost.detail.sp_any_pointer* ConstructAnyPointer(boost.detail.sp_any_pointer* a, Point2D* A_0) => a;
 
-    internal unsafe static void* cor(boost.detail.zd* a) => default;
+    internal unsafe static void* GetPoint2DUntypedDeleter(boost.detail.zd* a) => default;
 
-    internal unsafe static void* cos(boost.detail.zd* a, type_info* A_0) => default;
+    internal unsafe static void* GetPoint2DDeleter(boost.detail.zd* a, type_info* A_0) => default;
 
-    internal unsafe static void* cot(boost.detail.zd* a, type_info* A_0) => default;
+    internal unsafe static void* GetPoint2DLocalDeleter(boost.detail.zd* a, type_info* A_0) => default;
 
     internal unsafe static void DisposePoint2D(boost.detail.zd* a)
     {
@@ -949,7 +949,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* coz(Point2D* a, uint A_0)
+    internal unsafe static void* DestroyPoint2D(Point2D* a, uint A_0)
     {
         DestructDoublePair((DoublePair*)a);
         if ((A_0 & 1u) != 0)
@@ -959,7 +959,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void* cpa(boost.pi* a, uint A_0)
+    internal unsafe static void* DestroyPoly2DListHolder(boost.pi* a, uint A_0)
     {
         var num = *(int*)((int)a + 4);
         if (num != 0)
@@ -973,12 +973,12 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static Poly2DList* cpc(boost.pi* a)
+    internal unsafe static Poly2DList* GetPoly2DList(boost.pi* a)
     {
         return *(Poly2DList**)a;
     }
 
-    internal unsafe static boost.pi* bso(boost.pi* a)
+    internal unsafe static boost.pi* InitPoly2DListHolder(boost.pi* a)
     {
         *(int*)a = 0;
         *(int*)((int)a + 4) = 0;
@@ -986,7 +986,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool cpe(boost.ld* a)
+    internal unsafe static bool IsPolygon2DHolderEmpty(boost.ld* a)
     {
         return *(int*)a == 0;
     }
@@ -997,7 +997,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void cpg(boost.pi* a, boost.pi* other)
+    internal unsafe static void SwapPoly2DListHolders(boost.pi* a, boost.pi* other)
     {
         var poly2DList = *(Poly2DList**)a;
         *(int*)a = *(int*)other;
@@ -1013,22 +1013,22 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void cpi(std.zq* a, boost.ld* _Ptr, uint _Count)
+    internal unsafe static void DeallocatePolygon2DHolders(std.zq* a, boost.ld* _Ptr, uint _Count)
     {
         Deallocate(_Ptr, _Count, 8u);
     }
 
-    internal unsafe static boost.ld* cpj(std.zq* a, uint _Count)
+    internal unsafe static boost.ld* AllocatePolygon2DHolders(std.zq* a, uint _Count)
     {
         return (boost.ld*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
-    internal unsafe static boost.ld* cpk(std.zu* a, uint _Count)
+    internal unsafe static boost.ld* AllocatePolygon2DHolders(std.zu* a, uint _Count)
     {
         return (boost.ld*)Allocate(_Count, 8u, _0_Newsize: true);
     }
 
-    internal unsafe static void cpl(std.zu* a, boost.ld* _Ptr, uint _Count)
+    internal unsafe static void DeallocatePolygon2DHolders(std.zu* a, boost.ld* _Ptr, uint _Count)
     {
         Deallocate(_Ptr, _Count, 8u);
     }
@@ -1061,7 +1061,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void cps(Poly2DList** _Left, Poly2DList** _Right)
+    internal unsafe static void SwapPoly2DListPointers(Poly2DList** _Left, Poly2DList** _Right)
     {
         var poly2DList = *(Poly2DList**)_Left;
         *(Poly2DList**)_Left = *(Poly2DList**)_Right;

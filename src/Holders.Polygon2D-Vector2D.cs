@@ -19,7 +19,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe global::NestProfessor.Poly2DList** cpz(global::NestProfessor.Poly2DList** _Arg)
+	internal static unsafe global::NestProfessor.Poly2DList** MovePoly2DListPointer(global::NestProfessor.Poly2DList** _Arg)
 	{
 		return _Arg;
 	}
@@ -53,7 +53,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void cqi(global::std.zq* self, global::boost.ld* _Ptr)
+	internal static unsafe void ReleasePolygon2DHolder(global::std.zq* self, global::boost.ld* _Ptr)
 	{
 		if (*(int*)((nint)_Ptr + 4) != 0)
 		{
@@ -72,19 +72,19 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe void cqm(global::NestProfessor.Polygon2D** _Left, global::NestProfessor.Polygon2D** _Right)
+	internal static unsafe void SwapPolygon2DPointers(global::NestProfessor.Polygon2D** _Left, global::NestProfessor.Polygon2D** _Right)
 	{
 		global::NestProfessor.Polygon2D* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cqo(global::boost.detail.sp_any_pointer* self, global::boost.pi* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.pi* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cqp(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Poly2DList* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Poly2DList* pointer)
 	{
 		return self;
 	}
@@ -121,22 +121,22 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe global::NestProfessor.Polygon2D** cqv(global::NestProfessor.Polygon2D** _Arg)
+	internal static unsafe global::NestProfessor.Polygon2D** MovePolygon2DPointer(global::NestProfessor.Polygon2D** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void* cqw(global::boost.detail.zv* self)
+	internal static unsafe void* GetPoly2DListUntypedDeleter(global::boost.detail.zv* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cqx(global::boost.detail.zv* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPoly2DListDeleter(global::boost.detail.zv* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cqy(global::boost.detail.zv* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPoly2DListLocalDeleter(global::boost.detail.zv* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
@@ -206,7 +206,7 @@ internal partial class Module1
 	/// bit 0 of flags is set. The pointer is returned either way, so the caller must not use the
 	/// object after a freeing call.
 	/// </summary>
-	internal static unsafe void* crl(global::NestProfessor.Poly2DList* self, uint flags)
+	internal static unsafe void* DestroyPoly2DList(global::NestProfessor.Poly2DList* self, uint flags)
 	{
 		DestructPoly2DList(self);
 		if ((flags & 1) != 0)
@@ -220,7 +220,7 @@ internal partial class Module1
 	/// Destroys a holder: it releases the counter if one is present, then frees the holder's own 8
 	/// bytes only when bit 0 of flags is set.
 	/// </summary>
-	internal static unsafe void* crm(global::boost.ld* self, uint flags)
+	internal static unsafe void* DestroyPolygon2DHolder(global::boost.ld* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -320,7 +320,7 @@ internal partial class Module1
 	/// Puts a holder in the empty state with a null object and a null counter. It does not release
 	/// anything it held before, so call it only on fresh or already-released storage.
 	/// </summary>
-	internal static unsafe global::boost.ld* bkx(global::boost.ld* self)
+	internal static unsafe global::boost.ld* InitPolygon2DHolder(global::boost.ld* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -374,32 +374,32 @@ internal partial class Module1
 		return (global::std.aak*)self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* csn(global::boost.detail.sp_any_pointer* self, global::boost.ld* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.ld* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cso(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Polygon2D* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Polygon2D* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* csp(global::boost.detail.aao* self)
+	internal static unsafe void* GetPolygon2DUntypedDeleter(global::boost.detail.aao* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* csq(global::boost.detail.aao* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPolygon2DDeleter(global::boost.detail.aao* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* csr(global::boost.detail.aao* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPolygon2DLocalDeleter(global::boost.detail.aao* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* csx(global::boost.pj* self, uint flags)
+	internal static unsafe void* DestroyPolyMatHolder(global::boost.pj* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -412,12 +412,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.PolyMat* csy(global::boost.pj* self)
+	internal static unsafe global::NestProfessor.PolyMat* GetPolyMat(global::boost.pj* self)
 	{
 		return *(global::NestProfessor.PolyMat**)self;
 	}
 
-	internal static unsafe void cta(global::boost.pj* self, global::boost.pj* other)
+	internal static unsafe void SwapPolyMatHolders(global::boost.pj* self, global::boost.pj* other)
 	{
 		global::NestProfessor.PolyMat* _Ptr = *(global::NestProfessor.PolyMat**)self;
 		*(global::NestProfessor.PolyMat**)self = *(global::NestProfessor.PolyMat**)other;
@@ -427,39 +427,39 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void ctc(global::NestProfessor.PolyMat** _Left, global::NestProfessor.PolyMat** _Right)
+	internal static unsafe void SwapPolyMatPointers(global::NestProfessor.PolyMat** _Left, global::NestProfessor.PolyMat** _Right)
 	{
 		global::NestProfessor.PolyMat* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.PolyMat** cte(global::NestProfessor.PolyMat** _Arg)
+	internal static unsafe global::NestProfessor.PolyMat** MovePolyMatPointer(global::NestProfessor.PolyMat** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cth(global::boost.detail.sp_any_pointer* self, global::boost.pj* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.pj* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cti(global::boost.detail.sp_any_pointer* self, global::NestProfessor.PolyMat* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.PolyMat* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* ctj(global::boost.detail.aaw* self)
+	internal static unsafe void* GetPolyMatUntypedDeleter(global::boost.detail.aaw* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* ctk(global::boost.detail.aaw* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPolyMatDeleter(global::boost.detail.aaw* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* ctl(global::boost.detail.aaw* self, global::type_info* typeInfo)
+	internal static unsafe void* GetPolyMatLocalDeleter(global::boost.detail.aaw* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
@@ -469,7 +469,7 @@ internal partial class Module1
 		DeletePolyMat((global::NestProfessor.PolyMat*)*(int*)((nint)self + 12));
 	}
 
-	internal static unsafe void* ctr(global::boost.av* self, uint flags)
+	internal static unsafe void* DestroyRect2DHolder(global::boost.av* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -482,14 +482,14 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::boost.av* bbp(global::boost.av* self)
+	internal static unsafe global::boost.av* InitRect2DHolder(global::boost.av* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
 		return self;
 	}
 
-	internal static unsafe void ctt(global::boost.av* self, global::boost.av* other)
+	internal static unsafe void SwapRect2DHolders(global::boost.av* self, global::boost.av* other)
 	{
 		global::NestProfessor.Rect2D* _Ptr = *(global::NestProfessor.Rect2D**)self;
 		*(global::NestProfessor.Rect2D**)self = *(global::NestProfessor.Rect2D**)other;
@@ -499,19 +499,19 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void ctv(global::NestProfessor.Rect2D** _Left, global::NestProfessor.Rect2D** _Right)
+	internal static unsafe void SwapRect2DPointers(global::NestProfessor.Rect2D** _Left, global::NestProfessor.Rect2D** _Right)
 	{
 		global::NestProfessor.Rect2D* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.Rect2D** ctw(global::NestProfessor.Rect2D** _Arg)
+	internal static unsafe global::NestProfessor.Rect2D** MoveRect2DPointer(global::NestProfessor.Rect2D** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void* ctx(global::boost.ph* self, uint flags)
+	internal static unsafe void* DestroyRectMatHolder(global::boost.ph* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -524,12 +524,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.RectMat* cty(global::boost.ph* self)
+	internal static unsafe global::NestProfessor.RectMat* GetRectMat(global::boost.ph* self)
 	{
 		return *(global::NestProfessor.RectMat**)self;
 	}
 
-	internal static unsafe void cua(global::boost.ph* self, global::boost.ph* other)
+	internal static unsafe void SwapRectMatHolders(global::boost.ph* self, global::boost.ph* other)
 	{
 		global::NestProfessor.RectMat* _Ptr = *(global::NestProfessor.RectMat**)self;
 		*(global::NestProfessor.RectMat**)self = *(global::NestProfessor.RectMat**)other;
@@ -539,39 +539,39 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cuc(global::NestProfessor.RectMat** _Left, global::NestProfessor.RectMat** _Right)
+	internal static unsafe void SwapRectMatPointers(global::NestProfessor.RectMat** _Left, global::NestProfessor.RectMat** _Right)
 	{
 		global::NestProfessor.RectMat* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.RectMat** cue(global::NestProfessor.RectMat** _Arg)
+	internal static unsafe global::NestProfessor.RectMat** MoveRectMatPointer(global::NestProfessor.RectMat** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cuh(global::boost.detail.sp_any_pointer* self, global::boost.ph* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.ph* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cui(global::boost.detail.sp_any_pointer* self, global::NestProfessor.RectMat* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.RectMat* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cuj(global::boost.detail.abl* self)
+	internal static unsafe void* GetRectMatUntypedDeleter(global::boost.detail.abl* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cuk(global::boost.detail.abl* self, global::type_info* typeInfo)
+	internal static unsafe void* GetRectMatDeleter(global::boost.detail.abl* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cul(global::boost.detail.abl* self, global::type_info* typeInfo)
+	internal static unsafe void* GetRectMatLocalDeleter(global::boost.detail.abl* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
@@ -581,7 +581,7 @@ internal partial class Module1
 		DeleteRectMat((global::NestProfessor.RectMat*)*(int*)((nint)self + 12));
 	}
 
-	internal static unsafe void* cur(global::boost.rl* self, uint flags)
+	internal static unsafe void* DestroyReturnInfoHolder(global::boost.rl* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -594,7 +594,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void cus(global::boost.rl* self)
+	internal static unsafe void ReleaseReturnInfoHolder(global::boost.rl* self)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -602,19 +602,19 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo* cut(global::boost.rl* self)
+	internal static unsafe global::NestProfessor.ReturnInfo* GetReturnInfo(global::boost.rl* self)
 	{
 		return *(global::NestProfessor.ReturnInfo**)self;
 	}
 
-	internal static unsafe global::boost.rl* cuv(global::boost.rl* self)
+	internal static unsafe global::boost.rl* InitReturnInfoHolder(global::boost.rl* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
 		return self;
 	}
 
-	internal static unsafe void cuw(global::boost.rl* self, global::boost.rl* other)
+	internal static unsafe void SwapReturnInfoHolders(global::boost.rl* self, global::boost.rl* other)
 	{
 		global::NestProfessor.ReturnInfo* _Ptr = *(global::NestProfessor.ReturnInfo**)self;
 		*(global::NestProfessor.ReturnInfo**)self = *(global::NestProfessor.ReturnInfo**)other;
@@ -624,39 +624,39 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cuy(global::NestProfessor.ReturnInfo** _Left, global::NestProfessor.ReturnInfo** _Right)
+	internal static unsafe void SwapReturnInfoPointers(global::NestProfessor.ReturnInfo** _Left, global::NestProfessor.ReturnInfo** _Right)
 	{
 		global::NestProfessor.ReturnInfo* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo** cva(global::NestProfessor.ReturnInfo** _Arg)
+	internal static unsafe global::NestProfessor.ReturnInfo** MoveReturnInfoPointer(global::NestProfessor.ReturnInfo** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cvd(global::boost.detail.sp_any_pointer* self, global::boost.rl* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.rl* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cve(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cvf(global::boost.detail.abt* self)
+	internal static unsafe void* GetReturnInfoUntypedDeleter(global::boost.detail.abt* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cvg(global::boost.detail.abt* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfoDeleter(global::boost.detail.abt* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cvh(global::boost.detail.abt* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfoLocalDeleter(global::boost.detail.abt* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
@@ -679,7 +679,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void* cvn(global::NestProfessor.ReturnInfo* self, uint flags)
+	internal static unsafe void* DestroyReturnInfo(global::NestProfessor.ReturnInfo* self, uint flags)
 	{
 		DestructReturnInfo(self);
 		if ((flags & 1) != 0)
@@ -689,7 +689,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void* cvo(global::boost.qy* self, uint flags)
+	internal static unsafe void* DestroyReturnInfo_of_BuildRemnantMatHolder(global::boost.qy* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -702,12 +702,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo_of_BuildRemnantMat* cvp(global::boost.qy* self)
+	internal static unsafe global::NestProfessor.ReturnInfo_of_BuildRemnantMat* GetReturnInfo_of_BuildRemnantMat(global::boost.qy* self)
 	{
 		return *(global::NestProfessor.ReturnInfo_of_BuildRemnantMat**)self;
 	}
 
-	internal static unsafe global::boost.qy* cvr(global::boost.qy* self)
+	internal static unsafe global::boost.qy* InitReturnInfo_of_BuildRemnantMatHolder(global::boost.qy* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -724,52 +724,52 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cvu(global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Left, global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Right)
+	internal static unsafe void SwapReturnInfo_of_BuildRemnantMatPointers(global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Left, global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Right)
 	{
 		global::NestProfessor.ReturnInfo_of_BuildRemnantMat* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo_of_BuildRemnantMat** cvw(global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Arg)
+	internal static unsafe global::NestProfessor.ReturnInfo_of_BuildRemnantMat** MoveReturnInfo_of_BuildRemnantMatPointer(global::NestProfessor.ReturnInfo_of_BuildRemnantMat** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cvz(global::boost.detail.sp_any_pointer* self, global::boost.qy* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.qy* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cwa(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo_of_BuildRemnantMat* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo_of_BuildRemnantMat* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cwb(global::boost.detail.acb* self)
+	internal static unsafe void* GetReturnInfo_of_BuildRemnantMatUntypedDeleter(global::boost.detail.acb* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cwc(global::boost.detail.acb* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfo_of_BuildRemnantMatDeleter(global::boost.detail.acb* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cwd(global::boost.detail.acb* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfo_of_BuildRemnantMatLocalDeleter(global::boost.detail.acb* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void cwe(global::boost.detail.acb* self)
+	internal static unsafe void DisposeReturnInfo_of_BuildRemnantMat(global::boost.detail.acb* self)
 	{
-		cwi((global::NestProfessor.ReturnInfo_of_BuildRemnantMat*)*(int*)((nint)self + 12));
+		DeleteReturnInfo_of_BuildRemnantMat((global::NestProfessor.ReturnInfo_of_BuildRemnantMat*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
 	/// Frees a 36-byte object. Null is ignored.
 	/// </summary>
-	internal static unsafe void cwi(global::NestProfessor.ReturnInfo_of_BuildRemnantMat* x)
+	internal static unsafe void DeleteReturnInfo_of_BuildRemnantMat(global::NestProfessor.ReturnInfo_of_BuildRemnantMat* x)
 	{
 		if (x != null)
 		{
@@ -778,7 +778,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void* cwj(global::NestProfessor.ReturnInfo_of_BuildRemnantMat* self, uint flags)
+	internal static unsafe void* DestroyReturnInfo_of_BuildRemnantMat(global::NestProfessor.ReturnInfo_of_BuildRemnantMat* self, uint flags)
 	{
 		dqx(self);
 		if ((flags & 1) != 0)
@@ -788,7 +788,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void* cwk(global::boost.rb* self, uint flags)
+	internal static unsafe void* DestroyReturnInfo_of_CheckClosedBoundaryHolder(global::boost.rb* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -801,12 +801,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* cwl(global::boost.rb* self)
+	internal static unsafe global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* GetReturnInfo_of_CheckClosedBoundary(global::boost.rb* self)
 	{
 		return *(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary**)self;
 	}
 
-	internal static unsafe global::boost.rb* cwn(global::boost.rb* self)
+	internal static unsafe global::boost.rb* InitReturnInfo_of_CheckClosedBoundaryHolder(global::boost.rb* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -823,52 +823,52 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cwq(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Left, global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Right)
+	internal static unsafe void SwapReturnInfo_of_CheckClosedBoundaryPointers(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Left, global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Right)
 	{
 		global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** cws(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Arg)
+	internal static unsafe global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** MoveReturnInfo_of_CheckClosedBoundaryPointer(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cwv(global::boost.detail.sp_any_pointer* self, global::boost.rb* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.rb* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cww(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cwx(global::boost.detail.ack* self)
+	internal static unsafe void* GetReturnInfo_of_CheckClosedBoundaryUntypedDeleter(global::boost.detail.ack* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cwy(global::boost.detail.ack* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfo_of_CheckClosedBoundaryDeleter(global::boost.detail.ack* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cwz(global::boost.detail.ack* self, global::type_info* typeInfo)
+	internal static unsafe void* GetReturnInfo_of_CheckClosedBoundaryLocalDeleter(global::boost.detail.ack* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void cxa(global::boost.detail.ack* self)
+	internal static unsafe void DisposeReturnInfo_of_CheckClosedBoundary(global::boost.detail.ack* self)
 	{
-		cxe((global::NestProfessor.ReturnInfo_of_CheckClosedBoundary*)*(int*)((nint)self + 12));
+		DeleteReturnInfo_of_CheckClosedBoundary((global::NestProfessor.ReturnInfo_of_CheckClosedBoundary*)*(int*)((nint)self + 12));
 	}
 
 	/// <summary>
 	/// Frees a 20-byte object. Null is ignored.
 	/// </summary>
-	internal static unsafe void cxe(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* x)
+	internal static unsafe void DeleteReturnInfo_of_CheckClosedBoundary(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* x)
 	{
 		if (x != null)
 		{
@@ -877,7 +877,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void* cxf(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* self, uint flags)
+	internal static unsafe void* DestroyReturnInfo_of_CheckClosedBoundary(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* self, uint flags)
 	{
 		drc(self);
 		if ((flags & 1) != 0)
@@ -887,7 +887,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void* cxg(global::boost.qq* self, uint flags)
+	internal static unsafe void* DestroySheetHolder(global::boost.qq* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -900,19 +900,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.Sheet* cxh(global::boost.qq* self)
+	internal static unsafe global::NestProfessor.Sheet* GetSheet(global::boost.qq* self)
 	{
 		return *(global::NestProfessor.Sheet**)self;
 	}
 
-	internal static unsafe global::boost.qq* bvu(global::boost.qq* self)
+	internal static unsafe global::boost.qq* InitSheetHolder(global::boost.qq* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
 		return self;
 	}
 
-	internal static unsafe void cxj(global::boost.qq* self, global::boost.qq* other)
+	internal static unsafe void SwapSheetHolders(global::boost.qq* self, global::boost.qq* other)
 	{
 		global::NestProfessor.Sheet* _Ptr = *(global::NestProfessor.Sheet**)self;
 		*(global::NestProfessor.Sheet**)self = *(global::NestProfessor.Sheet**)other;
@@ -922,44 +922,44 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cxl(global::NestProfessor.Sheet** _Left, global::NestProfessor.Sheet** _Right)
+	internal static unsafe void SwapSheetPointers(global::NestProfessor.Sheet** _Left, global::NestProfessor.Sheet** _Right)
 	{
 		global::NestProfessor.Sheet* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.Sheet** cxn(global::NestProfessor.Sheet** _Arg)
+	internal static unsafe global::NestProfessor.Sheet** MoveSheetPointer(global::NestProfessor.Sheet** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cxq(global::boost.detail.sp_any_pointer* self, global::boost.qq* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.qq* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cxr(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Sheet* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.Sheet* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cxs(global::boost.detail.act* self)
+	internal static unsafe void* GetSheetUntypedDeleter(global::boost.detail.act* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cxt(global::boost.detail.act* self, global::type_info* typeInfo)
+	internal static unsafe void* GetSheetDeleter(global::boost.detail.act* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cxu(global::boost.detail.act* self, global::type_info* typeInfo)
+	internal static unsafe void* GetSheetLocalDeleter(global::boost.detail.act* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cya(global::boost.qr* self, uint flags)
+	internal static unsafe void* DestroySheetListHolder(global::boost.qr* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
@@ -972,19 +972,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::NestProfessor.SheetList* cyb(global::boost.qr* self)
+	internal static unsafe global::NestProfessor.SheetList* GetSheetList(global::boost.qr* self)
 	{
 		return *(global::NestProfessor.SheetList**)self;
 	}
 
-	internal static unsafe global::boost.qr* bvt(global::boost.qr* self)
+	internal static unsafe global::boost.qr* InitSheetListHolder(global::boost.qr* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
 		return self;
 	}
 
-	internal static unsafe void cyd(global::boost.qr* self, global::boost.qr* other)
+	internal static unsafe void SwapSheetListHolders(global::boost.qr* self, global::boost.qr* other)
 	{
 		global::NestProfessor.SheetList* _Ptr = *(global::NestProfessor.SheetList**)self;
 		*(global::NestProfessor.SheetList**)self = *(global::NestProfessor.SheetList**)other;
@@ -994,39 +994,39 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe void cyf(global::NestProfessor.SheetList** _Left, global::NestProfessor.SheetList** _Right)
+	internal static unsafe void SwapSheetListPointers(global::NestProfessor.SheetList** _Left, global::NestProfessor.SheetList** _Right)
 	{
 		global::NestProfessor.SheetList* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static unsafe global::NestProfessor.SheetList** cyh(global::NestProfessor.SheetList** _Arg)
+	internal static unsafe global::NestProfessor.SheetList** MoveSheetListPointer(global::NestProfessor.SheetList** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cyk(global::boost.detail.sp_any_pointer* self, global::boost.qr* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::boost.qr* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe global::boost.detail.sp_any_pointer* cyl(global::boost.detail.sp_any_pointer* self, global::NestProfessor.SheetList* pointer)
+	internal static unsafe global::boost.detail.sp_any_pointer* ConstructAnyPointer(global::boost.detail.sp_any_pointer* self, global::NestProfessor.SheetList* pointer)
 	{
 		return self;
 	}
 
-	internal static unsafe void* cym(global::boost.detail.adh* self)
+	internal static unsafe void* GetSheetListUntypedDeleter(global::boost.detail.adh* self)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cyn(global::boost.detail.adh* self, global::type_info* typeInfo)
+	internal static unsafe void* GetSheetListDeleter(global::boost.detail.adh* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
 
-	internal static unsafe void* cyo(global::boost.detail.adh* self, global::type_info* typeInfo)
+	internal static unsafe void* GetSheetListLocalDeleter(global::boost.detail.adh* self, global::type_info* typeInfo)
 	{
 		return null;
 	}
@@ -1048,7 +1048,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void* cyu(global::NestProfessor.SheetList* self, uint flags)
+	internal static unsafe void* DestroySheetList(global::NestProfessor.SheetList* self, uint flags)
 	{
 		DestructSheetList(self);
 		if ((flags & 1) != 0)
@@ -1169,7 +1169,7 @@ internal partial class Module1
 		return DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)self - DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
 	}
 
-	internal static unsafe void* cze(global::boost.at* self, uint flags)
+	internal static unsafe void* DestroyVector2DHolder(global::boost.at* self, uint flags)
 	{
 		if (*(int*)((nint)self + 4) != 0)
 		{
