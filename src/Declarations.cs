@@ -31,25 +31,25 @@ namespace NestProfessor
 
 internal partial class Module1
 {
-    internal unsafe static void dnq(PartPmtRect* self)
+    internal unsafe static void DestructPartPmtRect(PartPmtRect* self)
     {
     }
 
-    internal unsafe static void dnw(PartPmtRectList* self)
-    {
-        VectorClear((int)self);
-    }
-
-    internal unsafe static void dos(Path2DList* self)
+    internal unsafe static void DestructPartPmtRectList(PartPmtRectList* self)
     {
         VectorClear((int)self);
     }
 
-    internal unsafe static void dqx(ReturnInfo_of_BuildRemnantMat* self)
+    internal unsafe static void DestructPath2DList(Path2DList* self)
+    {
+        VectorClear((int)self);
+    }
+
+    internal unsafe static void DestructReturnInfo_of_BuildRemnantMat(ReturnInfo_of_BuildRemnantMat* self)
     {
     }
 
-    internal unsafe static void drc(ReturnInfo_of_CheckClosedBoundary* self)
+    internal unsafe static void DestructReturnInfo_of_CheckClosedBoundary(ReturnInfo_of_CheckClosedBoundary* self)
     {
     }
 }

@@ -1394,7 +1394,7 @@ internal partial class Module1
     /// 2013 have a case, and any other value returns default(NestProfessor.DXFDWG_VERSION_TYPE),
     /// which is the enum member whose underlying value is zero.
     /// </summary>
-    internal static NestProfessor.DXFDWG_VERSION_TYPE bvd(NestBridge.DXFDWG_VERSION_TYPE_EX iDxfdwgVersion)
+    internal static NestProfessor.DXFDWG_VERSION_TYPE ToDxfdwgVersionType(NestBridge.DXFDWG_VERSION_TYPE_EX iDxfdwgVersion)
     {
         // Starts at the enum default so that a value with no case still returns something; that
         // default is not one of the mapped versions unless the engine enum puts one at zero.

@@ -120,24 +120,24 @@ internal partial class Module1
         *(PartPmtList**)_Right = partPmtList;
     }
 
-    internal unsafe static boost.qn* cgp(std.vj* a, boost.qn* _First, boost.qn* _Last, boost.qn* _Ptr)
+    internal unsafe static boost.qn* CopyPartPmtHolders(std.vj* a, boost.qn* _First, boost.qn* _Last, boost.qn* _Ptr)
     {
-        return cgz(_First, _Last, _Ptr, dmx((std.vk*)a));
+        return CopyPartPmtHolders(_First, _Last, _Ptr, GetPartPmtAllocator((std.vk*)a));
     }
 
-    internal unsafe static std.vh* cgr(std.vh* a, int _Off)
-    {
-        *(boost.qn**)a = (boost.qn*)((int)(*(boost.qn**)a) + (_Off << 3));
-        return a;
-    }
-
-    internal unsafe static std.vi* cgs(std.vi* a, int _Off)
+    internal unsafe static std.vh* AdvancePartPmtIterator(std.vh* a, int _Off)
     {
         *(boost.qn**)a = (boost.qn*)((int)(*(boost.qn**)a) + (_Off << 3));
         return a;
     }
 
-    internal unsafe static void cgx(boost.qn* _First, boost.qn* _Last, std.vm* _Al, std.bc _)
+    internal unsafe static std.vi* AdvancePartPmtIterator(std.vi* a, int _Off)
+    {
+        *(boost.qn**)a = (boost.qn*)((int)(*(boost.qn**)a) + (_Off << 3));
+        return a;
+    }
+
+    internal unsafe static void DestroyPartPmtHolders(boost.qn* _First, boost.qn* _Last, std.vm* _Al, std.bc _)
     {
         if (_First != _Last)
         {
@@ -158,9 +158,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static boost.qn* chc(std.vj* a, std.vh _First, std.vh _Last, boost.qn* _Ptr)
+    internal unsafe static boost.qn* CopyPartPmtHolders(std.vj* a, std.vh _First, std.vh _Last, boost.qn* _Ptr)
     {
-        return chx(_First, _Last, _Ptr, dmx((std.vk*)a));
+        return CopyPartPmtHolders(_First, _Last, _Ptr, GetPartPmtAllocator((std.vk*)a));
     }
 
     internal unsafe static boost.qn* chd(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last)
@@ -275,14 +275,14 @@ internal partial class Module1
         DeletePartPmtList((PartPmtList*)(*(int*)((int)a + 12)));
     }
 
-    internal unsafe static int cij(std.vh* a, std.vi* _Right)
+    internal unsafe static int PartPmtIteratorDistance(std.vh* a, std.vi* _Right)
     {
         // Distance in holders between two cursors; a 24-byte gap gives 3. The left cursor must
         // come at or after the right one for a non-negative result.
         return (int)(*(boost.qn**)a) - (int)(*(boost.qn**)_Right) >> 3;
     }
 
-    internal unsafe static int cim(std.vi* a, std.vi* _Right)
+    internal unsafe static int PartPmtIteratorDistance(std.vi* a, std.vi* _Right)
     {
         return (int)(*(boost.qn**)a) - (int)(*(boost.qn**)_Right) >> 3;
     }
@@ -306,12 +306,13 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static boost.qn* cis(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last, std.random_access_iterator_tag _)
+    internal unsafe static boost.qn* RotatePartPmtHolders(boost.qn* _First, boost.qn* _Mid, boost.qn* _Last, std.random_access_iterator_tag _)
     {
         ReversePartPmtHolders(_First, _Mid);
         ReversePartPmtHolders(_Mid, _Last);
-        // Same three-reversal rotation as RotatePartPmtHolders but without the empty-range checks,
-        // so both halves must be non-empty or the reversals are merely no-ops with the same result.
+        // Same three-reversal rotation as the three-argument RotatePartPmtHolders but without the
+        // empty-range checks, so both halves must be non-empty or the reversals are merely no-ops
+        // with the same result.
         ReversePartPmtHolders(_First, _Last);
         return (boost.qn*)(((int)_Last - (int)_Mid >> 3) * 8 + (int)_First);
     }
@@ -459,7 +460,7 @@ internal partial class Module1
     {
         if (x != null)
         {
-            dnq(x);
+            DestructPartPmtRect(x);
             // Whole object is 40 bytes; freeing uses the same size it was allocated with.
             delete(x, 40u);
         }
@@ -467,7 +468,7 @@ internal partial class Module1
 
     internal unsafe static void* DestroyPartPmtRect(PartPmtRect* a, uint A_0)
     {
-        dnq(a);
+        DestructPartPmtRect(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 40u);
@@ -550,14 +551,14 @@ internal partial class Module1
     {
         if (x != null)
         {
-            dnw(x);
+            DestructPartPmtRectList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* DestroyPartPmtRectList(PartPmtRectList* a, uint A_0)
     {
-        dnw(a);
+        DestructPartPmtRectList(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 12u);
@@ -845,14 +846,14 @@ internal partial class Module1
     {
         if (x != null)
         {
-            dos(x);
+            DestructPath2DList(x);
             delete(x, 12u);
         }
     }
 
     internal unsafe static void* DestroyPath2DList(Path2DList* a, uint A_0)
     {
-        dos(a);
+        DestructPath2DList(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 12u);
@@ -860,7 +861,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void cod(Point2D* a, Vector2D* vec)
+    internal unsafe static void Point2DAdditionAssignment(Point2D* a, Vector2D* vec)
     {
         *(double*)a = DoublePairGetX((DoublePair*)vec) + *(double*)a;
         *(double*)((int)a + 8) = DoublePairGetY((DoublePair*)vec) + *(double*)((int)a + 8);
@@ -991,7 +992,7 @@ internal partial class Module1
         return *(int*)a == 0;
     }
 
-    internal unsafe static std.zl* cpf(std.zl* a, int _Off)
+    internal unsafe static std.zl* AdvancePolygon2DIterator(std.zl* a, int _Off)
     {
         *(boost.ld**)a = (boost.ld*)((int)(*(boost.ld**)a) + (_Off << 3));
         return a;
@@ -1007,7 +1008,7 @@ internal partial class Module1
         *(boost.detail.sp_counted_base**)((int)a + 4) = value;
     }
 
-    internal unsafe static std.zm* cph(std.zm* a, int _Off)
+    internal unsafe static std.zm* AdvancePolygon2DIterator(std.zm* a, int _Off)
     {
         *(boost.ld**)a = (boost.ld*)((int)(*(boost.ld**)a) + (_Off << 3));
         return a;
@@ -1043,7 +1044,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void cpr(boost.ld* _First, boost.ld* _Last, std.zq* _Al)
+    internal unsafe static void DestroyPolygon2DHolders(boost.ld* _First, boost.ld* _Last, std.zq* _Al)
     {
         var ptr = _First;
         if (_First != _Last)

@@ -1,8 +1,8 @@
 internal partial class Module1
 {
-	internal static unsafe global::boost.ld* cpt(global::std.zn* self, global::boost.ld* _First, global::boost.ld* _Last, global::boost.ld* _Ptr)
+	internal static unsafe global::boost.ld* CopyPolygon2DHolders(global::std.zn* self, global::boost.ld* _First, global::boost.ld* _Last, global::boost.ld* _Ptr)
 	{
-		return cqa(_First, _Last, _Ptr, dpe((global::std.zo*)self));
+		return CopyPolygon2DHolders(_First, _Last, _Ptr, GetPolygon2DAllocator((global::std.zo*)self));
 	}
 
 	internal static unsafe void DestroyPolygon2DHolders(global::boost.ld* _First, global::boost.ld* _Last, global::std.zq* _Al, global::std.bc _Param_2)
@@ -38,14 +38,14 @@ internal partial class Module1
 		*(global::boost.detail.sp_counted_base**)((nint)self + 4) = _Uses;
 	}
 
-	internal static unsafe global::boost.ld* cqe(global::std.zn* self, global::std.zl _First, global::std.zl _Last, global::boost.ld* _Ptr)
+	internal static unsafe global::boost.ld* CopyPolygon2DHolders(global::std.zn* self, global::std.zl _First, global::std.zl _Last, global::boost.ld* _Ptr)
 	{
-		return cqr(_First, _Last, _Ptr, dpe((global::std.zo*)self));
+		return CopyPolygon2DHolders(_First, _Last, _Ptr, GetPolygon2DAllocator((global::std.zo*)self));
 	}
 
 	internal static unsafe global::boost.ld* cqf(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last)
 	{
-		return cqs(_First, _Mid, _Last);
+		return RotatePolygon2DHolders(_First, _Mid, _Last);
 	}
 
 	internal static unsafe global::boost.ld* cqg(global::boost.ld* _Arg)
@@ -89,7 +89,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::boost.ld* cqs(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last)
+	internal static unsafe global::boost.ld* RotatePolygon2DHolders(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last)
 	{
 		// If either part is empty the rotation changes nothing and no swaps are done. The return
 		// value follows the rotate convention: where the old first element now sits.
@@ -154,12 +154,12 @@ internal partial class Module1
 	/// Iterator difference in elements: the byte distance divided by the 8-byte holder size. The
 	/// result is negative when self comes before _Right.
 	/// </summary>
-	internal static unsafe int crb(global::std.zl* self, global::std.zm* _Right)
+	internal static unsafe int Polygon2DIteratorDistance(global::std.zl* self, global::std.zm* _Right)
 	{
 		return (*(int*)self - *(int*)_Right) >> 3;
 	}
 
-	internal static unsafe int cre(global::std.zm* self, global::std.zm* _Right)
+	internal static unsafe int Polygon2DIteratorDistance(global::std.zm* self, global::std.zm* _Right)
 	{
 		return (*(int*)self - *(int*)_Right) >> 3;
 	}
@@ -182,10 +182,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same three-reversal rotation as cqs but without the empty-part shortcuts. With an empty part
-	/// it still returns the correct position, after swaps that cancel out.
+	/// Same three-reversal rotation as the three-argument RotatePolygon2DHolders but without the
+	/// empty-part shortcuts. With an empty part it still returns the correct position, after swaps
+	/// that cancel out.
 	/// </summary>
-	internal static unsafe global::boost.ld* crj(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last, global::std.random_access_iterator_tag _Param_4)
+	internal static unsafe global::boost.ld* RotatePolygon2DHolders(global::boost.ld* _First, global::boost.ld* _Mid, global::boost.ld* _Last, global::std.random_access_iterator_tag _Param_4)
 	{
 		ReversePolygon2DHolders(_First, _Mid);
 		ReversePolygon2DHolders(_Mid, _Last);
@@ -714,7 +715,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void cvs(global::boost.qy* self, global::boost.qy* other)
+	internal static unsafe void SwapReturnInfo_of_BuildRemnantMatHolders(global::boost.qy* self, global::boost.qy* other)
 	{
 		global::NestProfessor.ReturnInfo_of_BuildRemnantMat* _Ptr = *(global::NestProfessor.ReturnInfo_of_BuildRemnantMat**)self;
 		*(global::NestProfessor.ReturnInfo_of_BuildRemnantMat**)self = *(global::NestProfessor.ReturnInfo_of_BuildRemnantMat**)other;
@@ -773,14 +774,14 @@ internal partial class Module1
 	{
 		if (x != null)
 		{
-			dqx(x);
+			DestructReturnInfo_of_BuildRemnantMat(x);
 			@delete((void*)x, 36u);
 		}
 	}
 
 	internal static unsafe void* DestroyReturnInfo_of_BuildRemnantMat(global::NestProfessor.ReturnInfo_of_BuildRemnantMat* self, uint flags)
 	{
-		dqx(self);
+		DestructReturnInfo_of_BuildRemnantMat(self);
 		if ((flags & 1) != 0)
 		{
 			@delete((void*)self, 36u);
@@ -813,7 +814,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void cwo(global::boost.rb* self, global::boost.rb* other)
+	internal static unsafe void SwapReturnInfo_of_CheckClosedBoundaryHolders(global::boost.rb* self, global::boost.rb* other)
 	{
 		global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* _Ptr = *(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary**)self;
 		*(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary**)self = *(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary**)other;
@@ -872,14 +873,14 @@ internal partial class Module1
 	{
 		if (x != null)
 		{
-			drc(x);
+			DestructReturnInfo_of_CheckClosedBoundary(x);
 			@delete((void*)x, 20u);
 		}
 	}
 
 	internal static unsafe void* DestroyReturnInfo_of_CheckClosedBoundary(global::NestProfessor.ReturnInfo_of_CheckClosedBoundary* self, uint flags)
 	{
-		drc(self);
+		DestructReturnInfo_of_CheckClosedBoundary(self);
 		if ((flags & 1) != 0)
 		{
 			@delete((void*)self, 20u);
@@ -1058,7 +1059,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static global::System.Double cyv(global::System.Double dAngle)
+	internal static global::System.Double NormalizeAngle(global::System.Double dAngle)
 	{
 		global::System.Double _Ret;
 		// Wraps an angle in radians into (-pi, pi]. Shifting by half a turn and taking the
@@ -1078,7 +1079,7 @@ internal partial class Module1
 	/// <summary>
 	/// Strict comparison: a difference exactly equal to dTol counts as not equal.
 	/// </summary>
-	internal static global::System.Boolean cyw(global::System.Double d1, global::System.Double d2, global::System.Double dTol)
+	internal static global::System.Boolean IsEqual(global::System.Double d1, global::System.Double d2, global::System.Double dTol)
 	{
 		return global::System.Math.Abs(d1 - d2) < dTol ? true : false;
 	}
@@ -1093,7 +1094,7 @@ internal partial class Module1
 	/// Scales both components in place; s = 0 yields the zero vector, which must not then be
 	/// normalised.
 	/// </summary>
-	internal static unsafe void bau(global::NestProfessor.Vector2D* self, global::System.Double s)
+	internal static unsafe void Vector2DMultiplicationAssignment(global::NestProfessor.Vector2D* self, global::System.Double s)
 	{
 		*(double*)self = *(double*)self * s;
 		*(double*)((nint)self + 8) = *(double*)((nint)self + 8) * s;
@@ -1102,7 +1103,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sets the vector to end minus start. Example: start (1,2), end (4,6) gives (3,4).
 	/// </summary>
-	internal static unsafe void cyx(global::NestProfessor.Vector2D* self, global::System.Double dStartPtX, global::System.Double dStartPtY, global::System.Double dEndPtX, global::System.Double dEndPtY)
+	internal static unsafe void Vector2DSetVector(global::NestProfessor.Vector2D* self, global::System.Double dStartPtX, global::System.Double dStartPtY, global::System.Double dEndPtX, global::System.Double dEndPtY)
 	{
 		*(double*)self = dEndPtX - dStartPtX;
 		*(double*)((nint)self + 8) = dEndPtY - dStartPtY;
@@ -1113,7 +1114,7 @@ internal partial class Module1
 	/// perpendicular. The tolerance is absolute, so it scales with the vectors' lengths;
 	/// unnormalised vectors need a tolerance to match.
 	/// </summary>
-	internal static unsafe global::System.Boolean cyy(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
+	internal static unsafe global::System.Boolean Vector2DIsPerpendicular(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
 	{
 		return global::System.Math.Abs(DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)self + DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
 	}
@@ -1123,18 +1124,18 @@ internal partial class Module1
 	/// or anti-parallel. A zero vector always passes. The tolerance is absolute, as in the
 	/// perpendicular test.
 	/// </summary>
-	internal static unsafe global::System.Boolean cyz(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
+	internal static unsafe global::System.Boolean Vector2DIsParallel(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect, global::System.Double dTol)
 	{
 		return global::System.Math.Abs(DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)self - DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8) - 0) < dTol ? true : false;
 	}
 
-	internal static unsafe global::System.Double cza(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
+	internal static unsafe global::System.Double Vector2DAngleTo(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
 	{
 		// Signed turn from self to vect: atan2 of vect minus atan2 of self, wrapped into (-pi,
 		// pi]. Example: self (1,0), vect (0,1) gives pi/2 - 0 = pi/2; self (0,1), vect (1,0) gives
 		// -pi/2.
 		global::System.Double _Dbl = global::System.Math.Atan2(*(double*)((nint)vect + 8), *(double*)vect) - global::System.Math.Atan2(*(double*)((nint)self + 8), *(double*)self);
-		return cyv(_Dbl);
+		return NormalizeAngle(_Dbl);
 	}
 
 	/// <summary>
@@ -1155,7 +1156,7 @@ internal partial class Module1
 	/// <summary>
 	/// Dot product self.x*vect.x + self.y*vect.y. Example: (1,2)·(3,4) = 11.
 	/// </summary>
-	internal static unsafe global::System.Double czc(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
+	internal static unsafe global::System.Double Vector2DDotProduct(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
 	{
 		return DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)self + DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
 	}
@@ -1164,7 +1165,7 @@ internal partial class Module1
 	/// 2D cross product self.x*vect.y - self.y*vect.x; positive when vect lies counter-clockwise of
 	/// self. Example: (1,0)×(0,1) = 1.
 	/// </summary>
-	internal static unsafe global::System.Double czd(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
+	internal static unsafe global::System.Double Vector2DCrossProduct(global::NestProfessor.Vector2D* self, global::NestProfessor.Vector2D* vect)
 	{
 		return DoublePairGetY((global::NestProfessor.DoublePair*)vect) * *(double*)self - DoublePairGetX((global::NestProfessor.DoublePair*)vect) * *(double*)((nint)self + 8);
 	}

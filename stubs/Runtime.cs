@@ -98,12 +98,12 @@ internal partial class Module1
         delete(p, count * size);
     }
 
-    internal unsafe static std.vm* dmx(std.vk* a)
+    internal unsafe static std.vm* GetPartPmtAllocator(std.vk* a)
     {
         return (std.vm*)a;
     }
 
-    internal unsafe static std.zq* dpe(std.zo* a)
+    internal unsafe static std.zq* GetPolygon2DAllocator(std.zo* a)
     {
         return (std.zq*)a;
     }
@@ -183,10 +183,10 @@ internal partial class Module1
         return dest;
     }
 
-    internal unsafe static boost.qn* cgz(boost.qn* _First, boost.qn* _Last, boost.qn* _Ptr, std.vm* _Al) => (boost.qn*)CopyHolders(_First, _Last, _Ptr);
-    internal unsafe static boost.qn* chx(std.vh _First, std.vh _Last, boost.qn* _Ptr, std.vm* _Al) => (boost.qn*)CopyHolders((void*)*(int*)&_First, (void*)*(int*)&_Last, _Ptr);
-    internal unsafe static boost.ld* cqa(boost.ld* _First, boost.ld* _Last, boost.ld* _Ptr, std.zq* _Al) => (boost.ld*)CopyHolders(_First, _Last, _Ptr);
-    internal unsafe static boost.ld* cqr(std.zl _First, std.zl _Last, boost.ld* _Ptr, std.zq* _Al) => (boost.ld*)CopyHolders((void*)*(int*)&_First, (void*)*(int*)&_Last, _Ptr);
+    internal unsafe static boost.qn* CopyPartPmtHolders(boost.qn* _First, boost.qn* _Last, boost.qn* _Ptr, std.vm* _Al) => (boost.qn*)CopyHolders(_First, _Last, _Ptr);
+    internal unsafe static boost.qn* CopyPartPmtHolders(std.vh _First, std.vh _Last, boost.qn* _Ptr, std.vm* _Al) => (boost.qn*)CopyHolders((void*)*(int*)&_First, (void*)*(int*)&_Last, _Ptr);
+    internal unsafe static boost.ld* CopyPolygon2DHolders(boost.ld* _First, boost.ld* _Last, boost.ld* _Ptr, std.zq* _Al) => (boost.ld*)CopyHolders(_First, _Last, _Ptr);
+    internal unsafe static boost.ld* CopyPolygon2DHolders(std.zl _First, std.zl _Last, boost.ld* _Ptr, std.zq* _Al) => (boost.ld*)CopyHolders((void*)*(int*)&_First, (void*)*(int*)&_Last, _Ptr);
 
     // Holder copies.
     internal unsafe static void CopyAncillaryDataHolder(boost.ax* a, boost.ax* other) => CopyHolder(a, other);
